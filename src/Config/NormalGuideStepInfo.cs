@@ -1,0 +1,10 @@
+namespace Config
+{
+    public class NormalGuideStepInfo
+    {
+        /// <summary>
+        /// Holds the same single field as RoleLvlGuideStepInfo.
+        /// </summary>
+        public uint Step;
+    }
+}

@@ -1,0 +1,10 @@
+namespace Config
+{
+    public class RoleLvlGuideStepInfo
+    {
+        /// <summary>
+        /// Holds only a step number.
+        /// </summary>
+        public uint Step;
+    }
+}

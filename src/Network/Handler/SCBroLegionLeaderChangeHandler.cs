@@ -1,0 +1,49 @@
+using System.IO;
+
+using packet;
+using Common;
+using UILogic;
+using Data;
+
+namespace Network.Handler
+{
+    /// <summary>
+    /// Handles a leader change: sets the new leader name, makes the local player a plain member and
+    /// makes the packet's ID the leader.
+    /// </summary>
+    public class SCBroLegionLeaderChangeHandler : HandlerBase
+    {
+        private SCBroLegionLeaderChange m_packet = null;
+        public SCBroLegionLeaderChangeHandler() : base() { }
+
+        public override void Deserialize(MemoryStream stream)
+        {
+            m_packet = new SCBroLegionLeaderChange();
+            MessageHandler.Deserialize<SCBroLegionLeaderChange>(stream, m_packet);
+        }
+
+        // 处理协议 
+        public override void Process()
+        {
+            // This handler always demotes the local player, so the message is taken as going to
+            // the outgoing leader.
+            Singleton<RoleGuildData>.Instance.SummaryData.BaseData.DoyenName = ConvertEx.UTF8ToStr(m_packet.Name);
+
+            // 自身降为普通成员
+            Singleton<RoleGuildData>.Instance.GuildPos = (uint)EGuildMemPos.GMP_Member;
+            // Demoting self runs before promoting the new leader, so if both IDs match the player
+            // ends as leader.
+            Singleton<RoleGuildData>.Instance.MemberPosChanged(Singleton<RoleBaseData>.Instance.ID, (uint)EGuildMemPos.GMP_Member);
+            Singleton<UIManager>.Instance.GuildUI.MemberPosChange(Singleton<RoleBaseData>.Instance.ID);
+
+            // 添加群长
+            Singleton<RoleGuildData>.Instance.MemberPosChanged(m_packet.ID, (uint)EGuildMemPos.GMP_Leader);
+            Singleton<UIManager>.Instance.GuildUI.MemberPosChange(m_packet.ID);
+
+            // 设置自身职位
+            Singleton<UIManager>.Instance.GuildUI.SetOwnPos();
+            // Own position and leader name are refreshed last, after all positions are set.
+            Singleton<UIManager>.Instance.GuildUI.SetDoyenName();
+        }
+    }
+}

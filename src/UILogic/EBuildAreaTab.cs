@@ -1,0 +1,11 @@
+namespace UILogic
+{
+    /// <summary>
+    /// Tabs are numbered from 1; 0 is not a tab.
+    /// </summary>
+    public enum EBuildAreaTab
+    {
+        BaseRes = 1,
+        SpecialRes
+    }
+}

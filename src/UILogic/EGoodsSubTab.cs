@@ -1,0 +1,13 @@
+namespace UILogic
+{
+    /// <summary>
+    /// Matches EFilterType value for value.
+    /// </summary>
+    public enum EGoodsSubTab
+    {
+        Res = 1,
+        Battle,
+        Box,
+        Other
+    }
+}

@@ -1,0 +1,13 @@
+namespace UILogic
+{
+    /// <summary>
+    /// Tabs are numbered from 1; 0 is not a tab.
+    /// </summary>
+    public enum EGuildInfoSubTab
+    {
+        Summary = 1,
+        MemberList,
+        DonationRanking,
+        ApplyJoin
+    }
+}

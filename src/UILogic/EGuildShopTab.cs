@@ -1,0 +1,11 @@
+namespace UILogic
+{
+    /// <summary>
+    /// Tabs are numbered from 1; 0 is not a tab.
+    /// </summary>
+    public enum EGuildShopTab
+    {
+        Prop = 1,
+        Gem
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+using ProtoBuf;
+namespace packet
+{
+	[Serializable, ProtoContract(Name=@"CSMailSendClear")]
+	public partial class CSMailSendClear : IExtensible
+	{
+		/// <summary>
+		/// This message has no fields, so only its type is sent.
+		/// </summary>
+		private IExtension extensionObject;
+
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

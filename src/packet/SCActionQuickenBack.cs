@@ -1,0 +1,66 @@
+using System;
+using ProtoBuf;
+
+namespace packet
+{
+	[Serializable, ProtoContract(Name="SCActionQuickenBack")]
+	public class SCActionQuickenBack : IExtensible
+	{
+		private uint _ActIdx;
+		
+		/// <summary>
+		/// Decoded from its numeric value; a number outside the enum still decodes as an unnamed
+		/// ErrorCode.
+		/// </summary>
+		private ErrorCode _Code;
+		
+		private IExtension extensionObject;
+		
+		[ProtoMember(1, IsRequired=true, DataFormat=DataFormat.TwosComplement, Name="ActIdx")]
+		public uint ActIdx
+		{
+			get
+			{
+				return this._ActIdx;
+			}
+			set
+			{
+				this._ActIdx = value;
+			}
+		}
+		
+		[ProtoMember(2, IsRequired=true, DataFormat=DataFormat.TwosComplement, Name="Code")]
+		public ErrorCode Code
+		{
+			get
+			{
+				return this._Code;
+			}
+			set
+			{
+				this._Code = value;
+			}
+		}
+
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+		{
+			return Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing);
+		}
+
+		/// <summary>
+		/// Numbering here differs from the by-item reply: DataErr is 1 and StateErr 2.
+		/// </summary>
+		[ProtoContract(Name="ErrorCode")]
+		public enum ErrorCode
+		{
+			[ProtoEnum(Name="Success", Value=0)]
+			Success,
+			[ProtoEnum(Name="DataErr", Value=1)]
+			DataErr,
+			[ProtoEnum(Name="StateErr", Value=2)]
+			StateErr,
+			[ProtoEnum(Name="GoldNotEnough", Value=3)]
+			GoldNotEnough
+		}
+	}
+}

@@ -1,0 +1,65 @@
+#pragma warning disable 1591, 0612, 3021
+#region Designer generated code
+
+using pb = global::ProtoBuf;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+
+namespace packet {
+  /// <summary>
+  /// A page of the stage-progress ranking. The order of entries is preserved as it was sent.
+  /// </summary>
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"SCGetCheckpointListBack")]
+  public class SCGetCheckpointListBack : pb::IExtensible {
+    
+    private readonly global::System.Collections.Generic.List<packet.SCGetCheckpointListBack.RankInfo> _List = new global::System.Collections.Generic.List<packet.SCGetCheckpointListBack.RankInfo>();
+    [global::ProtoBuf.ProtoMember(1, Name=@"List", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<packet.SCGetCheckpointListBack.RankInfo> List {
+      get { return _List; }
+    }
+    
+    /// <summary>
+    /// This type has the same layout as the power ranking entry, except that field 3 is Score.
+    /// </summary>
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"RankInfo")]
+    public class RankInfo : pb::IExtensible {
+      
+      private byte[] _Name;
+      /// <summary>
+      /// Name is raw bytes with no encoding defined here. A null value blocks serialization.
+      /// </summary>
+      [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"Name", DataFormat = global::ProtoBuf.DataFormat.Default)]
+      public byte[] Name {
+        get { return _Name; }
+        set { _Name = value; }
+      }
+      private uint _Lvl;
+      [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"Lvl", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+      public uint Lvl {
+        get { return _Lvl; }
+        set { _Lvl = value; }
+      }
+      private ulong _Score;
+      /// <summary>
+      /// Stage-progress score, unsigned 64-bit.
+      /// </summary>
+      [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"Score", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+      public ulong Score {
+        get { return _Score; }
+        set { _Score = value; }
+      }
+      private pb::IExtension extensionObject;
+      pb::IExtension pb::IExtensible.GetExtensionObject(bool createIfMissing)
+        { return pb::Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+  
+    private pb::IExtension extensionObject;
+    pb::IExtension pb::IExtensible.GetExtensionObject(bool createIfMissing)
+      { return pb::Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+  
+}
+
+#pragma warning restore 1591, 0612, 3021
+#endregion
