@@ -22,7 +22,7 @@ public class WorldClickTip : MonoBehaviour
     // 当前显示的类型
     private WorldTipType m_CurShowType;
     // 点击方式切换
-    private Data.MoveBaseCostType m_costType = Data.MoveBaseCostType.CostGold;
+    private MoveBaseCostType m_costType = MoveBaseCostType.CostGold;
     // 记录默认层级
     private int m_DefaultLayer;
 
@@ -650,7 +650,7 @@ public class WorldClickTip : MonoBehaviour
             Common.Singleton<UILogic.PopupManager>.Instance.TwoButtonPopup.ShowTips(string.Format(tips, (uint)(m_coordX + 1), (uint)(m_coordY + 1)));
             // Recorded when the prompt is shown and read back in OnClickComfirmMoveBase, so the
             // confirm sends the payment method that was offered.
-            m_costType = Data.MoveBaseCostType.CostItem;
+            m_costType = MoveBaseCostType.CostItem;
         }
         else
         {
@@ -674,7 +674,7 @@ public class WorldClickTip : MonoBehaviour
                 Common.Singleton<UILogic.PopupManager>.Instance.TwoButtonPopup.BindingComfirm(OnClickComfirmMoveBase);
                 string tips = Common.Singleton<Config.ConfigManager>.Instance.SingleConfig.GetInfo().costGoldMoveBaseDlg;
                 Common.Singleton<UILogic.PopupManager>.Instance.TwoButtonPopup.ShowTips(string.Format(tips, (uint)(m_coordX + 1), (uint)(m_coordY + 1)));
-                m_costType = Data.MoveBaseCostType.CostGold;
+                m_costType = MoveBaseCostType.CostGold;
             }
         }
         Common.Singleton<MapGroundManager>.Instance.HideClickTip();

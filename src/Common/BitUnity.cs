@@ -9,7 +9,7 @@ namespace Common
         /// </summary>
         /// <param name="go"></param>
         /// <param name="isActive"></param>
-        public static void SetActiveSelf(GameObject go, bool isActive)
+        public static void SetActiveSelf(this GameObject go, bool isActive)
         {
             // Unity's bool conversion is false for destroyed objects as well as null, so both are
             // skipped.
@@ -24,7 +24,7 @@ namespace Common
         /// </summary>
         /// <param name="go"></param>
         /// <returns></returns>
-        public static bool GetActiveSelf(GameObject go)
+        public static bool GetActiveSelf(this GameObject go)
         {
             // No such check here: the caller must pass a live object.
             return go.activeSelf;

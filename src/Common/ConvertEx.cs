@@ -4,7 +4,7 @@ namespace Common
 {
     public static class ConvertEx
     {
-        public static string UTF8ToStr(byte[] bytes)
+        public static string UTF8ToStr(this byte[] bytes)
         {
             if (bytes == null)
             {

@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using UnityEngine;
+using Debug = UnityEngine.Debug;
 
 namespace Common
 {
@@ -17,6 +18,15 @@ namespace Common
         public static void Warning(string text)
         {
             Debug.LogWarning(text);
+        }
+
+        [Conditional("UNITY_EDITOR")]
+        public static void Assert(bool condition, string text)
+        {
+            if (!condition)
+            {
+                Error(text);
+            }
         }
 
         public static void Error(string text)

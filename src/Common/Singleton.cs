@@ -37,6 +37,11 @@ namespace Common
             }
         }
 
+        public static T GetInstance()
+        {
+            return Instance;
+        }
+
         /// <summary>
         /// Calling this creates the instance if none exists yet.
         /// </summary>

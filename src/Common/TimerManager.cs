@@ -221,6 +221,19 @@ namespace Common
             }
         }
 
+        UserTimer GetTimer(TimerCallback csFunc)
+        {
+            for (int i = 0; i < mUserTimerList.Count; i++)
+            {
+                if (csFunc == mUserTimerList[i].CSFunc)
+                {
+                    return mUserTimerList[i];
+                }
+            }
+
+            return null;
+        }
+
         UserTimer GetTimer(string luaFunc)
         {
             for (int i = 0; i < mUserTimerList.Count; i++)
@@ -286,7 +299,7 @@ namespace Common
             CreateTimer(luaFunc, null, delaySeconds, repeatRate);
         }
 
-        public void CreateTimer(TimerCallback csFunc, float delaySeconds, float repeatRate)
+        public void CreateTimer(TimerCallback csFunc, float delaySeconds, float repeatRate = 0f)
         {
             CreateTimer(string.Empty, csFunc, delaySeconds, repeatRate);
         }

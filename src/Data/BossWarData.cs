@@ -3,6 +3,7 @@ using Common;
 using UILogic;
 using Logic;
 using packet;
+using Config;
 
 namespace Data
 {

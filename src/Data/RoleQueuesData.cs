@@ -134,7 +134,7 @@ namespace Data
         {
             foreach (var k in mProductionList1)
             {
-                if (k.QData.State == EQueueState.Running)
+                if (k.QData.State == ProduceState.Doing)
                 {
                     return true;
                 }
@@ -142,7 +142,7 @@ namespace Data
 
             foreach (var k in mProductionList2)
             {
-                if (k.QData.State == EQueueState.Running)
+                if (k.QData.State == ProduceState.Doing)
                 {
                     return true;
                 }
@@ -201,7 +201,7 @@ namespace Data
 
             foreach (var k in mProductionList1)
             {
-                if (k.QData.State == EQueueState.Running && k.QData.SurplusTime <= st)
+                if (k.QData.State == ProduceState.Doing && k.QData.SurplusTime <= st)
                 {
                     st = k.QData.SurplusTime;
                     pt = k;
@@ -211,7 +211,7 @@ namespace Data
 
             foreach (var k in mProductionList2)
             {
-                if (k.QData.State == EQueueState.Running && k.QData.SurplusTime <= st)
+                if (k.QData.State == ProduceState.Doing && k.QData.SurplusTime <= st)
                 {
                     pt = k;
                     break;
@@ -229,7 +229,7 @@ namespace Data
             int count = 0;
             foreach (var k in mProductionList1)
             {
-                if (k.QData.State == EQueueState.Running)
+                if (k.QData.State == ProduceState.Doing)
                 {
                     count++;
                     break;
@@ -238,7 +238,7 @@ namespace Data
 
             foreach (var k in mProductionList2)
             {
-                if (k.QData.State == EQueueState.Running)
+                if (k.QData.State == ProduceState.Doing)
                 {
                     count++;
                     break;
@@ -478,7 +478,7 @@ namespace Data
         {
             foreach (var k in mScienceList)
             {
-                if (k.State == EQueueState.Running && k.SurplusTime > 0)
+                if (k.State == ScienceState.Doing && k.SurplusTime > 0)
                 {
                     k.SurplusTime -= deltaSeconds;
                     if (k.SurplusTime < 0)
@@ -497,7 +497,7 @@ namespace Data
 
             foreach (var k in mProductionList1)
             {
-                if (k.QData.State == EQueueState.Running && k.QData.SurplusTime > 0)
+                if (k.QData.State == ProduceState.Doing && k.QData.SurplusTime > 0)
                 {
                     k.QData.SurplusTime -= deltaSeconds;
                     if (k.QData.SurplusTime < 0)
@@ -522,7 +522,7 @@ namespace Data
 
             foreach (var k in mProductionList2)
             {
-                if (k.QData.State == EQueueState.Running && k.QData.SurplusTime > 0)
+                if (k.QData.State == ProduceState.Doing && k.QData.SurplusTime > 0)
                 {
                     k.QData.SurplusTime -= deltaSeconds;
                     if (k.QData.SurplusTime < 0)
@@ -544,7 +544,7 @@ namespace Data
             // Refit entries update only the base-scene building, never the main UI.
             foreach (var k in mRefitList)
             {
-                if (k.QData.State == EQueueState.Running && k.QData.SurplusTime > 0)
+                if (k.QData.State == ProduceState.Doing && k.QData.SurplusTime > 0)
                 {
                     k.QData.SurplusTime -= deltaSeconds;
                     if (k.QData.SurplusTime < 0)
@@ -560,7 +560,7 @@ namespace Data
 
             foreach (var k in mCreatePropList)
             {
-                if (k.State == EQueueState.Running && k.SurplusTime > 0)
+                if (k.State == ProduceState.Doing && k.SurplusTime > 0)
                 {
                     k.SurplusTime -= deltaSeconds;
                     if (k.SurplusTime < 0)

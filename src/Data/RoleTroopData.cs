@@ -243,7 +243,7 @@ namespace Data
                 case AttrType.Armour:
                     data.AddArmour = val;
                     break;
-                case AttrType.Defense:
+                case AttrType.Protect:
                     data.AddDefense = val;
                     break;
                 case AttrType.Break:

@@ -88,7 +88,7 @@ namespace Logic
 
         private void OnGetReward(string info)
         {
-            Singleton<NetworkClient>.Instance.SendActivityMessage((uint)ActivityIDType.BuJi, (uint)ActivityEvent.Get, info);
+            Singleton<NetworkClient>.Instance.SendActivityMessage((uint)ActivityMsgId.Zudui_fuli, (uint)ActivityEvent.Get, info);
         }
 
         private void OnRewardBack(string info)
@@ -105,7 +105,7 @@ namespace Logic
             {
                 return;
             }
-            MiniActivityInfo minInfo = Singleton<ConfigManager>.Instance.MiniActivityConfig.GetInfo((uint)ActivityIDType.BuJi);
+            MiniActivityInfo minInfo = Singleton<ConfigManager>.Instance.MiniActivityConfig.GetInfo((uint)ActivityMsgId.Zudui_fuli);
             Singleton<PopupManager>.Instance.NewbieGiftPopup.SetTitle(minInfo.title);
             Singleton<PopupManager>.Instance.NewbieGiftPopup.SetDesc(minInfo.desc);
             // Items and tanks share one running slot index, so tanks fill the slots after the
@@ -133,7 +133,7 @@ namespace Logic
                 Singleton<PopupManager>.Instance.NewbieGiftPopup.SetDesc(sinfo.NewbiePowerSupplyDesc);
                 Singleton<PopupManager>.Instance.NewbieGiftPopup.ShowComfirmButton();
             }
-            Singleton<PopupManager>.Instance.NewbieGiftPopup.ActivityID = (uint)ActivityIDType.BuJi;
+            Singleton<PopupManager>.Instance.NewbieGiftPopup.ActivityID = (uint)ActivityMsgId.Zudui_fuli;
             Singleton<PopupManager>.Instance.NewbieGiftPopup.Show();
             // Any display, cached or not, clears the pending flag.
             m_cache = false;

@@ -74,7 +74,7 @@ namespace Logic
 
         private void OnBuy()
         {
-            Singleton<NetworkClient>.Instance.SendActivityMessage((uint)ActivityIDType.ChengZhang12, (uint)ActivityEvent.Buy, string.Empty);
+            Singleton<NetworkClient>.Instance.SendActivityMessage((uint)ActivityMsgId.VIP, (uint)ActivityEvent.Buy, string.Empty);
         }
 
         private void OnBuyBack(string info)
@@ -103,7 +103,7 @@ namespace Logic
             // negative values.
             gr.index = Convert.ToUInt32(info);
             string jsonStr = LitJson.JsonMapper.ToJson(gr);
-            Singleton<NetworkClient>.Instance.SendActivityMessage((uint)ActivityIDType.ChengZhang12, (uint)ActivityEvent.Get, jsonStr);
+            Singleton<NetworkClient>.Instance.SendActivityMessage((uint)ActivityMsgId.VIP, (uint)ActivityEvent.Get, jsonStr);
         }
 
         private void OnGetRewardBack(string info)
@@ -122,9 +122,9 @@ namespace Logic
         private void InitUI()
         {
             // The check keeps repeated Init events from adding a second entry.
-            if (Singleton<UIManager>.Instance.ActivityNoticeUI.GetActivityItem((uint)ActivityIDType.ChengZhang12) == null)
+            if (Singleton<UIManager>.Instance.ActivityNoticeUI.GetActivityItem((uint)ActivityMsgId.VIP) == null)
             {
-                Singleton<UIManager>.Instance.ActivityNoticeUI.AddActivityItem((uint)ActivityIDType.ChengZhang12, (uint)ActivityLogicType.Chengzhang);
+                Singleton<UIManager>.Instance.ActivityNoticeUI.AddActivityItem((uint)ActivityMsgId.VIP, (uint)ActivityLogicType.Chengzhang);
             }
         }
 
@@ -137,7 +137,7 @@ namespace Logic
                 // their staged rewards.
                 if (m_init.role_state == (uint)RoleState.None)
                 {
-                    Singleton<UIManager>.Instance.ActivityNoticeUI.RemoveActivityItem((uint)ActivityIDType.ChengZhang12);
+                    Singleton<UIManager>.Instance.ActivityNoticeUI.RemoveActivityItem((uint)ActivityMsgId.VIP);
                 }
             }
         }

@@ -37,7 +37,7 @@ namespace Logic
         private void OnGetRankList()
         {
             // 1601 is sent as the event code for the rank list request.
-            Singleton<NetworkClient>.Instance.SendActivityMessage((uint)ActivityIDType.ChongBang, 1601u, string.Empty);
+            Singleton<NetworkClient>.Instance.SendActivityMessage((uint)ActivityMsgId.ChongBang, 1601u, string.Empty);
         }
 
         private void OnRankListBack(string info)
@@ -47,7 +47,7 @@ namespace Logic
 
         private void OnGetReward()
         { 
-            Singleton<NetworkClient>.Instance.SendActivityMessage((uint)ActivityIDType.ChongBang, (uint)ActivityEvent.Get, string.Empty);
+            Singleton<NetworkClient>.Instance.SendActivityMessage((uint)ActivityMsgId.ChongBang, (uint)ActivityEvent.Get, string.Empty);
         }
 
         private void OnRewardBack(string info)

@@ -65,9 +65,9 @@ namespace Logic
             m_init = LitJson.JsonMapper.ToObject<InitInfo>(info);
             
             // 创建活动
-            if (Singleton<UIManager>.Instance.ActivityNoticeUI.GetActivityItem((uint)ActivityIDType.ChongZhiQiandao) == null)
+            if (Singleton<UIManager>.Instance.ActivityNoticeUI.GetActivityItem((uint)ActivityMsgId.ChongZhiQianDao) == null)
             {
-                Singleton<UIManager>.Instance.ActivityNoticeUI.AddActivityItem((uint)ActivityIDType.ChongZhiQiandao, (uint)ActivityLogicType.Recharge);
+                Singleton<UIManager>.Instance.ActivityNoticeUI.AddActivityItem((uint)ActivityMsgId.ChongZhiQianDao, (uint)ActivityLogicType.Recharge);
             }
             
             // 充值ui
@@ -91,7 +91,7 @@ namespace Logic
             // info must be a numeric string; Convert.ToInt32 throws on any other text.
             info_send.index = Convert.ToInt32(info);
             string json_send = LitJson.JsonMapper.ToJson(info_send);
-            Singleton<NetworkClient>.Instance.SendActivityMessage((uint)ActivityIDType.ChongZhiQiandao, (uint)ActivityEvent.Baoqian, json_send);
+            Singleton<NetworkClient>.Instance.SendActivityMessage((uint)ActivityMsgId.ChongZhiQianDao, (uint)ActivityEvent.Baoqian, json_send);
         }
 
         private void OnRetroactiveBack(string info)
@@ -119,7 +119,7 @@ namespace Logic
 
         private void OnGetReward()
         {
-            Singleton<NetworkClient>.Instance.SendActivityMessage((uint)ActivityIDType.ChongZhiQiandao, (uint)ActivityEvent.Get, string.Empty);
+            Singleton<NetworkClient>.Instance.SendActivityMessage((uint)ActivityMsgId.ChongZhiQianDao, (uint)ActivityEvent.Get, string.Empty);
         }
 
         private void OnGetRewardBack(string info)
@@ -141,7 +141,7 @@ namespace Logic
         private void OnClose()
         {
             // Close removes the entry without checking whether a reward is still claimable.
-            Singleton<UIManager>.Instance.ActivityNoticeUI.RemoveActivityItem((uint)ActivityIDType.ChongZhiQiandao);
+            Singleton<UIManager>.Instance.ActivityNoticeUI.RemoveActivityItem((uint)ActivityMsgId.ChongZhiQianDao);
         }
 
         // 初始化信息

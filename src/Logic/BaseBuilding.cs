@@ -183,7 +183,7 @@ namespace Logic
 
             m_twinkle.SetEnabled(true);
             var visitTwinkleCfgInfo = Common.Singleton<Config.ConfigManager>.Instance.ModelTwinkleConfig.GetInfo();
-            Common.Singleton<Common.TimerManager>.Instance.CreateTimer(ShowTips, visitTwinkleCfgInfo.time, 0);
+            Common.Singleton<Common.TimerManager>.Instance.CreateTimer(ShowTips, (float)visitTwinkleCfgInfo.time, 0);
 
             // Cleared again only in ShowTips, which keeps HaveBuildingOnClick true for the whole
             // flash.

@@ -258,7 +258,7 @@ namespace Logic
             List<ProductionTankData> list1 = RoleQueuesData.Instance.GetProductionList1();
             foreach (ProductionTankData ptd in list1)
             {
-                if (ptd.QData.State == QueueState.QueueState_Ongoing)
+                if (ptd.QData.State == ProduceState.Doing)
                 {
                     string iconName = Config.ConfigManager.Instance.TankAttrConfig.GetInfo(ptd.QData.Id).Icon;
                     bb1.SetProductionSign(UILogic.AllAtlas.Instance.GetAtlas(iconName), iconName);
@@ -269,7 +269,7 @@ namespace Logic
             List<ProductionTankData> list2 = RoleQueuesData.Instance.GetProductionList2();
             foreach (ProductionTankData ptd in list2)
             {
-                if (ptd.QData.State == QueueState.QueueState_Ongoing)
+                if (ptd.QData.State == ProduceState.Doing)
                 {
                     string iconName = Config.ConfigManager.Instance.TankAttrConfig.GetInfo(ptd.QData.Id).Icon;
                     bb2.SetProductionSign(UILogic.AllAtlas.Instance.GetAtlas(iconName), iconName);
@@ -281,7 +281,7 @@ namespace Logic
             List<ProductionTankData> list3 = RoleQueuesData.Instance.GetRefitList();
             foreach (ProductionTankData ptd in list3)
             {
-                if (ptd.QData.State == QueueState.QueueState_Ongoing)
+                if (ptd.QData.State == ProduceState.Doing)
                 {
                     string iconName = Config.ConfigManager.Instance.TankAttrConfig.GetInfo(ptd.QData.Id).Icon;
                     bb3.SetProductionSign(UILogic.AllAtlas.Instance.GetAtlas(iconName), iconName);
@@ -303,7 +303,7 @@ namespace Logic
             List<QueueData> list = RoleQueuesData.Instance.GetCreatePropList();
             foreach (QueueData qd in list)
             {
-                if (qd.State == QueueState.QueueState_Ongoing)
+                if (qd.State == ProduceState.Doing)
                 {
                     uint itemID = Config.ConfigManager.Instance.ProducePropConfig.GetInfo(qd.Index).ItemID;
                     string iconName = Config.ConfigManager.Instance.ItemConfig.GetInfo(itemID).icon;
@@ -335,7 +335,7 @@ namespace Logic
             List<ScienceQueueData> list = RoleQueuesData.Instance.GetScienceList();
             foreach (ScienceQueueData qd in list)
 			{
-                if (qd.State == QueueState.QueueState_Ongoing)
+                if (qd.State == ScienceState.Doing)
                 {
                     uint iconID = Config.ConfigManager.Instance.ScienceUpReqConfig.GetInfo(qd.Id).ScienceType;
                     string iconName = Config.ConfigManager.Instance.ScienceConfig.GetInfo(iconID).icon;

@@ -98,7 +98,7 @@ namespace Logic
 
             // InvokeRepeating with a zero repeat rate fires once; PlayingBattleReport cancels
             // itself first anyway.
-            InvokeRepeating("PlayingBattleReport", m_fightSystemInfo.FightStartDelayTime, 0.0f);
+            InvokeRepeating("PlayingBattleReport", (float)m_fightSystemInfo.FightStartDelayTime, 0.0f);
         }
 
         /// <summary>
@@ -159,15 +159,15 @@ namespace Logic
 
             // 获取命中时间、攻击间隔、主动移动到目标时间、切换攻击操作间隔
             TankFightInfo tankInfo = GetAttackTankInfo();
-            float hitTargetTime = tankInfo.hitTargetTime;
-            float attackInterval = tankInfo.attackInterval;
+            float hitTargetTime = (float)tankInfo.hitTargetTime;
+            float attackInterval = (float)tankInfo.attackInterval;
             float directToTargetTime = 0.0f;
             if (tankInfo.type != 4)
             {
                 FightSystemInfo fightSystemInfo = Singleton<ConfigManager>.Instance.FightSystemConfig.GetInfo();
-                directToTargetTime = fightSystemInfo.DirectToTargetTime;
+                directToTargetTime = (float)fightSystemInfo.DirectToTargetTime;
             }
-            float attackAlternateInterval = m_fightSystemInfo.AttackAlternateInterval;
+            float attackAlternateInterval = (float)m_fightSystemInfo.AttackAlternateInterval;
 
             // 计算下步攻击操作的延迟
             float nextActionDelayTime = 0.0f;
@@ -211,7 +211,7 @@ namespace Logic
                 // 攻击表现
                 uint attackTankCampType = GetAttackTankCampType();
                 FightTank attackTank = Singleton<FightTankManager>.Instance.GetTank(attackTankCampType, m_currActionData.PosIndex);
-                attackTank.Attack(targerTank, GetAttackTankInfo().hitTargetTime);
+                attackTank.Attack(targerTank, (float)GetAttackTankInfo().hitTargetTime);
                 // 目标受击
                 targerTank.UnderAttack(attackTankID, targerData);
 
@@ -240,7 +240,7 @@ namespace Logic
             m_targetIndex++;
             if (m_targetIndex < m_currActionData.GetTargerDataList().Count)
             {
-                InvokeRepeating("AttackMultiTarget", GetAttackTankInfo().attackInterval, 0.0f);
+                InvokeRepeating("AttackMultiTarget", (float)GetAttackTankInfo().attackInterval, 0.0f);
             }
         }
 
@@ -282,7 +282,7 @@ namespace Logic
                     // 有坦克死亡了，爆炸失效
                     targetTank.WreckageBomb(attackTankID);
 
-                    float showEffectTime = GetAttackTankInfo().hitTargetTime + m_fightSystemInfo.UnderAttackEffectDelay;
+                    float showEffectTime = (float)(GetAttackTankInfo().hitTargetTime + m_fightSystemInfo.UnderAttackEffectDelay);
 
                     FightFormationNode formationNode = Singleton<FightFormation>.Instance.GetFormationNode(GetTargerTankCampType(), m_targetIndex);
                     formationNode.PlayEffect(7, showEffectTime);
@@ -290,7 +290,7 @@ namespace Logic
                     // 表现火箭弹
                     Transform muzzleTransform = attackTank.m_model.BindPoints.BindPointMuzzle;
                     Transform targetTransform = formationNode.GetTransform();
-                    Singleton<BallisticManager>.Instance.LaunchBullet((uint)BallisticType.Rocket, muzzleTransform, targetTransform, tankFightInfo.hitTargetTime, 0.0f);
+                    Singleton<BallisticManager>.Instance.LaunchBullet((uint)BallisticType.Rocket, muzzleTransform, targetTransform, (float)tankFightInfo.hitTargetTime, 0.0f);
                 }
                 else
                 {
@@ -313,7 +313,7 @@ namespace Logic
                             // 表现火箭弹
                             Transform muzzleTransform = attackTank.m_model.BindPoints.BindPointMuzzle;
                             Transform targetTransform = targetTank.m_model.BindPoints.BindPointHurt;
-                            Singleton<BallisticManager>.Instance.LaunchBullet((uint)BallisticType.Rocket, muzzleTransform, targetTransform, tankFightInfo.hitTargetTime, 0.0f);
+                            Singleton<BallisticManager>.Instance.LaunchBullet((uint)BallisticType.Rocket, muzzleTransform, targetTransform, (float)tankFightInfo.hitTargetTime, 0.0f);
                             break;
                         }
                     }
@@ -323,7 +323,7 @@ namespace Logic
             {
                 // Effect and sound wait for the rocket flight plus the configured extra delay, so
                 // they line up with impact.
-                float showEffectTime = GetAttackTankInfo().hitTargetTime + m_fightSystemInfo.UnderAttackEffectDelay;
+                float showEffectTime = (float)(GetAttackTankInfo().hitTargetTime + m_fightSystemInfo.UnderAttackEffectDelay);
 
                 FightFormationNode formationNode = Singleton<FightFormation>.Instance.GetFormationNode(GetTargerTankCampType(), m_targetIndex);
                 formationNode.PlayEffect(7, showEffectTime);
@@ -331,7 +331,7 @@ namespace Logic
                 // 表现火箭弹
                 Transform muzzleTransform = attackTank.m_model.BindPoints.BindPointMuzzle;
                 Transform targetTransform = formationNode.GetTransform();
-                Singleton<BallisticManager>.Instance.LaunchBullet((uint)BallisticType.Rocket, muzzleTransform, targetTransform, tankFightInfo.hitTargetTime, 0.0f);
+                Singleton<BallisticManager>.Instance.LaunchBullet((uint)BallisticType.Rocket, muzzleTransform, targetTransform, (float)tankFightInfo.hitTargetTime, 0.0f);
 
                 // 空地被击中的音效
                 SoundInfo soundInfo = Singleton<ConfigManager>.Instance.SoundConfig.GetInfo();
@@ -344,7 +344,7 @@ namespace Logic
             // regardless of how many real targets there were.
             if (m_targetIndex < m_fightSystemInfo.AttackTargetMaxCount)
             {
-                InvokeRepeating("RocketAttackMultiTarget", GetAttackTankInfo().attackInterval, 0.0f);
+                InvokeRepeating("RocketAttackMultiTarget", (float)GetAttackTankInfo().attackInterval, 0.0f);
             }
         }
 
@@ -495,7 +495,7 @@ namespace Logic
             else
             {
                 // The end UI is shown after FightEndDelayTime instead of right away.
-                InvokeRepeating("EndBattleReport", m_fightSystemInfo.FightEndDelayTime, 0.0f);
+                InvokeRepeating("EndBattleReport", (float)m_fightSystemInfo.FightEndDelayTime, 0.0f);
             }
         }
 

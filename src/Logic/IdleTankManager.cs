@@ -67,7 +67,7 @@ namespace Logic
             PrefabInfo prefabInfo = ConfigManager.Instance.PrefabConfig.GetInfo();
             GameObject tankLoader = ResourcesManager.LoadPrefab(prefabInfo.staticTankPrefab);
             WarehouseTankFormationInfo tankFormationInfo = ConfigManager.Instance.WarehouseTankFormationConfig.GetInfo(tankID);
-            Vector3 tankPosition = new Vector3(tankFormationInfo.positionX, tankFormationInfo.positionY, tankFormationInfo.positionZ);
+            Vector3 tankPosition = new Vector3((float)tankFormationInfo.positionX, (float)tankFormationInfo.positionY, (float)tankFormationInfo.positionZ);
             GameObject tankObject = Instantiate(tankLoader) as GameObject;
             tankObject.transform.parent = transform;
             tankObject.transform.localPosition = tankPosition;
@@ -80,7 +80,7 @@ namespace Logic
             // Formation rotation goes on the inner model, so the parent object's local rotation
             // stays identity.
             Quaternion rota = new Quaternion();
-            rota.eulerAngles = new Vector3(tankFormationInfo.rotationX, tankFormationInfo.rotationY, tankFormationInfo.rotationZ);
+            rota.eulerAngles = new Vector3((float)tankFormationInfo.rotationX, (float)tankFormationInfo.rotationY, (float)tankFormationInfo.rotationZ);
             staticTank.m_model.transform.localRotation=rota;
             m_tankDict[tankID] = staticTank;
             return staticTank;

@@ -148,7 +148,7 @@ namespace Logic
 			ModelTwinkleInfo info = ConfigManager.Instance.ModelTwinkleConfig.GetInfo();
 			// The panel opens after the flash time from the twinkle config, when the flash is
 			// stopped.
-			TimerManager.Instance.CreateTimer(ShowTips, info.time, 0);
+			TimerManager.Instance.CreateTimer(ShowTips, (float)info.time, 0);
 
 			// 不可再点击
 			m_canClick = false;

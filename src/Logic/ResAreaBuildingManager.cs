@@ -117,11 +117,11 @@ namespace Logic
 			// 加载配置
 			ResAreaBuildingInfo info = ConfigManager.Instance.ResAreaBuildingConfig.GetInfo(resCellID);
 			// 读取位置
-			Vector3 position = new Vector3(info.PositionX, info.PositionY, info.PositionZ);
+			Vector3 position = new Vector3((float)info.PositionX, (float)info.PositionY, (float)info.PositionZ);
 			newTransform.localPosition = position;
 			// 读取角度
 			Quaternion rotation = new Quaternion();
-			rotation.eulerAngles = new Vector3(info.RotationX, info.RotationY, info.RotationZ);		
+			rotation.eulerAngles = new Vector3((float)info.RotationX, (float)info.RotationY, (float)info.RotationZ);		
 			newTransform.localRotation = rotation;
 			
 			// 获取脚本

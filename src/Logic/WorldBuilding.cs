@@ -318,7 +318,7 @@ namespace Logic
             ModelTwinkleInfo info = Singleton<ConfigManager>.Instance.ModelTwinkleConfig.GetInfo();
             // The highlight turns off by timer after the configured time; a new call starts
             // another timer without stopping the old one.
-            Singleton<TimerManager>.Instance.CreateTimer(TwinkleEnd, info.time, 0f);
+            Singleton<TimerManager>.Instance.CreateTimer(TwinkleEnd, (float)info.time, 0f);
         }
 
         public void UpdateLegionPointName()

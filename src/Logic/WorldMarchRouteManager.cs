@@ -163,7 +163,7 @@ namespace Logic
                 return marchRouteInfo.SelfRouteSprite;
             }
 
-            if( (int)route.ActType == (int)ProtoBuf.MarchType.March_Attack && IsMyCityPos( route.ToX, route.ToY ))
+            if( (int)route.ActType == (int)PBMarchRouteParam.ActionType.City && IsMyCityPos( route.ToX, route.ToY ))
             {
                 return marchRouteInfo.AttackRouteSprite;
             }
@@ -181,7 +181,7 @@ namespace Logic
                 return true;
             }
 
-            if( (int)route.ActType == (int)ProtoBuf.MarchType.March_Attack && IsMyCityPos( route.ToX, route.ToY ) )
+            if( (int)route.ActType == (int)PBMarchRouteParam.ActionType.City && IsMyCityPos( route.ToX, route.ToY ) )
             {
                 return true;
             }

@@ -25,6 +25,7 @@ namespace Network
         SCLoginOver = 0x5c,
         CSGetBaseData = 0x5d,
         CSLoginBy1SDK = 0x5e,
+        CSLoginByAnySDK = 0x5f,
         SCServiceList = 100,
         CSRegister = 0x65,
         SCRegisterBack = 0x66,

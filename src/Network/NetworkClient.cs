@@ -462,6 +462,7 @@ namespace Network
             m_msgHandler.Register<SCLegionChangePosBackHandler>(MsgID.SCLegionPostSetBack);
             /* 军团职位名称更改 */
             m_msgHandler.Register<SCLegionPostFlagSetBackHandler>(MsgID.SCLegionPostFlagSetBack);
+            m_msgHandler.Register<SCLegionSetSignatureBackHandler>(MsgID.SCLegionSetSignatureBack);
 
             m_msgHandler.Register<SCBroChampionHandler>(MsgID.SCBroChampion);
         }
@@ -874,7 +875,7 @@ namespace Network
         {
             packet.CSLookBaseAreaMap csLookBaseAreaMap = new packet.CSLookBaseAreaMap();
             System.IO.MemoryStream stream = MessageHandler.Serialize<packet.CSLookBaseAreaMap>(csLookBaseAreaMap);
-            m_socket.SendMessage((int)MsgID.CSLookBaseAreaMap, stream.GetBuffer());
+            m_socket.SendMessage((int)MsgID.CSLookBaseMapArea, stream.GetBuffer());
         }
 
 
@@ -1371,7 +1372,7 @@ namespace Network
         }
 
         /** 基地迁移消息 */
-        public void SendMsgMoveBase(uint coordX, uint coordY, Data.MoveBaseCostType costType)
+        public void SendMsgMoveBase(uint coordX, uint coordY, MoveBaseCostType costType)
         {
             packet.CSPointMove csPointMove  = new packet.CSPointMove();
             csPointMove.X                   = coordX;

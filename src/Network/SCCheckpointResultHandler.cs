@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Common;
 using Data;
 using Scene;
-using Action;
 using DataTable;
 using UILogic;
 

@@ -2,7 +2,6 @@ using System.IO;
 using Common;
 using Data;
 using Scene;
-using Action;
 using DataTable;
 using UILogic;
 

@@ -2,6 +2,8 @@ namespace UILogic
 {
     public enum EResStoreType
     {
+        None = 0,       //不需要仓库资源
+        Default = None,
         /// <summary>
         /// Starts at 1; DU is 6.
         /// </summary>

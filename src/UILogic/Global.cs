@@ -107,7 +107,7 @@ namespace UILogic
         /// <param name="curValue"></param>
         /// <param name="maxValue"></param>
         /// <returns></returns>
-        public static float ValueToPercent<T>(T curValue, T maxValue)
+        public static float ValueToPercent<T>(this T curValue, T maxValue)
         {
             // With maxValue 0 the float division gives NaN or infinity instead of an exception.
             return Convert.ToSingle(curValue) / Convert.ToSingle(maxValue);
@@ -203,13 +203,13 @@ namespace UILogic
             return valLocal.ToString();
         }
 
-        public static string ResToDownString<T>(T val) //取前3位有效数
+        public static string ResToDownString<T>(this T val) //取前3位有效数
         {
             ResValue resValue = ToDownUnit(val);
             return resValue.Val + resValue.Unit;
         }
 
-        public static string ResToUpString<T>(T val)               //大于2M
+        public static string ResToUpString<T>(this T val)               //大于2M
         {
             return ValueToUpString(val);
         }
@@ -250,7 +250,7 @@ namespace UILogic
         /// </summary>
         /// <param name="t"></param>
         /// <returns></returns>
-        public static string ToFormatTime<T>(T t)
+        public static string ToFormatTime<T>(this T t)
         {
             // Only the two largest units are shown and the rest is dropped. 90061 s gives "1d1h"
             // with no minutes, 3660 gives "1h1m" and 3600 gives "1h".

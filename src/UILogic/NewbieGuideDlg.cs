@@ -1,5 +1,6 @@
 using Common;
 using UnityEngine;
+using LuaScript;
 
 namespace UILogic
 {

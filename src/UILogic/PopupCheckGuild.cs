@@ -133,7 +133,7 @@ namespace UILogic
             // ID and name are kept for the later apply/cancel requests and for their tip texts.
             mGuildName = info.GuildName;
 
-            LegionLevelConfig legionLevelConfig = ConfigManager.Instance.LegionLevelConfig;
+            DictConfig<uint, LegionLevelInfo> legionLevelConfig = ConfigManager.Instance.LegionLevelConfig;
             //显示军团信息
             mGuildNameLabel.text = info.GuildName;                          //军团名字
             mDoyenNameLabel.text = info.DoyenName;                          //团长名字

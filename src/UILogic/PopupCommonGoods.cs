@@ -115,7 +115,7 @@ namespace UILogic
             //根据物品ID获取限时购买物品信息
             LimitBuyInfo info = ConfigManager.Instance.LimitBuyConfig.GetInfo(boxID);
             // 道具
-            List<RewardGoodsInfo> goodsList = Global.GetPropList(info.GetProp);
+            List<RewardGoodsInfo> goodsList = Global.GetPropList(info.GetProp, '=', ';');
             // 设置ITEM信息
             if (goodsList != null)
             {

@@ -186,11 +186,11 @@ namespace UILogic
             int joinType;
             if (mAllCanJoinToggle.value)
             {
-                joinType = (int)EGuildJoinType.EGJT_AllCanJoin;
+                joinType = (int)EGuildJoinType.All;
             }
             else
             {
-                joinType = (int)EGuildJoinType.EGJT_NeedAccept;
+                joinType = (int)EGuildJoinType.NeedApply;
             }
             return System.Convert.ToUInt32(joinType);
         }

@@ -10,6 +10,15 @@ namespace UILogic
     /// </summary>
     public class PopupManager : Common.Singleton<PopupManager>
     {
+        /// <summary>
+        /// Base building state passed to BaseBuilding.SetState: 2 upgrading, 3 active.
+        /// </summary>
+        public enum BaseUIType
+        {
+            Upgrading = 2,  //升级中
+            Idle = 3,       //空闲
+        }
+
         // Popup第一批加载，先加载
         private PopupRegister m_registerPopup;
         private PopupWait m_waitPopup;

@@ -117,7 +117,7 @@ namespace UILogic
             {
                 // The count is capped by SumLeadCount and compared as ulong. For example, a count
                 // of 500 with a lead of 300 is sent as 300.
-                if ((ulong)mCurSelectedTankCount > RoleBaseData.Instance.SumLeadCount)
+                if ((long)mCurSelectedTankCount > RoleBaseData.Instance.SumLeadCount)
                 {
                     mCurSelectedTankCount = (uint)RoleBaseData.Instance.SumLeadCount;
                 }
@@ -230,7 +230,7 @@ namespace UILogic
 
             // The dictionary indexer throws if tankID is not in sEmbattleNotSelectedTankDic.
             mCurSelectedTankMaxCount = Global.sEmbattleNotSelectedTankDic[tankID];
-            if ((ulong)mCurSelectedTankMaxCount > RoleBaseData.Instance.SumLeadCount)
+            if ((long)mCurSelectedTankMaxCount > RoleBaseData.Instance.SumLeadCount)
             {
                 mCurSelectedTankMaxCount = (uint)RoleBaseData.Instance.SumLeadCount;
             }
@@ -303,7 +303,7 @@ namespace UILogic
                 uint tankMaxCount;
                 if (Global.sEmbattleNotSelectedTankDic.TryGetValue(tankID, out tankMaxCount))
                 {
-                    if ((ulong)tankMaxCount > RoleBaseData.Instance.SumLeadCount)
+                    if ((long)tankMaxCount > RoleBaseData.Instance.SumLeadCount)
                     {
                         tankMaxCount = (uint)RoleBaseData.Instance.SumLeadCount;
                     }

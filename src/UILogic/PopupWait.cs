@@ -56,7 +56,7 @@ namespace UILogic
             CircleSprite.gameObject.SetActive(false);
 
             Config.ClientFormulaInfo info = Common.Singleton<Config.ConfigManager>.Instance.ClientFormulaConfig.GetInfo();
-            Common.Singleton<Common.TimerManager>.Instance.CreateTimer(ShowMask, info.WaitMaskDelayShowSeconds, 0.0f);
+            Common.Singleton<Common.TimerManager>.Instance.CreateTimer(ShowMask, (float)info.WaitMaskDelayShowSeconds, 0.0f);
         }
 
         private void ShowMask(int deltaSeconds)
@@ -66,7 +66,7 @@ namespace UILogic
             Reset();
 
             Config.ClientFormulaInfo info = Common.Singleton<Config.ConfigManager>.Instance.ClientFormulaConfig.GetInfo();
-            Common.Singleton<Common.TimerManager>.Instance.CreateTimer(TimeoutTips, info.WaitResponseTimeout, 0.0f);
+            Common.Singleton<Common.TimerManager>.Instance.CreateTimer(TimeoutTips, (float)info.WaitResponseTimeout, 0.0f);
         }
 
         private void TimeoutTips(int deltaSeconds)

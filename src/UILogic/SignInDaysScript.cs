@@ -132,17 +132,17 @@ namespace UILogic
 
             switch (signInState)
             {
-                case (uint)ESignInState.Nosign:       //未签到
+                case (uint)ESignInState.NotSignIn:       //未签到
                     BitUnity.SetActiveSelf(AlreadyAwardGO, false);
                     BitUnity.SetActiveSelf(BoxGO, false);
                     SetGoodsGrayState(false);
                     break;
-                case (uint)ESignInState.CanSign:       //可签到
+                case (uint)ESignInState.CanSignIn:       //可签到
                     BitUnity.SetActiveSelf(AlreadyAwardGO, false);
                     BitUnity.SetActiveSelf(BoxGO, true);
                     SetGoodsGrayState(false);
                     break;
-                case (uint)ESignInState.AlreadySign:       //已签到
+                case (uint)ESignInState.AlreadySignIn:       //已签到
                     BitUnity.SetActiveSelf(AlreadyAwardGO, true);
                     BitUnity.SetActiveSelf(BoxGO, false);
                     SetGoodsGrayState(true);

@@ -157,7 +157,7 @@ namespace UILogic
                 BuffEffectInfo buffEffect = ConfigManager.Instance.BuffEffectConfig.GetInfo(buffEffectID);
                 // ApplyValue is rounded to 2 decimals and scaled to a percent; for example, 0.15
                 // becomes "15%".
-                string upOutput = Global.SaveNBitDecimal(buffEffect.ApplyValue, 2) * 100 + "%";
+                string upOutput = Global.SaveNBitDecimal((float)buffEffect.ApplyValue, 2) * 100 + "%";
                 upOutPutStr = upOutPutStr + string.Format(buff.buffDesc, upOutput) + ";";
             }
 

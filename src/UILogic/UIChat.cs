@@ -725,7 +725,7 @@ namespace UILogic
             UIManager.Instance.MainUI.SetChatMsg(EChatType.WorldReport, data.Base.Name, data.Content);
         }
 
-        public void AddWorldArmyWarChat(Data.ChatData data, SCBattleReport scBReport)
+        public void AddWorldArmyWarChat(Data.ChatData data, packet.SCBattleReport scBReport)
         {
             if (PopupManager.Instance.ContactsPopup.ExistsMaskName(data.Base.Name))
             {
@@ -766,7 +766,7 @@ namespace UILogic
             newItem1.FillPracticeInfo(EChatType.ArmyGroup, data, practiceData);
         }
 
-        public void AddArmyGroupArmyWarChat(Data.ChatData data, SCBattleReport scBReport, int pos)
+        public void AddArmyGroupArmyWarChat(Data.ChatData data, packet.SCBattleReport scBReport, int pos)
         {
             if (PopupManager.Instance.ContactsPopup.ExistsMaskName(data.Base.Name))
             {

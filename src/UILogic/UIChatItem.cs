@@ -41,7 +41,7 @@ namespace UILogic
     public TweenColor       mItemTweenColor;
 
     private ChatData        mCurChatData;           // 存储聊天信息
-    private PBReport        mBReport;               // 战报数据
+    private Data.PBReport   mBReport;               // 战报数据
     private PracticePlaybackData mPracticeData;     // 练兵战报
     private SCBattleReport  mArmyWarReport;         // 光荣战役战报
 
@@ -334,7 +334,7 @@ namespace UILogic
     }
 
     // 设置战报
-    public void FillReportInfo(EChatType chatType, ChatData data, PBReport report, int guildPos = -1)
+    public void FillReportInfo(EChatType chatType, ChatData data, Data.PBReport report, int guildPos = -1)
     {
       mMsgType     = EMsgType.Report;
       mChatType    = chatType;

@@ -5,6 +5,7 @@ namespace UILogic
     using Data;
     using LitJson;
     using Network;
+    using PBReportType = packet.PBReportType;
     using System;
     using UnityEngine;
 

@@ -951,8 +951,8 @@ namespace UILogic
         private Vector2 CoordToUICoord(uint coordX, uint coordY)
         {
             Config.WorldMapInfo worldMapInfo = Config.ConfigManager.Instance.WorldMapConfig.GetInfo();
-            float uiTotalX = worldMapInfo.thumbnailSizeX;
-            float uiTotalY = worldMapInfo.thumbnailSizeY;
+            float uiTotalX = (float)worldMapInfo.thumbnailSizeX;
+            float uiTotalY = (float)worldMapInfo.thumbnailSizeY;
 
             float coordTotalX = Config.ConfigManager.Instance.MapConfig.SizeX;
             float coordTotalY = Config.ConfigManager.Instance.MapConfig.SizeY;
@@ -1438,7 +1438,7 @@ namespace UILogic
         {
             int gatherCount = Data.RolePerformTaskData.Instance.GetFinishGatherResCount();
             // The army badge counts finished gathers plus repair troops.
-            gatherCount += (int)Data.RoleTroopData.Instance.GetTroopList( Data.TroopType.Repair ).Count;
+            gatherCount += (int)Data.RoleTroopData.Instance.GetTroopList( TroopType.Repair ).Count;
             if (gatherCount > 0)
             {
                 mArmyTipsCountLabel.text = gatherCount.ToString();

@@ -233,7 +233,7 @@ namespace UILogic
 
         private void WaitCountdown(int deltaSeconds)
         {
-            RolePracticeBaseData rolePracticeData = Singleton<RolePracticeData>.Instance.BaseData;
+            PracticeBaseData rolePracticeData = Singleton<RolePracticeData>.Instance.BaseData;
             long waitTime = rolePracticeData.WaitTime;
             // The timer stops once the wait is over, and SetWaitTime still runs so that the label
             // is hidden.
@@ -257,7 +257,7 @@ namespace UILogic
 
         private void RewardCountdown(int deltaSeconds)
         {
-            RolePracticeBaseData rolePracticeData = Singleton<RolePracticeData>.Instance.BaseData;
+            PracticeBaseData rolePracticeData = Singleton<RolePracticeData>.Instance.BaseData;
             long rewardTime = rolePracticeData.RewardTime;
             // At zero the timer stops, but the label still shows the zero time.
             if (rewardTime <= 0)

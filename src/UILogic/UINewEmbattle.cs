@@ -109,19 +109,19 @@ namespace UILogic
            // including 0, closes the screen without opening another UI.
            switch (Global.sAfterBattleGotoUI)
             {
-               case (uint)Global.GoToMapType.MinPointUI:
+               case (uint)EAfterBattleGotoUIType.MinPoints:
                    Singleton<UIManager>.GetInstance().MinPointsUI.ShowCurMinPoints();
                    break;
-                case (uint)Global.GoToMapType.SupplyLineUI:
+                case (uint)EAfterBattleGotoUIType.Supply:
                    Singleton<UIManager>.GetInstance().PartUI.ShowTab(EPartTab.SupplyLines);
                     break;
-                case (uint)Global.GoToMapType.InstansePointsUI:
+                case (uint)EAfterBattleGotoUIType.GuildInstance:
                     Singleton<UIManager>.GetInstance().ShowUI(UIType.InstancePoints);
                     break;
-                case (uint)Global.GoToMapType.ReportUI:
+                case (uint)EAfterBattleGotoUIType.BattleReport:
                     Singleton<UIManager>.GetInstance().ShowUI(UIType.BattleReport);
                     break;
-                case (uint)Global.GoToMapType.MainUI:
+                case (uint)EAfterBattleGotoUIType.Main:
                     Singleton<UIManager>.GetInstance().ShowUI(UIType.Main);
                     break;
             }
@@ -413,13 +413,13 @@ namespace UILogic
             switch (m_enemyType)
             {
                 case EEnemyType.Points:
-                    Global.sAfterBattleGotoUI = (uint)Global.GoToMapType.MinPointUI;
+                    Global.sAfterBattleGotoUI = (uint)EAfterBattleGotoUIType.MinPoints;
                     break;
                 case EEnemyType.Supply:
-                    Global.sAfterBattleGotoUI = (uint)Global.GoToMapType.SupplyLineUI;
+                    Global.sAfterBattleGotoUI = (uint)EAfterBattleGotoUIType.Supply;
                     break;
                 case EEnemyType.GuildInstance:
-                    Global.sAfterBattleGotoUI = (uint)Global.GoToMapType.InstansePointsUI;
+                    Global.sAfterBattleGotoUI = (uint)EAfterBattleGotoUIType.GuildInstance;
                     break;
             }
 
@@ -446,10 +446,10 @@ namespace UILogic
             switch (m_enemyType)
             {
                 case EEnemyType.Plunder:
-                    Global.sAfterBattleGotoUI = (uint)Global.GoToMapType.MainUI;
+                    Global.sAfterBattleGotoUI = (uint)EAfterBattleGotoUIType.Main;
                     break;
                 case EEnemyType.PlunderStrikeBack:
-                    Global.sAfterBattleGotoUI = (uint)Global.GoToMapType.ReportUI;
+                    Global.sAfterBattleGotoUI = (uint)EAfterBattleGotoUIType.BattleReport;
                     break;
             }
             Singleton<UIManager>.GetInstance().ShowUI(UIType.NewEmbattle);
@@ -463,7 +463,7 @@ namespace UILogic
             ResetAttackerData();
             FillLocalEmbattle();
 
-            Global.sAfterBattleGotoUI = (uint)Global.GoToMapType.MainUI;
+            Global.sAfterBattleGotoUI = (uint)EAfterBattleGotoUIType.Main;
             Singleton<UIManager>.GetInstance().ShowUI(UIType.NewEmbattle);
         }
 

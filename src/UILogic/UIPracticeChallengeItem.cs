@@ -154,10 +154,10 @@ namespace UILogic
             // The literal "null" string marks an empty reward field in the config.
             if (rewardInfo.RewardItems != "null")
             {
-                List<Data.RewardGoodsInfo> propList = Global.GetPropList(rewardInfo.RewardItems, ';', '*');
+                List<RewardGoodsInfo> propList = Global.GetPropList(rewardInfo.RewardItems, ';', '*');
                 if (propList != null)
                 {
-                    foreach (Data.RewardGoodsInfo goods in propList)
+                    foreach (RewardGoodsInfo goods in propList)
                     {
                         RewardGoodsArray[index++].InitGoods(EGoodsType.Prop, goods.ID, goods.Count);
                     }
@@ -166,10 +166,10 @@ namespace UILogic
 
             if (rewardInfo.RewardTanks != "null")
             {
-                List<Data.RewardGoodsInfo> tankList = Global.GetTankList(rewardInfo.RewardTanks, ';', '*');
+                List<RewardGoodsInfo> tankList = Global.GetTankList(rewardInfo.RewardTanks, ';', '*');
                 if (tankList != null)
                 {
-                    foreach (Data.RewardGoodsInfo goods in tankList)
+                    foreach (RewardGoodsInfo goods in tankList)
                     {
                         RewardGoodsArray[index++].InitGoods(EGoodsType.Tank, goods.ID, goods.Count);
                     }

@@ -770,7 +770,7 @@ namespace UILogic
             // Once an hour or less remains, the minute timer is swapped for a one-second timer, so
             // the final countdown is shown to the second. For example, 3,630 s minus 60 gives
             // 3,570 s, which is at or below SecondsPerHour, so the swap happens on that tick.
-            if (mUpgradeSurplusTime <= SecondsPerHour)
+            if (mUpgradeSurplusTime <= TimeConst.cSecondsPerHour)
             {
                 // 取消按分钟来计时
                 TimerManager.Instance.KillTimer(UpdateUpgradeProgressByMinute);
@@ -877,7 +877,7 @@ namespace UILogic
         {
             SetUpgradeWidgetsState(false);
             // 创建定时器
-            if (mUpgradeSurplusTime > SecondsPerHour)
+            if (mUpgradeSurplusTime > TimeConst.cSecondsPerHour)
             {
                 // 超过1个小时，就按分钟来计时
                 TimerManager.Instance.CreateTimer(UpdateUpgradeProgressByMinute, 60.0f, 60.0f);

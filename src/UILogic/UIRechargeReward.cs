@@ -123,7 +123,7 @@ namespace UILogic
         void OnClickAward(GameObject go)
         {
             Singleton<PopupManager>.Instance.ShowPopup(PopupType.Wait);
-            Singleton<ActivityManager>.Instance.OnClientEvent((uint)eActivityType.ActTypeChongZhiQianDao, (uint)eActivityChongZhiQianDaoType.ActChongZhiQianDaoTypeReward, string.Empty);
+            Singleton<ActivityManager>.Instance.OnClientEvent((uint)ActivityMsgId.ChongZhiQianDao, (uint)GameProto.ActivityEvent.Get, string.Empty);
         }
 
         List<UIRechargeRewardItem> mItemList = new List<UIRechargeRewardItem>();
@@ -223,7 +223,7 @@ namespace UILogic
 
         void RefreshIconEffect(bool isShow)
         {
-            Singleton<UIManager>.Instance.ActivityNoticeUI.SetActivityEffect((uint)eActivityType.ActTypeChongZhiQianDao, isShow);
+            Singleton<UIManager>.Instance.ActivityNoticeUI.SetActivityEffect((uint)ActivityMsgId.ChongZhiQianDao, isShow);
         }
 
 

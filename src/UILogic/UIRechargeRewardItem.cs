@@ -73,7 +73,7 @@ namespace UILogic
             Singleton<PopupManager>.Instance.HidePopup(PopupType.TwoButton);
             Singleton<PopupManager>.Instance.ShowPopup(PopupType.Wait);
             // The day number is sent to the server as a string.
-            Singleton<ActivityManager>.Instance.OnClientEvent((uint)eActivityType.ActTypeChongZhiQianDao, (uint)eActivityChongZhiQianDaoType.ActChongZhiQianDaoTypeReSignIn, mDays.ToString());
+            Singleton<ActivityManager>.Instance.OnClientEvent((uint)ActivityMsgId.ChongZhiQianDao, (uint)GameProto.ActivityEvent.Baoqian, mDays.ToString());
         }
 
 

@@ -140,15 +140,15 @@ namespace UILogic
                 // if signing in is allowed today.
                 if (mAddUpSignInDays >= script.CurDays)
                 {
-                    script.SetSignInState(SignInDaysScript.ESignInState.Already);
+                    script.SetSignInState((uint)ESignInState.AlreadySignIn);
                 }
                 else if (todaySignInDays == script.CurDays && todayCanSignIn)
                 {
-                    script.SetSignInState(SignInDaysScript.ESignInState.WaitSignIn);
+                    script.SetSignInState((uint)ESignInState.CanSignIn);
                 }
                 else
                 {
-                    script.SetSignInState(SignInDaysScript.ESignInState.UnSignIn);
+                    script.SetSignInState((uint)ESignInState.NotSignIn);
                 }
             }
 

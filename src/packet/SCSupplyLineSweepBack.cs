@@ -48,7 +48,10 @@ namespace packet
       EnergyNotEnough = 2,
             
       [global::ProtoBuf.ProtoEnum(Name=@"VipLvlErr", Value=3)]
-      VipLvlErr = 3
+      VipLvlErr = 3,
+            
+      [global::ProtoBuf.ProtoEnum(Name=@"NotExist", Value=4)]
+      NotExist = 4
     }
 
     /// <summary>

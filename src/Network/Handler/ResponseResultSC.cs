@@ -174,7 +174,7 @@ namespace Network.Handler
                 {
                     Data.DepotLogData data = new Data.DepotLogData();
                     data.Date = item.Date;
-                    data.LogType = (Data.EDepotLogType)item.Typ;
+                    data.LogType = (EDepotLogType)item.Typ;
                     List<string> strList = data.GetParamList();
                     foreach (var param in item.Param)
                     {

@@ -28,7 +28,7 @@ namespace Network.Handler
             // The list is cleared first, so the server's list replaces the old one instead of
             // adding to it.
             lstTroops.Clear();
-            foreach (PBTroopInfo troop in m_packet.Troops)
+            foreach (packet.PBTroopInfo troop in m_packet.Troops)
             {
                 TroopData troopData = new TroopData();
                 troopData.Pos = troop.Pos;

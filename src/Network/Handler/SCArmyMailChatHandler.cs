@@ -35,7 +35,7 @@ namespace Network.Handler
             chatData.Content = ConvertEx.UTF8ToStr(m_packet.Content);
             
             // The mail is turned into a report object before the chat line is added.
-            PBReport report = Common.Singleton<RoleMailData>.Instance.AssignBattleReport(m_packet.Mail);
+            Data.PBReport report = Common.Singleton<RoleMailData>.Instance.AssignBattleReport(m_packet.Mail);
             Common.Singleton<UIManager>.Instance.ChatUI.AddArmyGroupReportChat(chatData, report, (int)m_packet.Pos);
         }
     }

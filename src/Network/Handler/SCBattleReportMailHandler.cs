@@ -4,8 +4,6 @@ using packet;
 using Common;
 using Data;
 using UILogic;
-using StampMailInfo = UILogic.UIMailManager.StampMailInfo;
-using ReportInfo = UILogic.UIMailManager.ReportInfo;
 
 namespace Network.Handler
 {

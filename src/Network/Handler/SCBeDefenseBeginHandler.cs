@@ -5,8 +5,6 @@ using packet;
 using Common;
 using Data;
 using UILogic;
-using StampMailInfo = UILogic.UIMailManager.StampMailInfo;
-using ReportInfo = UILogic.UIMailManager.ReportInfo;
 
 namespace Network.Handler
 {
@@ -39,7 +37,7 @@ namespace Network.Handler
             data.State = StationTroopsState.Go;
             data.SurplusTime = m_packet.Time;
             List<TroopData> troops = data.GetTroopDataList();
-            foreach(PBLDefenseTroop tmpObj in m_packet.Troops)
+            foreach(packet.PBTroopInfo tmpObj in m_packet.Troops)
             {
                 TroopData troopData = new TroopData();
                 troopData.Pos = tmpObj.Pos;

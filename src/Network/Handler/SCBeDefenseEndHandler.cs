@@ -4,8 +4,6 @@ using Data;
 using packet;
 using Common;
 using UILogic;
-using StampMailInfo = UILogic.UIMailManager.StampMailInfo;
-using ReportInfo = UILogic.UIMailManager.ReportInfo;
 
 namespace Network.Handler
 {

@@ -5,8 +5,6 @@ using Data;
 using packet;
 using Common;
 using UILogic;
-using StampMailInfo = UILogic.UIMailManager.StampMailInfo;
-using ReportInfo = UILogic.UIMailManager.ReportInfo;
 
 namespace Network.Handler
 {
@@ -42,7 +40,7 @@ namespace Network.Handler
             // The list is cleared first, so the packet holds the full troop set, not a change; an
             // empty packet leaves no troops.
             troops.Clear();
-            foreach (PBTroopInfo tmpObj in m_packet.Troops)
+            foreach (packet.PBTroopInfo tmpObj in m_packet.Troops)
             {
                 TroopData troopData = new TroopData();
                 troopData.Pos = tmpObj.Pos;

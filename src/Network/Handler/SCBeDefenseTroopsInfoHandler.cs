@@ -5,8 +5,6 @@ using packet;
 using Common;
 using Data;
 using UILogic;
-using StampMailInfo = UILogic.UIMailManager.StampMailInfo;
-using ReportInfo = UILogic.UIMailManager.ReportInfo;
 
 namespace Network.Handler
 {
@@ -43,7 +41,7 @@ namespace Network.Handler
                 // update arrives.
                 data.SurplusTime = 0;
                 List<TroopData> troops = data.GetTroopDataList();
-                foreach(PBLDefenseTroop tmpObj in tmpData.Troops)
+                foreach(packet.PBTroopInfo tmpObj in tmpData.Troops)
                 {
                     TroopData troopData = new TroopData();
                     troopData.Pos = tmpObj.Pos;

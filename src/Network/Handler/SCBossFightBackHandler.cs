@@ -5,7 +5,6 @@ using Common;
 using Config;
 using Scene;
 using Data;
-using Math;
 using UILogic;
 
 namespace Network.Handler

@@ -27,7 +27,7 @@ namespace Network.Handler
  
         public override void Process()
         {
-            if (m_packet.Code == SCBuildingUpBack.ErrorCode.NoError)
+            if (m_packet.Code == SCBuildingUpBack.ErrorCode.Success)
             {
                 uint cell = m_packet.CellID;
                 uint index = m_packet.Index;

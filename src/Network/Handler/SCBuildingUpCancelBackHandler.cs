@@ -26,7 +26,7 @@ namespace Network.Handler
  
         public override void Process()
         {
-           if (m_packet.Code == SCBuildingUpCancelBack.ErrorCode.NoError)
+           if (m_packet.Code == SCBuildingUpCancelBack.ErrorCode.Success)
             {
                 uint cell = m_packet.CellID;
                 BuildData buildData = null;

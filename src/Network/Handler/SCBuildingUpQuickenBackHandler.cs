@@ -26,7 +26,7 @@ namespace Network.Handler
  
         public override void Process()
         {
-            if (m_packet.Code != SCBuildingUpQuickenBack.ErrorCode.NoError)
+            if (m_packet.Code != SCBuildingUpQuickenBack.ErrorCode.Success)
             {
                 FlyTips.ShowErrorCode(MsgID.SCBuildingUpQuickenBack, (uint)m_packet.Code);
             }

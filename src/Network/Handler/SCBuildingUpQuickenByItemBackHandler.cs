@@ -27,7 +27,7 @@ namespace Network.Handler
  
         public override void Process()
         {
-            if (m_packet.Code == SCBuildingUpQuickenByItemBack.ErrorCode.NoError)
+            if (m_packet.Code == SCBuildingUpQuickenByItemBack.ErrorCode.Success)
             {
                 uint cell = m_packet.CellID;
                 uint index = m_packet.Index;

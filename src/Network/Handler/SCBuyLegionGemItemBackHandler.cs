@@ -25,7 +25,7 @@ namespace Network.Handler
  
         public override void Process()
         {
-            if (m_packet.Code == SCBuyLegionGemItemBack.ErrorCode.NoError)
+            if (m_packet.Code == SCBuyLegionGemItemBack.ErrorCode.Success)
             {
                 Singleton<UIManager>.Instance.GuildShopUI.ExchangeGemSuccess(m_packet.Donation);
             }

@@ -25,7 +25,7 @@ namespace Network.Handler
  
         public override void Process()
         {
-            if (m_packet.Code == SCBuyLegionShopItemBack.ErrorCode.NoError)
+            if (m_packet.Code == SCBuyLegionShopItemBack.ErrorCode.Success)
             {
                 Singleton<UIManager>.Instance.GuildShopUI.ExchangePropSuccess(m_packet.Donation);
             }

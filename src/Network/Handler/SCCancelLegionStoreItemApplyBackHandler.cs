@@ -24,7 +24,7 @@ namespace Network.Handler
 
         public override void Process()
         {
-            if (m_packet.Code == SCCancelLegionStoreItemApplyBack.ErrorCode.NoError)
+            if (m_packet.Code == SCCancelLegionStoreItemApplyBack.ErrorCode.Success)
             {
                 Singleton<UIManager>.Instance.GuildDepotUI.CancelApplySuccess();
             }

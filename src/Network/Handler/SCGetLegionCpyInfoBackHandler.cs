@@ -24,7 +24,7 @@ namespace Network.Handler
         public override void Process()
         {
             uint code = (uint)m_packet.Code;
-            if (code == (uint)SCGetLegionCpyInfoBack.ErrorCode.SUCCESS)
+            if (code == (uint)SCGetLegionCpyInfoBack.ErrorCode.Success)
             {
                 Data.GuildInstancePointsData pointsData = Data.RoleGuildData.Instance.InstanceData.GetCurrentPointsData();
                 // With no current stage data, the troops are not stored, but the detail screen is

@@ -23,7 +23,7 @@ namespace Network.Handler
         public override void Process()
         {
             uint code = (uint)m_packet.Code;
-            if (code == (uint)SCGetLegionCpyRewardBack.ErrorCode.SUCCESS)
+            if (code == (uint)SCGetLegionCpyRewardBack.ErrorCode.Success)
             {
                 // The stage ID comes from the one saved when the request went out; the reply does
                 // not carry it.

@@ -24,7 +24,7 @@ namespace Network.Handler
 
         public override void Process()
         {
-            if (m_packet.Code == SCGetLegionCpysInfoBack.ErrorCode.SUCCESS)
+            if (m_packet.Code == SCGetLegionCpysInfoBack.ErrorCode.Success)
             {
                 Data.RoleGuildData.Instance.InstanceData.AttackNum = m_packet.CpyCnt;
                 // The reply fields are narrowed to int before being handed on.

@@ -24,7 +24,7 @@ namespace Network.Handler
 
         public override void Process()
         {
-            if (m_packet.Code == SCGetLegionEventBack.ErrorCode.SUCCESS)
+            if (m_packet.Code == SCGetLegionEventBack.ErrorCode.Success)
             {
                 List<UILogic.GuildEventData> list = new List<UILogic.GuildEventData>();
                 foreach (PBEventParam info in m_packet.Events)

@@ -23,7 +23,7 @@ namespace Network.Handler
 
         public override void Process()
         {
-            if (m_packet.Code == SCGetLegionGemInfoBack.ErrorCode.SUCCESS)
+            if (m_packet.Code == SCGetLegionGemInfoBack.ErrorCode.Success)
             {
                 Dictionary<uint, uint> items = new Dictionary<uint, uint>();
                 foreach (SCGetLegionGemInfoBack.ItemParam info in m_packet.Items)

@@ -24,7 +24,7 @@ namespace Network.Handler
 
         public override void Process()
         {
-            if (m_packet.Code == SCGetLegionListBack.ErrorCode.SUCCESS)
+            if (m_packet.Code == SCGetLegionListBack.ErrorCode.Success)
             {
                 List<UILogic.GuildItemInfo> guildList = new List<UILogic.GuildItemInfo>();
 

@@ -23,7 +23,7 @@ namespace Network.Handler
 
         public override void Process()
         {
-            if (m_packet.Code == SCGetLegionMemsDonationBack.ErrorCode.SUCCESS)
+            if (m_packet.Code == SCGetLegionMemsDonationBack.ErrorCode.Success)
             {
                 List<Data.GuildMemberData> list = new List<Data.GuildMemberData>();
                 foreach (PBMemberDonationInfo info in m_packet.List)

@@ -45,7 +45,7 @@ namespace Network.Handler
                 // Troops are appended to the list owned by the new data object, so that list must
                 // exist before AddData.
                 List<TroopData> troopDatas = stationTroopsData.GetTroopDataList();
-                foreach (packet.PBLDefenseTroop troop in info.Troops)
+                foreach (packet.PBTroopInfo troop in info.Troops)
                 {
                     TroopData data = new TroopData();
                     data.Pos = troop.Pos;

@@ -12,7 +12,6 @@ using UnityEngine;
 using Protocol;
 using UI;
 using Model;
-using Message = Model.Message;
 using DataTable;
 using lx;
 

@@ -6,7 +6,6 @@ using packet;
 using Scene;
 using Utility;
 using Logic;
-using Message = Protocol.Message;
 using UILogic;
 
 namespace Network.Handler

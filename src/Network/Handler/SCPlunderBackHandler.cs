@@ -5,7 +5,6 @@ using System.IO;
 using Common;
 using Config;
 using Data;
-using Message = Model.Message;
 using Network;
 using packet;
 using Scene;

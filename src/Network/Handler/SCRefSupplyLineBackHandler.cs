@@ -3,6 +3,7 @@ using UnityEngine;
 using Common;
 using UILogic;
 using Config;
+using Data;
 
 namespace Network.Handler
 {

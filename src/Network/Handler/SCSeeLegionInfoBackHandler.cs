@@ -25,7 +25,7 @@ namespace Network.Handler
 
         public override void Process()
         {
-            if (m_packet.Code == SCSeeLegionInfoBack.Operation.OPERATION_SUCCESS) {
+            if (m_packet.Code == SCSeeLegionInfoBack.ErrorCode.Success) {
                 Data.GuildBaseData data = new Data.GuildBaseData();
                 data.GuildID = m_packet.ID;
                 // Text fields arrive as UTF-8 bytes and are converted before display.

@@ -25,7 +25,7 @@ namespace Network.Handler
 
         public override void Process()
         {
-            if (m_packet.Code == SCSkillResetBack.Operation.OPERATION_SUCCESS) {
+            if (m_packet.Code == SCSkillResetBack.ErrorCode.Success) {
                 Singleton<UILogic.UIManager>.Instance.RoleInfoUI.ResetSkillSuccess();
             }
             else {

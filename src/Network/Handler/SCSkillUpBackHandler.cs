@@ -26,7 +26,7 @@ namespace Network.Handler
 
         public override void Process()
         {
-            if (m_packet.Code != SCSkillUpBack.Operation.OPERATION_SUCCESS) {
+            if (m_packet.Code != SCSkillUpBack.ErrorCode.Success) {
                 UILogic.FlyTips.ShowErrorCode(MsgID.SCSkillUpBack, (uint)m_packet.Code);
             }
             else {

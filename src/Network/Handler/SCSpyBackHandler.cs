@@ -25,7 +25,7 @@ namespace Network.Handler
         public override void Process()
         {
             uint code = (uint)m_packet.Code;
-            if (code != (uint)SCSpyBack.Operation.OPERATION_SUCCESS) {
+            if (code != (uint)SCSpyBack.ErrorCode.Success) {
                 UILogic.FlyTips.ShowErrorCode(MsgID.SCSpyBack, code);
             }
         }

@@ -24,7 +24,7 @@ namespace Network.Handler
 
         public override void Process()
         {
-            if (m_packet.Code != SCStrengPartBack.Operation.OPERATION_SUCCESS) {
+            if (m_packet.Code != SCStrengPartBack.ErrorCode.Success) {
                 UILogic.FlyTips.ShowErrorCode(MsgID.SCStrengPartBack, (uint)m_packet.Code);
             }
         }

@@ -29,7 +29,7 @@ namespace Network.Handler
         public override void Process()
         {
             Singleton<PopupManager>.Instance.HidePopup(PopupType.Wait);
-            if (m_packet.Code == SCSubmitQuestBack.Operation.OPERATION_SUCCESS) {
+            if (m_packet.Code == SCSubmitQuestBack.ErrorCode.Success) {
                 uint taskID = m_packet.ID;
 
                 // The task must already exist locally; a null result would throw on the next line.

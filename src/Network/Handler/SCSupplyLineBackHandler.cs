@@ -26,7 +26,7 @@ namespace Network.Handler
 
         public override void Process()
         {
-            if (m_packet.Code == SCSupplyLineBack.Operation.OPERATION_SUCCESS) {
+            if (m_packet.Code == SCSupplyLineBack.ErrorCode.Success) {
                 Singleton<UILogic.UIManager>.Instance.NewEmbattleUI.AttackBack();
                 UILogic.SaveEmbattle.Instance.SaveTroopsDataToLocal();
             }

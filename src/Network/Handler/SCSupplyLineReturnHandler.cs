@@ -38,7 +38,7 @@ namespace Network.Handler
             // Only an assess value above 0 is recorded against the supply line. With 0 the fight
             // screen still shows the result, but nothing is stored.
             if (assess > 0) {
-                Singleton<Data.RoleSupplyData>.Instance.SetAttackResult(SupplyLineID, assess);
+                Singleton<Data.RoleSupplyData>.Instance.SetAttackResult(SupplyLineID, assess, false);
                 Singleton<UILogic.UIManager>.Instance.PartUI.AttackSupplyResult(SupplyLineID);
             }
             Singleton<UILogic.UIManager>.Instance.FightUI.SetAttackSupplyResult(assess

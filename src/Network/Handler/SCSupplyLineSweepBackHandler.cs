@@ -29,7 +29,7 @@ namespace Network.Handler
             uint code = (uint)m_packet.Code;
             // Only OPERATION_NOT_EXIST counts as a failure here. Every other code, not just
             // success, fills the list and is passed on to the UI.
-            if (code != (uint)SCSupplyLineSweepBack.Operation.OPERATION_NOT_EXIST) {
+            if (code != (uint)SCSupplyLineSweepBack.ErrorCode.NotExist) {
                 List<Data.MopUpSupplyGet> listDatas = Singleton<Data.RoleSupplyData>.Instance.GetMopUpSupplyGetList();
                 // The list is cleared so that only this sweep's rewards remain.
                 listDatas.Clear();

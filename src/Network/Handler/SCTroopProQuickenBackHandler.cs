@@ -25,7 +25,7 @@ namespace Network.Handler
 
         public override void Process()
         {
-            if (m_packet.Code == SCTroopProQuickenBack.Operation.OPERATION_SUCCESS) {
+            if (m_packet.Code == SCTroopProQuickenBack.ErrorCode.Success) {
                 Singleton<UILogic.UIManager>.Instance.ProduceTanksUI.QuickenProduceTankSuccess();
             }
             else {

@@ -68,7 +68,7 @@ namespace Network.Handler
             }
             else
             {
-                 UILogic.FlyTips.ShowErrorCode(MsgID.SCTroopProQuickenByItemBack, m_packet.Code);
+                 UILogic.FlyTips.ShowErrorCode(MsgID.SCTroopProQuickenByItemBack, (uint)m_packet.Code);
             }
             
         }

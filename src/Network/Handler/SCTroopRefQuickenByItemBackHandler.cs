@@ -48,7 +48,7 @@ namespace Network.Handler
             }
             else
             {
-                UILogic.FlyTips.ShowErrorCode(MsgID.SCTroopRefQuickenByItemBack, m_packet.Code);
+                UILogic.FlyTips.ShowErrorCode(MsgID.SCTroopRefQuickenByItemBack, (uint)m_packet.Code);
             }
             
         }

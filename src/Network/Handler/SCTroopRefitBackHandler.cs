@@ -46,7 +46,7 @@ namespace Network.Handler
             }
             else
             {
-                FlyTips.ShowErrorCode(MsgID.SCTroopRefitBack, m_packet.Code);
+                FlyTips.ShowErrorCode(MsgID.SCTroopRefitBack, (uint)m_packet.Code);
             }	
         }
     }

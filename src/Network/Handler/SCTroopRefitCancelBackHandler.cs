@@ -34,7 +34,7 @@ namespace Network.Handler
             }
             else
             {
-                 FlyTips.ShowErrorCode(MsgID.SCTroopRefitCancelBack, m_packet.Code);
+                 FlyTips.ShowErrorCode(MsgID.SCTroopRefitCancelBack, (uint)m_packet.Code);
             }
         }
     }

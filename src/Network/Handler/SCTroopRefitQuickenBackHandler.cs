@@ -32,7 +32,7 @@ namespace Network.Handler
             }
             else
             {
-                 FlyTips.ShowErrorCode(MsgID.SCTroopRefitQuickenBack, m_packet.Code);
+                 FlyTips.ShowErrorCode(MsgID.SCTroopRefitQuickenBack, (uint)m_packet.Code);
             }
         }
     }

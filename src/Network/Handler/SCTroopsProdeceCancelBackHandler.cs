@@ -35,7 +35,7 @@ namespace Network.Handler
             }
             else
             {
-                 FlyTips.ShowErrorCode(MsgID.SCTroopsProdeceCancelBack, m_packet.Code);
+                 FlyTips.ShowErrorCode(MsgID.SCTroopsProdeceCancelBack, (uint)m_packet.Code);
             }
         }
     }

@@ -63,7 +63,7 @@ namespace Network.Handler
 			}
 			else
 			{
-				FlyTips.ShowErrorCode(MsgID.SCTroopsProduceBack, m_packet.Code);
+				FlyTips.ShowErrorCode(MsgID.SCTroopsProduceBack, (uint)m_packet.Code);
 			}
 		}
 	}

@@ -28,7 +28,7 @@ namespace Network.Handler
         {
             if (m_packet.Code != 0)
             {
-                FlyTips.ShowErrorCode(MsgID.SCUnEquipPartBack, m_packet.Code);
+                FlyTips.ShowErrorCode(MsgID.SCUnEquipPartBack, (uint)m_packet.Code);
                 return;
             }
 

@@ -1,0 +1,97 @@
+// The start: does Unity's part for the game, and no more. It sets the engine stand-in's data directory,
+// creates the first scene's objects (Main, UIUpdate, PopupUpdate), runs frames at the game's frame rate
+// until Application.Quit or the end of its input, and reads typed lines for screen and touch:
+//   click PATH        a click on that object, delivered as NGUI's UICamera does
+//   type PATH TEXT    a UIInput's value, then submit
+//   show              the active objects under the UI root with their label texts
+// Usage: Host [dataDirectory]   (or GAME_DATA_DIR; default ./gamedata)
+using System;
+using System.Collections.Concurrent;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using UnityEngine;
+using UILogic;
+using Object = UnityEngine.Object;
+
+static class Program
+{
+	static int Main(string[] args)
+	{
+		string dataDir = args.Length > 0 ? args[0] : (Environment.GetEnvironmentVariable("GAME_DATA_DIR") ?? "gamedata");
+		Engine.SetDataDirectory(dataDir);
+
+		new GameObject("Main").AddComponent<global::Main>();
+		Object.Instantiate(Resources.Load("UIUpdate"));
+		Object.Instantiate(Resources.Load("PopupUpdate"));
+
+		BlockingCollection<string> lines = new BlockingCollection<string>();
+		new Thread(() =>
+		{
+			string line;
+			while ((line = Console.ReadLine()) != null)
+				lines.Add(line);
+			lines.CompleteAdding();
+		}) { IsBackground = true }.Start();
+
+		Stopwatch clock = Stopwatch.StartNew();
+		while (!Engine.IsQuitting && !lines.IsCompleted)
+		{
+			float frame = 1f / (Application.targetFrameRate > 0 ? Application.targetFrameRate : 30);
+			Engine.Tick(frame);
+			string command;
+			if (lines.TryTake(out command))
+				Run(command.Trim());
+			int wait = (int)(frame * 1000) - (int)clock.ElapsedMilliseconds;
+			if (wait > 0)
+				Thread.Sleep(wait);
+			clock.Restart();
+		}
+		Engine.Quit();
+		return 0;
+	}
+
+	static void Run(string command)
+	{
+		string[] parts = command.Split(new[] { ' ' }, 3);
+		GameObject target = parts.Length > 1 ? GameObject.Find(parts[1]) : null;
+		switch (parts[0])
+		{
+			case "click":
+				if (target == null) { Console.WriteLine("no object " + command); return; }
+				UICamera.Click(target);
+				break;
+			case "type":
+				UIInput input = target != null ? target.GetComponent<UIInput>() : null;
+				if (input == null) { Console.WriteLine("no input " + command); return; }
+				input.value = parts.Length > 2 ? parts[2] : string.Empty;
+				input.Submit();
+				break;
+			case "show":
+				foreach (Object o in Object.FindObjectsOfType(typeof(Transform)))
+				{
+					Transform t = (Transform)o;
+					if (t.parent == null && t.gameObject.activeInHierarchy && t.GetComponentInChildren<UIWidget>() != null)
+						Show(t, t.name);
+				}
+				break;
+			case "":
+				break;
+			default:
+				Console.WriteLine("commands: click PATH | type PATH TEXT | show");
+				break;
+		}
+	}
+
+	static void Show(Transform t, string path)
+	{
+		UILabel label = t.GetComponent<UILabel>();
+		Console.WriteLine(label != null ? path + " \"" + label.text + "\"" : path);
+		for (int i = 0; i < t.childCount; i++)
+		{
+			Transform child = t.GetChild(i);
+			if (child.gameObject.activeSelf)
+				Show(child, path + "/" + child.name);
+		}
+	}
+}

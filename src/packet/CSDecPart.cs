@@ -1,0 +1,20 @@
+using System;
+using ProtoBuf;
+namespace packet
+{
+	[Serializable, ProtoContract(Name=@"CSDecPart")]
+	public partial class CSDecPart : IExtensible
+	{
+		private uint _UID;
+		[ProtoMember(1, IsRequired = true, Name=@"UID", DataFormat = DataFormat.TwosComplement)]
+		public uint UID
+		{
+			get { return _UID; }
+			set { _UID = value; }
+		}
+		private IExtension extensionObject;
+
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

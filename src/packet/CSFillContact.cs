@@ -1,0 +1,34 @@
+using System;
+using ProtoBuf;
+namespace packet
+{
+	[Serializable, ProtoContract(Name=@"CSFillContact")]
+	public partial class CSFillContact : IExtensible
+	{
+		private byte[] _Name;
+		private byte[] _Phone;
+		private byte[] _QQ;
+		[ProtoMember(1, IsRequired = true, Name=@"Name", DataFormat = DataFormat.Default)]
+		public byte[] Name
+		{
+			get { return _Name; }
+			set { _Name = value; }
+		}
+		[ProtoMember(2, IsRequired = true, Name=@"Phone", DataFormat = DataFormat.Default)]
+		public byte[] Phone
+		{
+			get { return _Phone; }
+			set { _Phone = value; }
+		}
+		[ProtoMember(3, IsRequired = true, Name=@"QQ", DataFormat = DataFormat.Default)]
+		public byte[] QQ
+		{
+			get { return _QQ; }
+			set { _QQ = value; }
+		}
+		private IExtension extensionObject;
+
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

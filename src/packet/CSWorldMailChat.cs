@@ -1,0 +1,20 @@
+using System;
+using ProtoBuf;
+namespace packet
+{
+	[Serializable, ProtoContract(Name=@"CSWorldMailChat")]
+	public partial class CSWorldMailChat : IExtensible
+	{
+		private uint _MailIdx;
+		[ProtoMember(1, IsRequired = true, Name=@"MailIdx", DataFormat = DataFormat.TwosComplement)]
+		public uint MailIdx
+		{
+			get { return _MailIdx; }
+			set { _MailIdx = value; }
+		}
+		private IExtension extensionObject;
+
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

@@ -1,0 +1,44 @@
+using System;
+using ProtoBuf;
+namespace packet
+{
+	/// <summary>
+	/// A battle report shared in the legion chat.
+	/// </summary>
+	[Serializable, ProtoContract(Name=@"SCArmyMailChat")]
+	public partial class SCArmyMailChat : IExtensible
+	{
+		private PBChatBase _Base;
+		private byte[] _Content;
+		private SCBattleReportMail _Mail;
+		private uint _Pos;
+		[ProtoMember(1, IsRequired = true, Name=@"Base", DataFormat = DataFormat.Default)]
+		public PBChatBase Base
+		{
+			get { return _Base; }
+			set { _Base = value; }
+		}
+		[ProtoMember(2, IsRequired = true, Name=@"Content", DataFormat = DataFormat.Default)]
+		public byte[] Content
+		{
+			get { return _Content; }
+			set { _Content = value; }
+		}
+		[ProtoMember(3, IsRequired = true, Name=@"Mail", DataFormat = DataFormat.Default)]
+		public SCBattleReportMail Mail
+		{
+			get { return _Mail; }
+			set { _Mail = value; }
+		}
+		[ProtoMember(4, IsRequired = true, Name=@"Pos", DataFormat = DataFormat.TwosComplement)]
+		public uint Pos
+		{
+			get { return _Pos; }
+			set { _Pos = value; }
+		}
+		private IExtension extensionObject;
+
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

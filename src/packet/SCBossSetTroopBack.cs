@@ -1,0 +1,23 @@
+using System;
+using ProtoBuf;
+namespace packet
+{
+	/// <summary>
+	/// Reply to CSBossSetTroop.
+	/// </summary>
+	[Serializable, ProtoContract(Name=@"SCBossSetTroopBack")]
+	public partial class SCBossSetTroopBack : IExtensible
+	{
+		private ProtoErrorCode _Code;
+		[ProtoMember(1, IsRequired = true, Name=@"Code", DataFormat = DataFormat.TwosComplement)]
+		public ProtoErrorCode Code
+		{
+			get { return _Code; }
+			set { _Code = value; }
+		}
+		private IExtension extensionObject;
+
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

@@ -1,0 +1,31 @@
+using System;
+using ProtoBuf;
+namespace packet
+{
+	[Serializable, ProtoContract(Name=@"SCBuyBuildingPosBack")]
+	public partial class SCBuyBuildingPosBack : IExtensible
+	{
+		private ErrorCode _Code;
+		[ProtoMember(1, IsRequired = true, Name=@"Code", DataFormat = DataFormat.TwosComplement)]
+		public ErrorCode Code
+		{
+			get { return _Code; }
+			set { _Code = value; }
+		}
+		/// <summary>
+		/// Only NoError (0) is named by the client. EnumPassthru lets any other error number through,
+		/// and the handler shows it as an error tip by that number.
+		/// </summary>
+		[global::System.Serializable, ProtoContract(Name=@"ErrorCode", EnumPassthru = true)]
+		public enum ErrorCode
+		{
+			
+			[ProtoEnum(Name=@"NoError", Value=0)]
+			NoError = 0
+		}
+		private IExtension extensionObject;
+
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

@@ -1,0 +1,20 @@
+using System;
+using ProtoBuf;
+namespace packet
+{
+	[Serializable, ProtoContract(Name=@"SCDelBeDefenseInfo")]
+	public partial class SCDelBeDefenseInfo : IExtensible
+	{
+		private byte[] _Key;
+		[ProtoMember(1, IsRequired = true, Name=@"Key", DataFormat = DataFormat.Default)]
+		public byte[] Key
+		{
+			get { return _Key; }
+			set { _Key = value; }
+		}
+		private IExtension extensionObject;
+
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

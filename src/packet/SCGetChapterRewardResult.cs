@@ -1,0 +1,34 @@
+using System;
+using ProtoBuf;
+namespace packet
+{
+	[Serializable, ProtoContract(Name=@"SCGetChapterRewardResult")]
+	public partial class SCGetChapterRewardResult : IExtensible
+	{
+		private uint _Code;
+		private uint _ChapterID;
+		private uint _RewardIndex;
+		[ProtoMember(1, IsRequired = true, Name=@"Code", DataFormat = DataFormat.TwosComplement)]
+		public uint Code
+		{
+			get { return _Code; }
+			set { _Code = value; }
+		}
+		[ProtoMember(2, IsRequired = true, Name=@"ChapterID", DataFormat = DataFormat.TwosComplement)]
+		public uint ChapterID
+		{
+			get { return _ChapterID; }
+			set { _ChapterID = value; }
+		}
+		[ProtoMember(3, IsRequired = true, Name=@"RewardIndex", DataFormat = DataFormat.TwosComplement)]
+		public uint RewardIndex
+		{
+			get { return _RewardIndex; }
+			set { _RewardIndex = value; }
+		}
+		private IExtension extensionObject;
+
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

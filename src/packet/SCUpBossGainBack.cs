@@ -1,0 +1,34 @@
+using System;
+using ProtoBuf;
+namespace packet
+{
+	[Serializable, ProtoContract(Name=@"SCUpBossGainBack")]
+	public partial class SCUpBossGainBack : IExtensible
+	{
+		private uint _Code;
+		private uint _Index;
+		private uint _Lvl;
+		[ProtoMember(1, IsRequired = true, Name=@"Code", DataFormat = DataFormat.TwosComplement)]
+		public uint Code
+		{
+			get { return _Code; }
+			set { _Code = value; }
+		}
+		[ProtoMember(2, IsRequired = true, Name=@"Index", DataFormat = DataFormat.TwosComplement)]
+		public uint Index
+		{
+			get { return _Index; }
+			set { _Index = value; }
+		}
+		[ProtoMember(3, IsRequired = true, Name=@"Lvl", DataFormat = DataFormat.TwosComplement)]
+		public uint Lvl
+		{
+			get { return _Lvl; }
+			set { _Lvl = value; }
+		}
+		private IExtension extensionObject;
+
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}
