@@ -14,16 +14,13 @@ using UnityEngine;
 using UILogic;
 using Object = UnityEngine.Object;
 
-static class Program
+public static class Program
 {
 	static int Main(string[] args)
 	{
 		string dataDir = args.Length > 0 ? args[0] : (Environment.GetEnvironmentVariable("GAME_DATA_DIR") ?? "gamedata");
 		Engine.SetDataDirectory(dataDir);
-
-		new GameObject("Main").AddComponent<global::Main>();
-		Object.Instantiate(Resources.Load("UIUpdate"));
-		Object.Instantiate(Resources.Load("PopupUpdate"));
+		CreateFirstScene();
 
 		BlockingCollection<string> lines = new BlockingCollection<string>();
 		new Thread(() =>
@@ -51,7 +48,32 @@ static class Program
 		return 0;
 	}
 
-	static void Run(string command)
+	/// <summary>
+	/// The first scene: Main, the update screens, and the UI root with Adjust (PopupUpdate.Init uses
+	/// Adjust.Instance). The "game" level holds the UI root with UIRootScript, under which the UI
+	/// managers build the screens.
+	/// </summary>
+	public static void CreateFirstScene()
+	{
+		Engine.LevelLoaded += OnLevelLoaded;
+		Object.Instantiate(Resources.Load("Adjust")).name = "UI Root";
+		Object.Instantiate(Resources.Load("UIUpdate")).name = "UIUpdate";
+		Object.Instantiate(Resources.Load("PopupUpdate")).name = "PopupUpdate";
+		new GameObject("Main").AddComponent<global::Main>();
+	}
+
+	static void OnLevelLoaded(string level)
+	{
+		if (level != "game")
+			return;
+		GameObject root = (GameObject)Object.Instantiate(Resources.Load("Adjust"));
+		root.name = "UI Root";
+		root.AddComponent<UIRootScript>().RootGO = root;
+		UIManager.Instance.transform.parent = root.transform;
+		PopupManager.Instance.transform.parent = root.transform;
+	}
+
+	public static void Run(string command)
 	{
 		string[] parts = command.Split(new[] { ' ' }, 3);
 		GameObject target = parts.Length > 1 ? GameObject.Find(parts[1]) : null;

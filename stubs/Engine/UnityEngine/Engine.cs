@@ -10,6 +10,7 @@
 //                                 callbacks, coroutines, LateUpdate, WaitForEndOfFrame coroutines, a pending
 //                                 Application.LoadLevel (objects not kept by DontDestroyOnLoad are destroyed),
 //                                 and the Destroy calls of the frame (OnDisable/OnDestroy).
+//   Engine.LevelLoaded            raised after Application.LoadLevel has taken effect, for the host to add that level's objects.
 //   Engine.IsQuitting             true once Application.Quit was called (the frame's end sends OnApplicationQuit).
 //   Engine.Quit()                 what Unity does when the application exits: OnApplicationQuit to every behaviour.
 //   Engine.ResetAll()             forgets every object (marked destroyed, no messages), coroutine, invoke, the time,
@@ -46,6 +47,9 @@ namespace UnityEngine
 		static readonly Dictionary<(Type, string, int), MethodInfo> s_methods = new Dictionary<(Type, string, int), MethodInfo>();
 		static readonly HashSet<Behaviour> s_started = new HashSet<Behaviour>(ReferenceEqualityComparer.Instance);
 		static string s_pendingLevel;
+
+		/// <summary>The host's part of a level: levels aren't written, so the host adds the scene objects the code expects.</summary>
+		public static event Action<string> LevelLoaded;
 		static bool s_quitRequested;
 		static bool s_quitDone;
 		static string s_dataDirectory;
@@ -123,6 +127,7 @@ namespace UnityEngine
 
 			if (s_pendingLevel != null)
 			{
+				string level = s_pendingLevel;
 				s_pendingLevel = null;
 				foreach (GameObject go in s_objects.ToArray())
 				{
@@ -130,6 +135,10 @@ namespace UnityEngine
 					{
 						DestroyNow(go);
 					}
+				}
+				if (LevelLoaded != null)
+				{
+					LevelLoaded(level);
 				}
 			}
 

@@ -134,6 +134,10 @@ namespace UnityEngine
 			Component c = (Component)Activator.CreateInstance(componentType, true);
 			c.m_gameObject = this;
 			m_components.Add(c);
+			if (m_isPlaceholder)
+			{
+				FillSerializedFields(c);
+			}
 			if (!m_isAsset)
 			{
 				Engine.RegisterComponent(c);
@@ -185,6 +189,58 @@ namespace UnityEngine
 				}
 			}
 			return null;
+		}
+
+		static int s_fillDepth;
+
+		/// <summary>
+		/// A game script on a placeholder gets what its prefab would have wired: each empty serialized field
+		/// (public or [SerializeField]) of a GameObject or component type refers to a blank placeholder child
+		/// named after the field; arrays and lists of them are empty.
+		/// </summary>
+		void FillSerializedFields(Component c)
+		{
+			if (c.GetType().Assembly == typeof(GameObject).Assembly || s_fillDepth > 3)
+			{
+				return;
+			}
+			s_fillDepth++;
+			try
+			{
+				for (Type type = c.GetType(); type != null && type.Assembly != typeof(GameObject).Assembly; type = type.BaseType)
+				{
+					foreach (System.Reflection.FieldInfo field in type.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly))
+					{
+						if ((!field.IsPublic && !field.IsDefined(typeof(SerializeField), true)) || field.IsInitOnly || field.GetValue(c) != null)
+						{
+							continue;
+						}
+						Type ft = field.FieldType;
+						if (ft == typeof(GameObject) || ft == typeof(Transform) || (CanAdd(ft) && !ft.IsGenericType))
+						{
+							Transform child = m_transform.Find(field.Name);
+							if (ft == typeof(GameObject))
+								field.SetValue(c, child.gameObject);
+							else if (ft == typeof(Transform))
+								field.SetValue(c, child);
+							else
+								field.SetValue(c, child.gameObject.GetComponent(ft));
+						}
+						else if (ft.IsArray && (ft.GetElementType() == typeof(GameObject) || typeof(Component).IsAssignableFrom(ft.GetElementType())))
+						{
+							field.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0));
+						}
+						else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) && (ft.GetGenericArguments()[0] == typeof(GameObject) || typeof(Component).IsAssignableFrom(ft.GetGenericArguments()[0])))
+						{
+							field.SetValue(c, Activator.CreateInstance(ft));
+						}
+					}
+				}
+			}
+			finally
+			{
+				s_fillDepth--;
+			}
 		}
 
 		internal static bool CanAdd(Type type)
