@@ -51,7 +51,7 @@ public static class Program
 	/// <summary>
 	/// The first scene: Main, the update screens, and the UI root with Adjust (PopupUpdate.Init uses
 	/// Adjust.Instance). The "game" level holds the UI root with UIRootScript, under which the UI
-	/// managers build the screens.
+	/// managers build the screens, and the AllAtlas holder (Global.SetSpriteGray uses AllAtlas.Instance).
 	/// </summary>
 	public static void CreateFirstScene()
 	{
@@ -71,12 +71,20 @@ public static class Program
 		root.AddComponent<UIRootScript>().RootGO = root;
 		UIManager.Instance.transform.parent = root.transform;
 		PopupManager.Instance.transform.parent = root.transform;
+		Object.Instantiate(Resources.Load("AllAtlas"));
 	}
 
 	public static void Run(string command)
 	{
-		string[] parts = command.Split(new[] { ' ' }, 3);
-		GameObject target = parts.Length > 1 ? GameObject.Find(parts[1]) : null;
+		// Paths hold spaces ("UI Root/..."): the path is the longest rest of the line that names an object.
+		string[] parts = command.Split(new[] { ' ' }, 2);
+		GameObject target = null;
+		for (int end = parts.Length > 1 ? parts[1].Length : -1; end > 0 && target == null; end = parts[1].LastIndexOf(' ', end - 1))
+		{
+			target = GameObject.Find(parts[1].Substring(0, end));
+			if (target != null)
+				parts = new[] { parts[0], parts[1].Substring(0, end), end < parts[1].Length ? parts[1].Substring(end + 1) : string.Empty };
+		}
 		switch (parts[0])
 		{
 			case "click":

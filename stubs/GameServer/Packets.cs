@@ -60,7 +60,7 @@ namespace GameServer
         }
 
         /** Length of the protobuf fields before the first zero tag (or the end). */
-        private static int BodyLength(byte[] body)
+        public static int BodyLength(byte[] body)
         {
             int pos = 0;
             try

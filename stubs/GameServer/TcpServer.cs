@@ -13,6 +13,10 @@ namespace GameServer
     {
         private readonly int m_port;
         private readonly ReplyScript m_script;
+        private readonly List<NetworkStream> m_clients = new List<NetworkStream>();
+
+        /// <summary>What the clients sent, in order: MsgID name and body (read by tests).</summary>
+        public readonly List<KeyValuePair<string, byte[]>> Received = new List<KeyValuePair<string, byte[]>>();
 
         public TcpServer(int port, ReplyScript script)
         {
@@ -45,6 +49,10 @@ namespace GameServer
             try
             {
                 NetworkStream stream = client.GetStream();
+                lock (m_clients)
+                {
+                    m_clients.Add(stream);
+                }
                 Send(stream, m_script.OnConnect);
                 byte[] head = new byte[4];
                 while (ReadFully(stream, head))
@@ -61,6 +69,10 @@ namespace GameServer
 
                     string name = Enum.IsDefined(typeof(Network.MsgID), msgId) ? ((Network.MsgID)msgId).ToString() : msgId.ToString();
                     Log.Write("recv " + name + " " + Packets.Describe(name, body));
+                    lock (Received)
+                    {
+                        Received.Add(new KeyValuePair<string, byte[]>(name, body));
+                    }
                     Send(stream, m_script.RepliesTo(name));
                 }
             }
@@ -68,8 +80,30 @@ namespace GameServer
             {
                 Log.Write("tcp " + peer + ": " + ex.Message);
             }
+            lock (m_clients)
+            {
+                m_clients.RemoveAll(s => s.Socket == client.Client);
+            }
             client.Close();
             Log.Write("tcp closed " + peer);
+        }
+
+        /// <summary>Sends one message to every connected client, outside the reply script.</summary>
+        public void Push(string name, byte[] body)
+        {
+            int msgId = (int)Enum.Parse(typeof(Network.MsgID), name);
+            byte[] frame = new byte[8 + body.Length];
+            WriteInt(frame, 0, 4 + body.Length);
+            WriteInt(frame, 4, msgId);
+            Buffer.BlockCopy(body, 0, frame, 8, body.Length);
+            lock (m_clients)
+            {
+                foreach (NetworkStream stream in m_clients)
+                {
+                    stream.Write(frame, 0, frame.Length);
+                }
+            }
+            Log.Write("push " + name + " " + Packets.Describe(name, body));
         }
 
         private static void Send(NetworkStream stream, List<ReplyScript.Message> messages)

@@ -1,0 +1,160 @@
+// Test helper: boots the game once for the whole test run, as the host does (first scene, frames),
+// against the game-server stand-in started in this process on free loopback ports; the settings
+// (channel.json, update.json in persistentDataPath/StreamingAssets, the served server list and
+// version file) point at those ports. Tests then drive screens with clicks and typed text, read what
+// the client sent, and push server messages.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using GameState;
+using UILogic;
+using UnityEngine;
+using Xunit;
+
+namespace Games.Tests
+{
+	public static class Game
+	{
+		static bool s_booted;
+		public static GameServer.TcpServer Server;
+		public static string RepoRoot;
+		public static int TcpPort;
+		public static int HttpPort;
+
+		/// <summary>The game from its start to the Game state: login through the SDK stand-in, create a role.</summary>
+		public static void Boot()
+		{
+			if (s_booted)
+				return;
+			s_booted = true;
+			RepoRoot = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(ThisFile()), "..", ".."));
+			TcpPort = FreePort();
+			HttpPort = FreePort();
+			string dataDir = Path.Combine(Path.GetTempPath(), "games-tests-" + Guid.NewGuid().ToString("N"));
+			Engine.SetDataDirectory(dataDir);
+
+			string basics = Path.Combine(AppContext.BaseDirectory, "Resources", "basics", "configs");
+			string streaming = Path.Combine(Application.persistentDataPath, "StreamingAssets");
+			Directory.CreateDirectory(streaming);
+			foreach (string name in new[] { "update.json", "channel.json", "assetBundle.json" })
+				File.WriteAllText(Path.Combine(streaming, name), Ports(File.ReadAllText(Path.Combine(basics, name))));
+			string www = Path.Combine(dataDir, "www");
+			Directory.CreateDirectory(www);
+			foreach (string file in Directory.GetFiles(Path.Combine(RepoRoot, "stubs", "GameServer", "www")))
+				File.WriteAllText(Path.Combine(www, Path.GetFileName(file)), Ports(File.ReadAllText(file)));
+
+			Server = new GameServer.TcpServer(TcpPort, GameServer.ReplyScript.Load(Path.Combine(RepoRoot, "stubs", "GameServer", "replies.json")));
+			Server.Start();
+			new GameServer.HttpServer(HttpPort, www).Start();
+
+			Program.CreateFirstScene();
+			Assert.True(TickUntil(() => UIManager.Instance.LoginUI != null && UIManager.Instance.LoginUI.gameObject.activeInHierarchy), "login screen");
+			Click("UI Root/UIManager/UILogin(Clone)/mLoginGameButton");
+			Assert.True(TickUntil(() => UIManager.Instance.CreateRoleUI.gameObject.activeInHierarchy), "create-role screen");
+			Type("UI Root/UIManager/UICreateRole(Clone)/mNameInput", "Tester");
+			Click("UI Root/UIManager/UICreateRole(Clone)/mCreateButton");
+			Assert.True(TickUntil(() => GameStateManager.Instance.CurrState == StateType.Game), "game state");
+			Tick(30);
+		}
+
+		static string ThisFile([System.Runtime.CompilerServices.CallerFilePath] string path = "")
+		{
+			return path;
+		}
+
+		static string Ports(string text)
+		{
+			return text.Replace("127.0.0.1:7002", "127.0.0.1:" + HttpPort).Replace("\"Port\":7001", "\"Port\":" + TcpPort);
+		}
+
+		static int FreePort()
+		{
+			TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+			listener.Start();
+			int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+			listener.Stop();
+			return port;
+		}
+
+		/// <summary>Runs frames (at 30 per second of game time), leaving the network threads time to answer.</summary>
+		public static void Tick(int frames = 1)
+		{
+			for (int i = 0; i < frames; i++)
+			{
+				Engine.Tick(1f / 30);
+				Thread.Sleep(1);
+			}
+		}
+
+		public static bool TickUntil(Func<bool> done, int maxFrames = 1500)
+		{
+			for (int i = 0; i < maxFrames; i++)
+			{
+				if (done())
+					return true;
+				Tick();
+				if (i % 50 == 49)
+					Thread.Sleep(20);
+			}
+			return done();
+		}
+
+		public static void Click(string path)
+		{
+			Assert.NotNull(GameObject.Find(path));
+			Program.Run("click " + path);
+			Tick();
+		}
+
+		public static void Type(string path, string text)
+		{
+			Assert.NotNull(GameObject.Find(path));
+			Program.Run("type " + path + " " + text);
+			Tick();
+		}
+
+		public static int SentCount
+		{
+			get { lock (Server.Received) return Server.Received.Count; }
+		}
+
+		/// <summary>The last message of packet class T that the client sent after message number 'since', waiting for it.</summary>
+		public static T Sent<T>(int since = 0) where T : class
+		{
+			T found = null;
+			TickUntil(() => (found = Find<T>(since)) != null, 300);
+			Assert.True(found != null, typeof(T).Name + " not sent");
+			return found;
+		}
+
+		static T Find<T>(int since) where T : class
+		{
+			lock (Server.Received)
+			{
+				for (int i = Server.Received.Count - 1; i >= since; i--)
+				{
+					if (Server.Received[i].Key == typeof(T).Name)
+					{
+						byte[] body = Server.Received[i].Value;
+						return ProtoBuf.Serializer.Deserialize<T>(new MemoryStream(body, 0, GameServer.Packets.BodyLength(body)));
+					}
+				}
+			}
+			return null;
+		}
+
+		/// <summary>A server message to the client through its socket, then frames until it is handled.</summary>
+		public static void Push<T>(T packet)
+		{
+			MemoryStream stream = new MemoryStream();
+			ProtoBuf.Serializer.Serialize(stream, packet);
+			Server.Push(typeof(T).Name, stream.ToArray());
+			Thread.Sleep(30);
+			Tick(3);
+		}
+	}
+}
