@@ -51,7 +51,9 @@ public static class Program
 	/// <summary>
 	/// The first scene: Main, the update screens, and the UI root with Adjust (PopupUpdate.Init uses
 	/// Adjust.Instance). The "game" level holds the UI root with UIRootScript, under which the UI
-	/// managers build the screens, and the AllAtlas holder (Global.SetSpriteGray uses AllAtlas.Instance).
+	/// managers build the screens, the AllAtlas holder (Global.SetSpriteGray uses AllAtlas.Instance), the
+	/// SoundManager with its audio sources, the SaveEmbattle holder (the attack screen keeps formations through SaveEmbattle.Instance), and the
+	/// FollowTargetUIRoot under the UI root (the scene cameras scale the UI that follows world objects).
 	/// </summary>
 	public static void CreateFirstScene()
 	{
@@ -72,6 +74,9 @@ public static class Program
 		UIManager.Instance.transform.parent = root.transform;
 		PopupManager.Instance.transform.parent = root.transform;
 		Object.Instantiate(Resources.Load("AllAtlas"));
+		Object.Instantiate(Resources.Load("SoundManager"));
+		new GameObject("SaveEmbattle").AddComponent<SaveEmbattle>();
+		((GameObject)Object.Instantiate(Resources.Load("FollowTargetUIRoot"))).transform.parent = root.transform;
 	}
 
 	public static void Run(string command)

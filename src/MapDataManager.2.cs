@@ -302,11 +302,11 @@ public class MapDataManager : Singleton<MapDataManager>
 				y = (int)(cellid % 1000);
 
 				if (x > m_MapCellCountX + m_EdgeRange) {
-						x = -(m_MapCellCountX + m_EdgeRange - x);
+						x = m_MapCellCountX + m_EdgeRange - x;
 				}
 
 				if (y > m_MapCellCountY + m_EdgeRange) {
-						y = -(m_MapCellCountY + m_EdgeRange - y);
+						y = m_MapCellCountY + m_EdgeRange - y;
 				}
 		}
 

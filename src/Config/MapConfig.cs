@@ -88,9 +88,8 @@ namespace Config
 				cellStaticData.CoordY			= posY;
 				cellStaticData.BuildingID		= br.ReadUInt32();
 				cellStaticData.CellType			= (char)br.ReadChar();
-				// The name length is read but the name bytes are not, so the stream stays in step
-				// only when every length is zero.
 				uint legionNameLength			= br.ReadUInt16();
+				cellStaticData.LegionName		= Common.ConvertEx.UTF8ToStr(br.ReadBytes((int)legionNameLength));
 			}
 			
 			m_isLoad	= true;

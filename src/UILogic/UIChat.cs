@@ -212,6 +212,17 @@ namespace UILogic
             {
                 return;
             }
+            // A GM command ("bit <key> <args>") runs through the command table instead of being
+            // sent as chat.
+            string[] args = newStr.Split(' ');
+            if (args[0] == "bit")
+            {
+                if (this.GMOper(args))
+                {
+                    this.ResetChatContent();
+                }
+                return;
+            }
             if (!this.IsLegal())
             {
                 return;

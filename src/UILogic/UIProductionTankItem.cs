@@ -32,11 +32,14 @@ namespace UILogic
         private long mSumTime;                          // 生产总时间
         private long mSurplusTime;                      // 生产剩余时间
 
+        /// <summary>
+        /// A hidden (pooled) entry belongs to no factory, so an emptied queue shows the produce tip.
+        /// </summary>
         public ETankFactIndex FactIndex
         {
             get
             {
-                return mFactIndex;
+                return gameObject.activeSelf ? mFactIndex : ETankFactIndex.InitValue;
             }
         }
 

@@ -105,9 +105,8 @@ namespace UILogic
         /// <param name="type">资源类型</param>
         public void FillData(uint type)
         {
-            // The check reads the stored mResType, not the type argument, so a row whose type is
-            // still Default is never filled, even when called with a valid type.
-            if (mResType == (uint)EResStoreType.Default)
+            // A row for the Default type is never filled.
+            if (type == (uint)EResStoreType.Default)
             {
                 return;
             }

@@ -35,6 +35,10 @@ namespace Network.Handler
                 data.Part.RefitLvl = info.RefitLvl;
                 data.Part.State = (EPartState)info.State;
                 roleItem.AddItemData(data);
+                if (Singleton<Config.ConfigManager>.Instance.ItemConfig.GetInfo(data.ItemID).ItemType == 1)
+                {
+                    Singleton<UIManager>.Instance.PartUI.AddPartItems(data);
+                }
             }
         }
     }

@@ -38,6 +38,7 @@ namespace Network.Handler
                 data.Part.State = (EPartState)info.State;
                 roleItem.AddItemData(data);
             }
+            Singleton<UIManager>.Instance.PartUI.FillData();
         }
     }
 }

@@ -41,6 +41,7 @@ namespace Network.Handler
                 data.AddBreak = info.AttrBreak;
                 dic[info.TType] = data;
             }
+            Singleton<UIManager>.Instance.PartUI.FillTankAddInfo();
         }
     }
 }

@@ -32,6 +32,7 @@ namespace Network.Handler
             roleRes.DepotProtect = m_packet.Storehouse;
 
             Singleton<UIManager>.Instance.MainUI.FillResInfo();
+            Singleton<UIManager>.Instance.DepotStoreUI.FillData();
         }
 
         private static void SetRes(ResourceData data, packet.SCRoleResInfo.Resource res)

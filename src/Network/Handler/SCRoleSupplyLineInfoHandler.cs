@@ -38,6 +38,7 @@ namespace Network.Handler
                 data.CanAttack = info.CanAttack;
                 dic[info.ID] = data;
             }
+            Singleton<UIManager>.Instance.PartUI.FillSupplyData();
         }
     }
 }

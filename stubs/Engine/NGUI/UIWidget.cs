@@ -197,10 +197,22 @@ public class UISprite : UIBasicSprite
 {
 	[SerializeField] UIAtlas mAtlas;
 	[SerializeField] string mSpriteName;
+	static UIAtlas s_blankAtlas;
 
+	/// <summary>
+	/// A sprite of a placeholder prefab has an atlas as the prefab's sprites do; the atlas art is missing,
+	/// so it is a blank atlas.
+	/// </summary>
 	public UIAtlas atlas
 	{
-		get { return mAtlas; }
+		get
+		{
+			if ((object)mAtlas == null && (object)m_gameObject != null && m_gameObject.m_isPlaceholder)
+			{
+				mAtlas = s_blankAtlas ?? (s_blankAtlas = GameObject.CreatePlaceholderAsset("Atlas").AddComponent<UIAtlas>());
+			}
+			return mAtlas;
+		}
 		set { mAtlas = value; }
 	}
 

@@ -163,7 +163,8 @@ namespace UnityEngine
 					return c;
 				}
 			}
-			if (m_isPlaceholder && CanAdd(type))
+			// An object holds one renderer at most, as in Unity.
+			if (m_isPlaceholder && CanAdd(type) && !(typeof(Renderer).IsAssignableFrom(type) && GetComponents<Renderer>().Length > 0))
 			{
 				return AddComponent(type);
 			}
@@ -193,10 +194,14 @@ namespace UnityEngine
 
 		static int s_fillDepth;
 
+		/// <summary>How many entries a placeholder's serialized array of widgets gets (the prefab's count is unknown).</summary>
+		public const int PlaceholderArrayLength = 8;
+
 		/// <summary>
 		/// A game script on a placeholder gets what its prefab would have wired: each empty serialized field
 		/// (public or [SerializeField]) of a GameObject or component type refers to a blank placeholder child
-		/// named after the field; arrays and lists of them are empty.
+		/// named after the field; an array of them holds the children that the view file names (PrefabView), else
+		/// PlaceholderArrayLength children named after the field and their index; a list of them likewise.
 		/// </summary>
 		void FillSerializedFields(Component c)
 		{
@@ -211,7 +216,7 @@ namespace UnityEngine
 				{
 					foreach (System.Reflection.FieldInfo field in type.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly))
 					{
-						if ((!field.IsPublic && !field.IsDefined(typeof(SerializeField), true)) || field.IsInitOnly || field.GetValue(c) != null)
+						if ((!field.IsPublic && !field.IsDefined(typeof(SerializeField), true)) || field.IsInitOnly || (field.GetValue(c) != null && !(field.GetValue(c) is System.Collections.ICollection && ((System.Collections.ICollection)field.GetValue(c)).Count == 0)))
 						{
 							continue;
 						}
@@ -226,13 +231,19 @@ namespace UnityEngine
 							else
 								field.SetValue(c, child.gameObject.GetComponent(ft));
 						}
-						else if (ft.IsArray && (ft.GetElementType() == typeof(GameObject) || typeof(Component).IsAssignableFrom(ft.GetElementType())))
+						else if ((ft.IsArray || (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>))) && IsWidgetType(ft.IsArray ? ft.GetElementType() : ft.GetGenericArguments()[0]))
 						{
-							field.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0));
-						}
-						else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) && (ft.GetGenericArguments()[0] == typeof(GameObject) || typeof(Component).IsAssignableFrom(ft.GetGenericArguments()[0])))
-						{
-							field.SetValue(c, Activator.CreateInstance(ft));
+							Type et = ft.IsArray ? ft.GetElementType() : ft.GetGenericArguments()[0];
+							System.Text.Json.JsonElement[] view = PrefabView(type.Name + "." + field.Name);
+							Array array = Array.CreateInstance(et, view != null ? view.Length : PlaceholderArrayLength);
+							for (int i = 0; i < array.Length; i++)
+							{
+								System.Text.Json.JsonElement entry = view != null ? view[i] : default(System.Text.Json.JsonElement);
+								string name = view == null ? field.Name + i : entry.ValueKind == System.Text.Json.JsonValueKind.String ? entry.GetString() : entry.GetProperty("name").GetString();
+								Transform child = m_transform.Find(name);
+								array.SetValue(et == typeof(GameObject) ? child.gameObject : et == typeof(Transform) ? (object)child : ApplyView(child.gameObject, et, entry), i);
+							}
+							field.SetValue(c, ft.IsArray ? (object)array : Activator.CreateInstance(ft, array));
 						}
 					}
 				}
@@ -241,6 +252,58 @@ namespace UnityEngine
 			{
 				s_fillDepth--;
 			}
+		}
+
+		static Dictionary<string, System.Text.Json.JsonElement[]> s_prefabViews;
+
+		/// <summary>
+		/// The elements of a prefab's serialized array where the code looks them up by name or reads fields the prefab
+		/// set, and the scripted children of a prefab that the code finds by type: the view file "prefabViews" under the
+		/// Resources root maps "Type.field" or a prefab's name to the elements, each a child name or
+		/// {"name": child name, "script": its script, field: value...}.
+		/// </summary>
+		internal static System.Text.Json.JsonElement[] PrefabView(string key)
+		{
+			if (s_prefabViews == null)
+			{
+				s_prefabViews = new Dictionary<string, System.Text.Json.JsonElement[]>();
+				TextAsset view = Resources.Load("prefabViews") as TextAsset;
+				if (view != null)
+				{
+					foreach (System.Text.Json.JsonProperty entry in System.Text.Json.JsonDocument.Parse(view.text).RootElement.EnumerateObject())
+					{
+						if (entry.Value.ValueKind == System.Text.Json.JsonValueKind.Array)
+						{
+							s_prefabViews[entry.Name] = System.Linq.Enumerable.ToArray(entry.Value.EnumerateArray());
+						}
+					}
+				}
+			}
+			System.Text.Json.JsonElement[] elements;
+			return s_prefabViews.TryGetValue(key, out elements) ? elements : null;
+		}
+
+		/// <summary>The component of that type on go, with the public fields that a view entry sets.</summary>
+		internal static Component ApplyView(GameObject go, Type type, System.Text.Json.JsonElement entry)
+		{
+			Component element = go.GetComponent(type);
+			if (entry.ValueKind == System.Text.Json.JsonValueKind.Object)
+			{
+				foreach (System.Text.Json.JsonProperty value in entry.EnumerateObject())
+				{
+					System.Reflection.FieldInfo target = type.GetField(value.Name);
+					if (target != null)
+					{
+						target.SetValue(element, System.Text.Json.JsonSerializer.Deserialize(value.Value.GetRawText(), target.FieldType));
+					}
+				}
+			}
+			return element;
+		}
+
+		static bool IsWidgetType(Type type)
+		{
+			return type == typeof(GameObject) || type == typeof(Transform) || CanAdd(type);
 		}
 
 		internal static bool CanAdd(Type type)

@@ -118,7 +118,7 @@ namespace UnityEngine
 			{
 				if ((object)m_material == null)
 				{
-					m_material = new Material((Shader)null);
+					m_material = new Material(Shader.Find("Diffuse"));
 				}
 				return m_material;
 			}
@@ -142,6 +142,10 @@ namespace UnityEngine
 		public static Shader Find(string name)
 		{
 			Shader s;
+			if (name == null)
+			{
+				return null;
+			}
 			if (!s_shaders.TryGetValue(name, out s) || s == null)
 			{
 				s = new Shader();
