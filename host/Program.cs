@@ -106,7 +106,7 @@ public static class Program
 				foreach (Object o in Object.FindObjectsOfType(typeof(Transform)))
 				{
 					Transform t = (Transform)o;
-					if (t.parent == null && t.gameObject.activeInHierarchy && t.GetComponentInChildren<UIWidget>() != null)
+					if (t.parent == null && t.gameObject.activeInHierarchy && (t.name == "UI Root" || t.GetComponents<UIUpdate>().Length > 0 || t.GetComponents<PopupUpdate>().Length > 0))
 						Show(t, t.name);
 				}
 				break;
@@ -118,10 +118,17 @@ public static class Program
 		}
 	}
 
+	/// <summary>Prints an object and its active children; a screen whose panel is hidden is left out.</summary>
 	static void Show(Transform t, string path)
 	{
-		UILabel label = t.GetComponent<UILabel>();
-		Console.WriteLine(label != null ? path + " \"" + label.text + "\"" : path);
+		foreach (UIBase ui in t.GetComponents<UIBase>())
+			if (ui.mPanel != null && !ui.mPanel.gameObject.activeSelf)
+				return;
+		foreach (PopupBase popup in t.GetComponents<PopupBase>())
+			if (popup.mPanel != null && !popup.mPanel.gameObject.activeSelf)
+				return;
+		UILabel[] labels = t.GetComponents<UILabel>();
+		Console.WriteLine(labels.Length > 0 ? path + " \"" + labels[0].text + "\"" : path);
 		for (int i = 0; i < t.childCount; i++)
 		{
 			Transform child = t.GetChild(i);

@@ -58,6 +58,8 @@ namespace Games.Tests
 			Type("UI Root/UIManager/UICreateRole(Clone)/mNameInput", "Tester");
 			Click("UI Root/UIManager/UICreateRole(Clone)/mCreateButton");
 			Assert.True(TickUntil(() => GameStateManager.Instance.CurrState == StateType.Game), "game state");
+			// The game's Lua (NewbieGuide.OnEnterGame) switches to the base scene and the main screen.
+			Assert.True(TickUntil(() => Scene.SceneManager.Instance.CurrSceneType == Scene.SceneType.Base), "base scene");
 			Tick(30);
 		}
 
@@ -153,8 +155,11 @@ namespace Games.Tests
 			MemoryStream stream = new MemoryStream();
 			ProtoBuf.Serializer.Serialize(stream, packet);
 			Server.Push(typeof(T).Name, stream.ToArray());
-			Thread.Sleep(30);
-			Tick(3);
+			for (int i = 0; i < 10; i++)
+			{
+				Thread.Sleep(5);
+				Tick();
+			}
 		}
 	}
 }

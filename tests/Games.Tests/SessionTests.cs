@@ -15,6 +15,8 @@ namespace Games.Tests
 			CSCreateRole create = Game.Sent<CSCreateRole>();
 			Assert.Equal("Tester", Common.ConvertEx.UTF8ToStr(create.Name));
 			Game.Sent<CSGetBaseData>();
+			Assert.True(UILogic.UIManager.Instance.IsShow(UILogic.UIType.Main));
+			Assert.Equal("Commander", UILogic.UIManager.Instance.MainUI.mNameLabel.text);
 		}
 	}
 }

@@ -39,6 +39,7 @@ namespace Network.Handler
                 roleItem.AddItemData(data);
             }
             Singleton<UIManager>.Instance.PartUI.FillData();
+            Singleton<UIManager>.Instance.GoodsUI.FillBagData();
         }
     }
 }

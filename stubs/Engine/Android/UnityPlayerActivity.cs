@@ -22,6 +22,12 @@ namespace Android
 		/// </summary>
 		public static int PayCode = 1;
 
+		/// <summary>
+		/// The order and the role JSON of the last pay call, as the SDK received them.
+		/// </summary>
+		public static string LastPayOrder;
+		public static string LastPayRole;
+
 		private static UnityPlayerActivity s_current = new UnityPlayerActivity();
 
 		public static UnityPlayerActivity Current
@@ -73,6 +79,8 @@ namespace Android
 
 		public void Pay(string order, string extra)
 		{
+			LastPayOrder = order;
+			LastPayRole = extra;
 			Callback(CallbackPay, PayCode, PayCode == 0 ? "pay success" : "pay failed");
 		}
 

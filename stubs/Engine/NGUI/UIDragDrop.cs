@@ -52,4 +52,13 @@ public class UIDragDropItem : MonoBehaviour
 public class UIDragDropContainer : MonoBehaviour
 {
 	public Transform reparentTarget;
+
+	/// <summary>As NGUI's: without a target set in the prefab, items go under the container itself.</summary>
+	protected virtual void Start()
+	{
+		if (reparentTarget == null)
+		{
+			reparentTarget = transform;
+		}
+	}
 }

@@ -129,11 +129,18 @@ namespace UnityEngine
 			{
 				string level = s_pendingLevel;
 				s_pendingLevel = null;
-				foreach (GameObject go in s_objects.ToArray())
+				// Objects spawned from OnDestroy while the scene closes are cleaned up with it, as Unity does
+				// ("Some objects were not cleaned up when closing the scene").
+				for (bool closing = true; closing; )
 				{
-					if (!go.m_destroyed && (object)go.transform.m_parent == null && !go.m_dontDestroyOnLoad)
+					closing = false;
+					foreach (GameObject go in s_objects.ToArray())
 					{
-						DestroyNow(go);
+						if (!go.m_destroyed && (object)go.transform.m_parent == null && !go.m_dontDestroyOnLoad)
+						{
+							DestroyNow(go);
+							closing = true;
+						}
 					}
 				}
 				if (LevelLoaded != null)

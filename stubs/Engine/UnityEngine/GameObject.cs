@@ -223,7 +223,17 @@ namespace UnityEngine
 						Type ft = field.FieldType;
 						if (ft == typeof(GameObject) || ft == typeof(Transform) || (CanAdd(ft) && !ft.IsGenericType))
 						{
-							Transform child = m_transform.Find(field.Name);
+							// The view file may name the path of a widget whose group the code reaches through its parent.
+							System.Text.Json.JsonElement[] at = null;
+							for (Type owner = c.GetType(); at == null && owner != type.BaseType; owner = owner.BaseType)
+							{
+								at = PrefabView(owner.Name + "." + field.Name);
+							}
+							Transform child = m_transform.Find(at == null ? field.Name : at[0].ValueKind == System.Text.Json.JsonValueKind.String ? at[0].GetString() : at[0].GetProperty("name").GetString());
+							if (at != null && at[0].ValueKind == System.Text.Json.JsonValueKind.Object && at[0].TryGetProperty("active", out System.Text.Json.JsonElement active))
+							{
+								child.gameObject.SetActive(active.GetBoolean());
+							}
 							if (ft == typeof(GameObject))
 								field.SetValue(c, child.gameObject);
 							else if (ft == typeof(Transform))

@@ -1,0 +1,223 @@
+using System.Linq;
+using Data;
+using packet;
+using UILogic;
+using UnityEngine;
+using Xunit;
+
+namespace Games.Tests
+{
+	public class BaseTests
+	{
+		const string Cmd = "UI Root/UIManager/UICmdCenter(Clone)/";
+
+		/// <summary>The server's base snapshot and its timer sync: command center (501, or the given id) and science center at level 1.</summary>
+		static void Base(uint cmdCenterId = 501, uint state = 0, long all = 0, long surplus = 0)
+		{
+			Game.Boot();
+			// Entering the game takes the player to the base (NewbieGuide.OnEnterGame).
+			Assert.True(Game.TickUntil(() => Scene.SceneManager.Instance.CurrSceneType == Scene.SceneType.Base));
+			SCRoleBuildsInfo info = new SCRoleBuildsInfo();
+			SCBuildingTimerInfo timers = new SCBuildingTimerInfo();
+			info.Builds.Add(new SCRoleBuildsInfo.Build { Index = 5, BuildID = cmdCenterId, State = state, AllTime = all, SurplusTime = surplus });
+			info.Builds.Add(new SCRoleBuildsInfo.Build { Index = 6, BuildID = 601 });
+			timers.Builds.Add(new SCBuildingTimerInfo.Build { Index = 5, State = (SCBuildingTimerInfo.BuildState)state, AllTime = all, SurplusTime = surplus });
+			timers.Builds.Add(new SCBuildingTimerInfo.Build { Index = 6 });
+			Game.Push(info);
+			Game.Push(timers);
+		}
+
+		/// <summary>A click on a widget that has same-named siblings (list items), through the stand-in's click delivery.</summary>
+		static void Click(Component c)
+		{
+			Assert.True(UICamera.Click(c.gameObject), c.name + " not clickable");
+			Game.Tick();
+		}
+
+		static string Text(string path)
+		{
+			return GameObject.Find(path).GetComponent<UILabel>().text;
+		}
+
+		static bool Tipped(string text)
+		{
+			return PopupManager.Instance.SimpleFlyTipsPopup.GetComponentsInChildren<UIFlyTipsItem>(true).Any(t => t.mTipsLabel.text == text);
+		}
+
+		[Fact]
+		public void UpgradeAndCancelTheCommandCenter()
+		{
+			Base();
+			Global.ShowBuildingUI(EBuildingIndex.CmdCenter);
+			Assert.Equal("Command CenterLv.1", Text(Cmd + "mLvlLabel"));
+			int since = Game.SentCount;
+			Game.Click(Cmd + "mUpgradeButton");
+			CSBuildingUp up = Game.Sent<CSBuildingUp>(since);
+			Assert.Equal(new uint[] { 5, 0, 501 }, new[] { up.CellID, up.Index, up.BuidingID });
+			Game.Push(new SCBuildingUpBack { Code = SCBuildingUpBack.ErrorCode.Success, CellID = 5, Time = 600 });
+			Assert.Equal(BuildState.BuildState_LevelUp, RoleBuildsData.Instance.GetBuildData(EBuildingIndex.CmdCenter).State);
+			Assert.Equal("10m", Text(Cmd + "mUpgradeTimeLabel"));
+
+			Game.Click(Cmd + "mCancelUpgradeButton");
+			since = Game.SentCount;
+			Game.Click("UI Root/PopupManager/PopupTwoButton(Clone)/mComfirmButton");
+			Assert.Equal(5u, Game.Sent<CSBuildingUpCancel>(since).CellID);
+			Game.Push(new SCBuildingUpCancelBack { Code = SCBuildingUpCancelBack.ErrorCode.Success, CellID = 5 });
+			Assert.Equal(BuildState.BuildState_Idle, RoleBuildsData.Instance.GetBuildData(EBuildingIndex.CmdCenter).State);
+			Assert.True(GameObject.Find(Cmd + "mUpgradeButton").activeSelf);
+
+			Game.Push(new SCBuildingUpBack { Code = SCBuildingUpBack.ErrorCode.ResNotEnough, CellID = 5, Time = 0 });
+			Assert.True(Tipped("[ff0000]Not enough resources[-]"));
+			Assert.Equal(BuildState.BuildState_Idle, RoleBuildsData.Instance.GetBuildData(EBuildingIndex.CmdCenter).State);
+			Game.Click(Cmd + "mCloseButton");
+		}
+		[Fact]
+		public void PlaceAResourceBuilding()
+		{
+			Base();
+			Game.Push(new SCRoleBuildTimerInfo());                      // the server's timer sync lays out the plots
+			UIManager.Instance.ResBuildAreaUI.ShowTab(EBuildAreaTab.BaseRes);
+			UIResItem plot = UIManager.Instance.ResBuildAreaUI.GetBaseResItemList().First(i => i.ItemState == (uint)EResItemState.Idle);
+			Click(plot.mResItemSprite);
+			Assert.True(UIManager.Instance.IsShow(UIType.BuildRes));
+			UIBuildResItem iron = UIManager.Instance.BuildResUI.GetBuildResItem(0);
+			Assert.Equal("1m", iron.mBuildSumTimeLabel.text);
+			int since = Game.SentCount;
+			Click(iron.mBuildButton);
+			CSResBuildCreate create = Game.Sent<CSResBuildCreate>(since);
+			Assert.Equal(101u, create.BuidingID);
+			Game.Push(new SCResBuildCreateBack { Code = 0, BuildingID = 101, Index = 1, Pos = create.Pos, Time = 60 });
+			Assert.False(PopupManager.Instance.IsShow(PopupType.Wait));
+			Assert.True(UIManager.Instance.IsShow(UIType.Main));
+		}
+
+		[Fact]
+		public void WatchResourcesOutputAndCaps()
+		{
+			Base();
+			UIManager.Instance.ShowUI(UIType.Main);
+			Game.Push(new SCStorehouseChange { Storehouse = 10000 });
+			Game.Push(new SCResVolumeChange { Iron = 1000000, Nickel = 1000000, HeavyOil = 1000000, DU = 100000, Amethyst = 100000 });
+			Game.Push(new SCResourceChange { Iron = 1234567, Nickel = 999, HeavyOil = 500000, DU = 10000, Amethyst = 1000 });
+			ResProgressScript bar = UIManager.Instance.MainUI.mResProgressScript;
+			Assert.Equal("[ff0000]1.23M", bar.ResLabelArray[1].text);   // over the cap
+			Assert.Equal("[ffcc00]500K", bar.ResLabelArray[2].text);    // above the depot's protection
+			Assert.Equal("999", bar.ResLabelArray[3].text);             // protected
+			Assert.Equal(0.5f, bar.ResSliderArray[2].value);
+
+			Game.Push(new SCResOutputChange { Iron = 2500, Nickel = 0, HeavyOil = 0, DU = 0, Amethyst = 0 });
+			UIManager.Instance.ShowUI(UIType.DepotStore);
+			Assert.Equal("StoreProtectDesc 10K", UIManager.Instance.DepotStoreUI.mSketchLabel.text);
+			UIResStoreItem ironRow = UIManager.Instance.DepotStoreUI.GetResStoreItemList().First(i => i.mResNameLabel.text == "Iron");
+			Assert.Equal("1.23M/1M", ironRow.mResMaxCount.text);
+			Assert.Contains("2500", ironRow.mResOutputLabel.text);
+			UIManager.Instance.ShowUI(UIType.Main);
+		}
+
+		[Fact]
+		public void ResearchAndCancelAScience()
+		{
+			Base();
+			Game.Push(new SCRoleSciencesInfo { IDs = { 100, 200 } });
+			UIManager.Instance.ScienceCenterUI.ShowTab(EScienceCenterTab.Research);
+			UIResearchItem item = UIManager.Instance.ScienceCenterUI.mGridScript.ItemList.First(i => i.ID == 100);
+			int since = Game.SentCount;
+			Click(item.mUpgradeButton);
+			Assert.Equal(100u, Game.Sent<CSScienceLvlUp>(since).ID);
+			Game.Push(new SCScienceLvlUpBack { ID = 100, State = (uint)ScienceState.Doing, AllTime = 120 });
+			Assert.Equal(ScienceState.Doing, item.State);
+			Assert.Equal(1u, RoleQueuesData.Instance.GetScienceQueueCount());
+
+			Click(item.mCancelButton);
+			since = Game.SentCount;
+			Game.Click("UI Root/PopupManager/PopupTwoButton(Clone)/mComfirmButton");
+			Assert.Equal(100u, Game.Sent<CSScienceUpCancel>(since).ID);
+			Game.Push(new SCScienceUpCancelBack { ID = 100 });
+			Assert.Equal(ScienceState.Idle, item.State);
+
+			Game.Push(new SCScienceLvlUpBack { Code = (SCScienceLvlUpBack.Operation)4, ID = 100 });
+			Assert.True(Tipped("[ff0000]Not enough resources[-]"));
+			Assert.Equal(ScienceState.Idle, item.State);
+			UIManager.Instance.ShowUI(UIType.Main);
+		}
+
+		[Fact]
+		public void SpeedUpAnUpgradeWithItemsOrGold()
+		{
+			Base(501, 1, 600, 500);
+			Game.Push(new SCRoleItemAdd { Items = { new SCRoleItemAdd.Item { ID = 1, Count = 3 } } });
+			Global.ShowBuildingUI(EBuildingIndex.CmdCenter);
+			Game.Click(Cmd + "mQuickenUpgradeButton");
+			PopupSpeed speed = PopupManager.Instance.SpeedPopup;
+			Assert.Equal("GoldSpeedTipsStr 9", speed.desLabel.text);   // 500 s left: 9 started minutes at 1 gold
+
+			Click(speed.uiGrid.GetComponentsInChildren<UISpeedItem>()[0].itemObj.transform);
+			Assert.Equal("2", speed.countLabel.text);                  // two 5-minute items cover 500 s
+			Assert.Equal("ItemSpeedTimeTipsStr10m0s", speed.speedSliderLabel.text);
+			int since = Game.SentCount;
+			Click(speed.okBtn.transform);
+			CSBuildingUpQuickenByItem byItem = Game.Sent<CSBuildingUpQuickenByItem>(since);
+			Assert.Equal(new uint[] { 5, 1, 2 }, new[] { byItem.CellID, byItem.ItemID, byItem.Count });
+
+			Game.Click(Cmd + "mQuickenUpgradeButton");
+			since = Game.SentCount;
+			Click(speed.okBtn.transform);
+			Assert.Equal(5u, Game.Sent<CSBuildingUpQuicken>(since).CellID);
+			Game.Push(new SCBuildingUpQuickenBack { Code = SCBuildingUpQuickenBack.ErrorCode.GoldNotEnough, CellID = 5 });
+			Assert.True(Tipped("[ff0000]Not enough gold[-]"));
+			Game.Click(Cmd + "mCloseButton");
+		}
+
+		[Fact]
+		public void TimeAndAmountFormats()
+		{
+			Game.Boot();
+			Assert.Equal(new[] { "1d1h", "1d", "1h1m", "1h", "1m1s", "59s" }, new long[] { 90061, 86400, 3660, 3600, 61, 59 }.Select(t => Global.ToFormatTime(t)));
+			Assert.Equal("1m2s", Global.ToFormatTimeExp(61.2));
+			Assert.Equal("1m1.2s", Global.ToFormatTimeExp(61.2, false));
+			Assert.Equal("1s", Global.ToFormatTimeExp(0.3));
+			Assert.Equal("1HourStr1MinuteStr", Global.ToChineseFormatTime(3660));
+			Assert.Equal("1DayStr", Global.ToChineseFormatTime(86400));
+
+			ResValue value = Global.ToDownUnit(1234567);
+			Assert.Equal((1.23f, "M"), (value.Val, value.Unit));
+			Assert.Equal(new[] { "999", "234K", "12.5K", "5G" }, new ulong[] { 999, 234555, 12543, 5000000000 }.Select(v => Global.ResToDownString(v)));
+			Assert.Equal(new[] { "1.5K", "2.35M", "999" }, new ulong[] { 1500, 2345678, 999 }.Select(v => Global.ResToUpString(v)));
+			Assert.Equal("12.3K", Global.PowerToFormatString(12345UL));
+		}
+
+		[Fact]
+		public void SpeedUpCostsAndProgress()
+		{
+			Game.Boot();
+			Assert.Equal(new uint[] { 0, 1, 2, 60 }, new long[] { 0, 60, 61, 3600 }.Select(Global.CalculateQuickenReqGold));
+			Assert.Equal(0.75f, Global.SurplusTimeToPercent(30L, 120L));
+			Assert.Equal(0f, Global.SurplusTimeToPercent(120L, 120L));
+			Assert.True(float.IsNaN(Global.SurplusTimeToPercent(0L, 0L)));
+		}
+
+		[Fact]
+		public void BuildingGatesQueuesAndBuildTime()
+		{
+			Base(500);                                                  // command center not built yet
+			Assert.False(Global.BuildingAlreadyOpen(EBuildingIndex.ScienceCenter));
+			Assert.False(Global.BuildingCanBuild(EBuildingIndex.ScienceCenter));
+			Assert.True(Tipped("CmdCenterLvlNotEnoughTips 1"));
+			Base();
+			Assert.True(Global.BuildingAlreadyOpen(EBuildingIndex.ScienceCenter));
+			Assert.True(Global.BuildingCanBuild(EBuildingIndex.ScienceCenter));
+
+			Assert.True(Global.RoleWaitQueueIsEnough(1));               // VIP 0 has one waiting slot
+			Assert.False(Global.RoleWaitQueueIsEnough(2));
+			Assert.True(Tipped("WaitQueueFullTips"));
+
+			Assert.Equal(100, RoleSciencesData.Instance.GetBuildingUpAddTime(100));
+			Game.Push(new SCBuildSpeedChange { Speed = 0.25f });
+			Assert.Equal(80, RoleSciencesData.Instance.GetBuildingUpAddTime(100));
+			Game.Push(new SCRoleSciencesInfo { IDs = { 102 } });       // build-environment science at level 2
+			Assert.Equal(69, RoleSciencesData.Instance.GetBuildingUpAddTime(100));
+			Game.Push(new SCRoleSciencesInfo { IDs = { 100, 200 } });
+			Game.Push(new SCBuildSpeedChange { Speed = 0 });
+		}
+	}
+}

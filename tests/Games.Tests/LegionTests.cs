@@ -1,0 +1,380 @@
+using System;
+using System.Linq;
+using Data;
+using packet;
+using UILogic;
+using UnityEngine;
+using Xunit;
+
+namespace Games.Tests
+{
+	public class LegionTests
+	{
+		const string Create = "UI Root/UIManager/UICreateGuild(Clone)/";
+		const string Check = "UI Root/PopupManager/PopupCheckGuild(Clone)/";
+
+		static byte[] Utf8(string s) { return Common.ConvertEx.StrToUTF8(s); }
+
+		static string Text(string path) { return GameObject.Find(path).GetComponent<UILabel>().text; }
+
+		/// <summary>The text of the newest fly tip.</summary>
+		static string LastTip()
+		{
+			Transform tips = PopupManager.Instance.SimpleFlyTipsPopup.mFullScreenSprite.transform;
+			return tips.GetChild(tips.childCount - 1).GetComponent<UIFlyTipsItem>().mTipsLabel.text;
+		}
+
+		/// <summary>The base snapshot with the command center and the legion hall (cell 14), as the server sends it.</summary>
+		static void HallBuilt()
+		{
+			SCRoleBuildsInfo builds = new SCRoleBuildsInfo();
+			builds.Builds.Add(new SCRoleBuildsInfo.Build { Index = 5, BuildID = 501 });
+			builds.Builds.Add(new SCRoleBuildsInfo.Build { Index = 14, BuildID = 1401 });
+			Game.Push(builds);
+		}
+
+		/// <summary>Out of any legion, as the server tells a role that left.</summary>
+		static void Leave()
+		{
+			if (RoleBaseData.Instance.AlreadyJoinGuild)
+				Game.Push(new SCLeaveLegion());
+		}
+
+		[Fact]
+		public void FindApplyAndCreateALegion()
+		{
+			Game.Boot();
+			HallBuilt();
+			Leave();
+			int since = Game.SentCount;
+			Global.ShowBuildingUI(EBuildingIndex.ArmyGroup);
+			Assert.Equal(0u, Game.Sent<CSGetLegionList>(since).Idx);
+			SCGetLegionListBack list = new SCGetLegionListBack { Code = SCGetLegionListBack.ErrorCode.Success };
+			list.LegionList.Add(new PBLegionInfo { ID = 77, Ranking = 5, Name = Utf8("Iron"), MemCount = 12, Fight = 3000, Level = 1 });
+			Game.Push(list);
+			Assert.True(UIManager.Instance.IsShow(UIType.CreateGuild));
+			const string item = Create + "mGuildListGrid/UIGuildListItem(Clone)/";
+			Assert.Equal("Iron", Text(item + "mGuildNameLabel"));
+			Assert.Equal("12/30", Text(item + "mMemberCountLabel"));
+
+			// Look at the legion, then apply: it needs the leader's approval.
+			since = Game.SentCount;
+			Game.Click(item + "mCheckButton");
+			Assert.Equal(77ul, Game.Sent<CSSeeLegionInfo>(since).ID);
+			Game.Push(new SCSeeLegionInfoBack { ID = 77, LegionName = Utf8("Iron"), LeaderName = Utf8("Boss"), Ranking = 5, Level = 1, MemCount = 12, EnterType = PBEnterType.EnterApply, NeedLvl = 3, Manifesto = Utf8("Roll out") });
+			Assert.Equal("Boss", Text(Check + "mDoyenNameLabel"));
+			Assert.Equal("12/30", Text(Check + "mGuildPeoplesLabel"));
+			since = Game.SentCount;
+			Game.Click(Check + "mApplyJoinButton");
+			Assert.Equal(77ul, Game.Sent<CSJoinLegion>(since).ID);
+			Game.Push(new SCJoinLegionBack { Code = SCJoinLegionBack.ErrorCode.Wait, ID = 77 });
+			Assert.Equal("ApplyWaitTips Iron", LastTip());
+			Assert.True(RoleApplyGuildData.Instance.IsApplyJoinGuild(77));
+			Assert.True(GameObject.Find(item + "mApplyWaitButton").activeSelf);
+
+			// Found an own legion, paid with resources, open to all.
+			Game.Type(Create + "mGuildNameInput", "Steel Wolves");
+			since = Game.SentCount;
+			Game.Click(Create + "mCreateGuildButton");
+			CSCreateLegion create = Game.Sent<CSCreateLegion>(since);
+			Assert.Equal("Steel Wolves", Common.ConvertEx.UTF8ToStr(create.Name));
+			Assert.Equal(CSCreateLegion.ConsumeType.ConsumeRes, create.CType);
+			Assert.Equal(PBEnterType.EnterAll, create.EnterType);
+			Game.Push(new SCCreateLegionBack { Code = SCCreateLegionBack.ErrorCode.Success });
+			Game.Push(new SCEnterLegion { ID = 900, Level = 1, Name = Utf8("Steel Wolves") });
+			Assert.Equal("CreateGuildSuccess", LastTip());
+			Assert.False(UIManager.Instance.IsShow(UIType.CreateGuild));
+			Assert.Equal("Steel Wolves", RoleBaseData.Instance.ArmyName);
+			Assert.False(RoleApplyGuildData.Instance.IsApplyJoinGuild(77));
+			Leave();
+		}
+
+		const string Guild = "UI Root/UIManager/UIGuild(Clone)/";
+		const string Tips = "UI Root/PopupManager/PopupTwoButtonTips(Clone)/";
+
+		/// <summary>A click as NGUI delivers it, on an object of a list whose rows share one name.</summary>
+		static void Click(Component c)
+		{
+			UICamera.Click(c.gameObject);
+			Game.Tick();
+		}
+
+		/// <summary>The player is in legion 900 and opens its hall; the server answers with the summary and the roster.</summary>
+		static void OpenOwnLegion(PBLegionPos pos, uint memCnt)
+		{
+			HallBuilt();
+			Leave();
+			Game.Push(new SCEnterLegion { ID = 900, Level = 1, Name = Utf8("Steel Wolves") });
+			int since = Game.SentCount;
+			Global.ShowBuildingUI(EBuildingIndex.ArmyGroup);
+			Game.Sent<CSSeeSelfLegion>(since);
+			Game.Sent<CSGetLegionMems>(since);
+			SCSeeSelfLegionBack self = new SCSeeSelfLegionBack { Fight = 12000, Pos = pos, Base = new SCSeeSelfLegionBack.LegionBase { LegionName = Utf8("Steel Wolves"), LeaderName = Utf8("Tester"), Ranking = 4, Level = 1, MemCnt = memCnt, EnterType = PBEnterType.EnterAll, Manifesto = Utf8(""), Notice = Utf8("Meet at noon") } };
+			Game.Push(self);
+			SCGetLegionMemsBack mems = new SCGetLegionMemsBack();
+			mems.MemList.Add(new PBMemberInfo { ID = RoleBaseData.Instance.ID, Name = Utf8("Tester"), Level = 5, Fight = 9000, Pos = pos, Online = true, Signature = Utf8("") });
+			mems.MemList.Add(new PBMemberInfo { ID = 20002, Name = Utf8("Rookie"), Level = 2, Fight = 3000, Pos = PBLegionPos.PostR4, Online = true, Signature = Utf8("hi") });
+			Game.Push(mems);
+		}
+
+		/// <summary>Types the confirmation word into the two-button tips popup and confirms.</summary>
+		static void Confirm(string word)
+		{
+			Game.Type(Tips + "mTextInput", word);
+			Game.Click(Tips + "mComfirmButton");
+		}
+
+		[Fact]
+		public void RunTheLegionAndKickAMember()
+		{
+			Game.Boot();
+			OpenOwnLegion(PBLegionPos.PostR1, 2);
+			Assert.True(UIManager.Instance.IsShow(UIType.Guild));
+			Assert.Equal("Steel Wolves", Text(Guild + "mSGuildNameLabel"));
+			Assert.Equal("2/30", Text(Guild + "mSGuildPeopleLabel"));
+			Assert.Equal("Meet at noon", Text(Guild + "mSInsideNoticeLabel"));
+
+			UIGuildMemberInfoItem rookie = UnityEngine.Object.FindObjectsOfType(typeof(UIGuildMemberInfoItem)).Cast<UIGuildMemberInfoItem>().First(i => i.RoleId == 20002);
+			Assert.Equal("Lv.2", rookie.mLvLabel.text);
+			Click(rookie);
+			Assert.True(PopupManager.Instance.IsShow(PopupType.MemberSet));
+			Assert.True(PopupManager.Instance.MemberSetPopup.mKickOutGuildButton.isEnabled);
+			Click(PopupManager.Instance.MemberSetPopup.mKickOutGuildButton);
+			Assert.Equal("KickOutGuildTips Rookie", PopupManager.Instance.TwoButtonTipsPopup.mWarningTipsLabel.text);
+			int since = Game.SentCount;
+			Confirm("ok");
+			Assert.Equal(20002ul, Game.Sent<CSLegionKick>(since).ID);
+			Game.Push(new SCLegionKickBack { Code = SCLegionKickBack.ErrorCode.Success });
+			Assert.False(PopupManager.Instance.IsShow(PopupType.MemberSet));
+			Click(UIManager.Instance.GuildUI.mCloseButton);
+			Leave();
+		}
+
+		[Fact]
+		public void LeavingNeedsTheWordOkAndTheLeaderLeavesLast()
+		{
+			Game.Boot();
+			OpenOwnLegion(PBLegionPos.PostR1, 2);
+			Game.Click(Guild + "mSQuitGuildButton");
+			Assert.Equal("DoyenQuitGuildTips", LastTip());
+
+			OpenOwnLegion(PBLegionPos.PostR4, 2);
+			Game.Click(Guild + "mSQuitGuildButton");
+			Assert.Equal("QuitGuildTips", PopupManager.Instance.TwoButtonTipsPopup.mWarningTipsLabel.text);
+			int since = Game.SentCount;
+			Confirm("yes");
+			Assert.Equal("[ff0000]InputErrorTips[-]", LastTip());
+			Confirm("ok");
+			Game.Sent<CSOutLegion>(since);
+			Game.Push(new SCOutLegionBack { Code = SCOutLegionBack.ErrorCode.DataErr });
+			Assert.Equal(900ul, RoleBaseData.Instance.ArmyID);
+			Game.Push(new SCOutLegionBack { Code = SCOutLegionBack.ErrorCode.Success });
+			Assert.Equal("QuitGuildSuccess", LastTip());
+			Assert.False(RoleBaseData.Instance.AlreadyJoinGuild);
+			Assert.False(UIManager.Instance.IsShow(UIType.Guild));
+		}
+
+		[Fact]
+		public void DonateIronToALegionScience()
+		{
+			Game.Boot();
+			OpenOwnLegion(PBLegionPos.PostR4, 2);
+			int since = Game.SentCount;
+			Game.Click(Guild + "mEnterScienceButton");
+			Game.Sent<CSGetLegionScieneInfos>(since);
+			SCGetLegionScieneInfosBack infos = new SCGetLegionScieneInfosBack { Donation = new SCGetLegionScieneInfosBack.DonationInfo { IronCnt = 1 } };
+			infos.ScieneList.Add(new SCGetLegionScieneInfosBack.ScieneInfo { ID = 1, Level = 0, Exp = 20 });
+			Game.Push(infos);
+			Assert.True(UIManager.Instance.IsShow(UIType.GuildScience));
+
+			UIGuildScienceItem science = UIManager.Instance.GuildScienceUI.GetScienceItemList()[1];
+			Click(science.mDonateButtonAry[1]);
+			PopupDonate donate = PopupManager.Instance.DonatePopup;
+			Assert.True(PopupManager.Instance.IsShow(PopupType.Donate));
+			Assert.Equal("DayDonateCount Iron 1 3", donate.mDayDonateCountLabel.text);
+			since = Game.SentCount;
+			Click(donate.mDonateButtonAry[0]);
+			CSScieneDonation sent = Game.Sent<CSScieneDonation>(since);
+			Assert.Equal(1u, sent.ScieneID);
+			Assert.Equal(PBDonationType.DonationResource, sent.DonationType);
+			Assert.Equal(PBResType.ResTypeIron, sent.ResType);
+			Game.Push(new SCDonationBack { Code = SCDonationBack.ErrorCode.Success, ResType = PBResType.ResTypeIron, DonationCnt = 2 });
+			Assert.Equal("DayDonateCount Iron 2 3", donate.mDayDonateCountLabel.text);
+			Game.Push(new SCDonationBack { Code = SCDonationBack.ErrorCode.MaxCnt, ResType = PBResType.ResTypeIron, DonationCnt = 3 });
+			Assert.Equal(2u, RoleGuildScienceData.Instance.GetResDonateCount(3));
+			Click(donate.mCloseButton);
+			Leave();
+		}
+
+		static long Now { get { return DateTimeOffset.UtcNow.ToUnixTimeSeconds(); } }
+
+		static UIGuildShopItem ShopItem(uint idx)
+		{
+			return UnityEngine.Object.FindObjectsOfType(typeof(UIGuildShopItem)).Cast<UIGuildShopItem>().First(i => i.Index == idx && i.gameObject.activeInHierarchy);
+		}
+
+		/// <summary>Opens the legion shop: the player has 120 donation points, joined at 'joinTime', and bought item 1 once.</summary>
+		static void OpenShop(long joinTime)
+		{
+			OpenOwnLegion(PBLegionPos.PostR4, 2);
+			int since = Game.SentCount;
+			Game.Click(Guild + "mEnterShopButton");
+			Game.Sent<CSGetLegionShopMemInfo>(since);
+			SCGetLegionShopMemInfoBack info = new SCGetLegionShopMemInfoBack { Donation = 120, JoinTime = joinTime };
+			info.Buys.Add(1);
+			Game.Push(info);
+		}
+
+		[Fact]
+		public void BuyFromTheLegionShop()
+		{
+			Game.Boot();
+			OpenShop(Now - 2 * 86400);
+			Assert.True(UIManager.Instance.IsShow(UIType.GuildShop));
+			Assert.Equal("120", UIManager.Instance.GuildShopUI.mMyDonationLabel.text);
+			UIGuildShopItem item = ShopItem(1);
+			Assert.Equal("(1/3)", item.mCountLabel.text);
+			Assert.Equal("50", item.mReqDonationLabel.text);
+			int since = Game.SentCount;
+			Click(item.mExchangeButton);
+			Assert.Equal(1u, Game.Sent<CSBuyLegionShopItem>(since).Idx);
+			Game.Push(new SCBuyLegionShopItemBack { Code = SCBuyLegionShopItemBack.ErrorCode.Success, Donation = 70 });
+			Assert.Equal("(2/3)", item.mCountLabel.text);
+			Assert.Equal("70", UIManager.Instance.GuildShopUI.mMyDonationLabel.text);
+			Click(UIManager.Instance.GuildShopUI.mCloseButton);
+			Leave();
+		}
+
+		[Fact]
+		public void ShopWantsADayInTheLegionEnoughDonationAndTheLegionLevel()
+		{
+			Game.Boot();
+			OpenShop(Now - 3600);
+			int since = Game.SentCount;
+			Click(ShopItem(1).mExchangeButton);
+			Assert.Equal("JoinGuildTimeNotEnoughTips", LastTip());
+
+			OpenShop(Now - 2 * 86400);
+			UIGuildShopItem dear = ShopItem(2);
+			Assert.Equal("[ff0000]500", dear.mReqDonationLabel.text);
+			Assert.False(dear.mExchangeButton.isEnabled);
+			Assert.True(dear.mLockTipsLabel.gameObject.activeSelf);
+			Game.Push(new SCBroLegionLvlChange { Lvl = 2 });
+			Assert.True(dear.mExchangeButton.isEnabled);
+			Click(dear.mExchangeButton);
+			Assert.Equal("ExchangeNotEnoughTips", LastTip());
+			Game.Sent<CSGetLegionShopMemInfo>(since);
+			lock (Game.Server.Received)
+				Assert.DoesNotContain(Game.Server.Received.Skip(since), m => m.Key == "CSBuyLegionShopItem");
+			Click(UIManager.Instance.GuildShopUI.mCloseButton);
+			Leave();
+		}
+
+		[Fact]
+		public void AskTheLegionDepotForGoods()
+		{
+			Game.Boot();
+			OpenOwnLegion(PBLegionPos.PostR4, 2);
+			int since = Game.SentCount;
+			Game.Click(Guild + "mEnterDepotButton");
+			Game.Sent<CSGetLegionStoreInfo>(since);
+			SCGetLegionStoreInfoBack store = new SCGetLegionStoreInfoBack { Code = SCGetLegionStoreInfoBack.ErrorCode.Success };
+			store.Items.Add(new SCGetLegionStoreInfoBack.StoreItemParam { Type = PBLegionStoreItemType.ItemType, ID = 1, Count = 10 });
+			Game.Push(store);
+			Assert.True(UIManager.Instance.IsShow(UIType.GuildDepot));
+
+			// A plain member asks for goods; the count typed is held to what the depot has.
+			UIGuildDepotGoodsItem goods = UnityEngine.Object.FindObjectsOfType(typeof(UIGuildDepotGoodsItem)).Cast<UIGuildDepotGoodsItem>().First(i => i.GoodsID == 1);
+			Click(goods.GoodsScript.IconSprite);
+			PopupOpGuildGoods op = PopupManager.Instance.OpGuildGoodsPopup;
+			Assert.Equal("ApplyStr", op.OpNameLabel.text);
+			Game.Type("UI Root/PopupManager/PopupOpGuildGoods(Clone)/CountInput", "25");
+			Assert.Equal("10", op.CountLabel.text);
+			since = Game.SentCount;
+			Click(op.OpButton);
+			CSApplyLegionStoreItem ask = Game.Sent<CSApplyLegionStoreItem>(since);
+			Assert.Equal(PBLegionStoreItemType.ItemType, ask.Type);
+			Assert.Equal(1u, ask.ItemID);
+			Assert.Equal(10ul, ask.ItemCnt);
+			Click(UIManager.Instance.GuildDepotUI.CloseTF);
+			Leave();
+		}
+
+		[Fact]
+		public void LegionInstancesShowTheirPointsFromTheServerBits()
+		{
+			Game.Boot();
+			OpenOwnLegion(PBLegionPos.PostR4, 2);
+			int since = Game.SentCount;
+			Game.Click(Guild + "mEnterCopyButton");
+			Game.Sent<CSGetLegionCpysInfo>(since);
+			// Bit i stands for point i+1: points 1 and 2 open, point 1 beaten and rewarded; instance 2 starts at point 6.
+			SCGetLegionCpysInfoBack cpys = new SCGetLegionCpysInfoBack { Code = SCGetLegionCpysInfoBack.ErrorCode.Success, OpenInfo = 3, RateInfo = 1, MemRateInfo = 1, CpyCnt = 2 };
+			for (int i = 0; i < 25; i++)
+				cpys.CpyInfo.Add(i == 1 ? 0.5f : 1f);
+			Game.Push(cpys);
+			Assert.True(UIManager.Instance.IsShow(UIType.InstanceList));
+			GuildInstanceData data = RoleGuildData.Instance.InstanceData;
+			Assert.True(data.GetPointsData(2).Open);
+			Assert.False(data.GetPointsData(2).Complete);
+			Assert.Equal(0.5f, data.GetPointsData(2).HP);
+			Assert.False(data.GetPointsData(3).Open);
+			Assert.Null(data.GetPointsData(26));
+			UIInstanceItem first = UIManager.Instance.InstanceListUI.m_itemArray[0];
+			Assert.Equal("1", first.m_killNumLabel.text);
+			Assert.Equal("1", first.m_rewardNumLabel.text);
+			Assert.False(first.m_lockSprite.gameObject.activeSelf);
+			Assert.True(UIManager.Instance.InstanceListUI.m_itemArray[1].m_lockSprite.gameObject.activeSelf);
+
+			Game.Push(new SCGetLegionCpysInfoBack { Code = SCGetLegionCpysInfoBack.ErrorCode.DataErr });
+			Assert.True(data.GetPointsData(2).Open);
+			Click(UIManager.Instance.InstanceListUI.m_closeButton);
+			Leave();
+		}
+
+		[Fact]
+		public void ArmyWarBattleLogTellsAttacksAndDefences()
+		{
+			Game.Boot();
+			OpenOwnLegion(PBLegionPos.PostR4, 2);
+			Click(UIManager.Instance.GuildUI.mCloseButton);
+			Assert.True(Game.TickUntil(() => UIManager.Instance.MainUI.gameObject.activeInHierarchy));
+			int since = Game.SentCount;
+			Click(UIManager.Instance.MainUI.FuncIconScript.GuildWarButton);
+			Assert.True(UIManager.Instance.IsShow(UIType.ArmyWar));
+			Game.Sent<CSGetLegionFightGain>(since);
+			since = Game.SentCount;
+			Click(UIManager.Instance.ArmyWarUI.Tabs.ToggleArray[1]);
+			Game.Sent<CSGetLegionFightLogs>(since);
+			SCGetLegionFightLogsBack logs = new SCGetLegionFightLogsBack();
+			logs.Logs.Add(new SCGetLegionFightLogsBack.Log { Idx = 1, EType = SCGetLegionFightLogsBack.EventType.Attack, IsWin = true, IsFight = true, PointID = 1, Time = "12:00", OpperName = Utf8("Rex"), OpeeLegionName = Utf8("Foes") });
+			logs.Logs.Add(new SCGetLegionFightLogsBack.Log { Idx = 2, EType = SCGetLegionFightLogsBack.EventType.Defense, IsWin = false, IsFight = true, PointID = 1, Time = "12:05", OpperName = Utf8("Max"), OpeeLegionName = Utf8("Foes") });
+			Game.Push(logs);
+			var rows = UIManager.Instance.ArmyWarUI.GridScript.ItemList;
+			Assert.Equal("ArmyWarAttackPointSuccessInfo North Fort Rex Foes North Fort", rows[0].mDesLabel.text);
+			Assert.Equal("ArmyWarDefenderPointFailInfo Max Foes North Fort North Fort", rows[1].mDesLabel.text);
+			Assert.Equal("12:05", rows[1].mTime.text);
+			Click(UIManager.Instance.ArmyWarUI.CloseGO.transform);
+			Leave();
+		}
+
+		[Fact]
+		public void ALegionNameNeedsThreeCharactersBesideSpaces()
+		{
+			Game.Boot();
+			HallBuilt();
+			Leave();
+			Global.ShowBuildingUI(EBuildingIndex.ArmyGroup);
+			Game.Push(new SCGetLegionListBack { Code = SCGetLegionListBack.ErrorCode.Success });
+			int since = Game.SentCount;
+			Game.Click(Create + "mCreateGuildButton");
+			Assert.Equal("[ff0000]GuildIsEmptyTips[-]", LastTip());
+			Game.Type(Create + "mGuildNameInput", "a b");
+			Game.Click(Create + "mCreateGuildButton");
+			Assert.Equal("[ff0000]GuildNameTooShortTips[-]", LastTip());
+			lock (Game.Server.Received)
+				Assert.DoesNotContain(Game.Server.Received.Skip(since), m => m.Key == "CSCreateLegion");
+			Game.Click(Create + "mCloseButton");
+		}
+	}
+}
