@@ -59,6 +59,7 @@ namespace UILogic
 			// tips.
 			uint ID = GetNLvlRes(mResType, 1).ID;
 			uint cellID = Singleton<UIManager>.Instance.BuildResUI.ResCellID;
+			Singleton<UIManager>.Instance.ResBuildAreaUI.CreateStart(ID);
 			Singleton<NetworkClient>.Instance.SendMsgResBuildCreate(ID, cellID);
 		}
 		

@@ -271,6 +271,25 @@ namespace UILogic
         }
 
         /// <summary>
+        /// While a build request is out, one idle plot of the building's kind is in the Upgrade
+        /// state (a plot left so by a refused request is used again).
+        /// </summary>
+        public void CreateStart(uint buildingId)
+        {
+            var resType = Singleton<RoleResBuildData>.Instance.GetResBuildType(buildingId);
+            UIResItem idle = null;
+            foreach (UIResItem item in resType != (uint)EResType.Special ? mBaseResItemList : mSpecialResItemList)
+            {
+                if (item.ItemState == (uint)EResItemState.Upgrade)
+                    return;
+                if (idle == null && item.ItemState == (uint)EResItemState.Idle)
+                    idle = item;
+            }
+            if (idle != null)
+                idle.SetItemState(EResItemState.Upgrade);
+        }
+
+        /// <summary>
         /// A build reply fills the first plot that is in the Upgrade state, taken as the one the
         /// build was started on.
         /// </summary>

@@ -15,7 +15,9 @@ namespace Games.Tests
 		static void Base(uint cmdCenterId = 501, uint state = 0, long all = 0, long surplus = 0)
 		{
 			Game.Boot();
-			// Entering the game takes the player to the base (NewbieGuide.OnEnterGame).
+			// Entering the game takes the player to the base (NewbieGuide.OnEnterGame); from the world map, the main screen's switch does.
+			if (Scene.SceneManager.Instance.CurrSceneType == Scene.SceneType.World)
+				UIManager.Instance.MainUI.EnterBaseShowMain();
 			Assert.True(Game.TickUntil(() => Scene.SceneManager.Instance.CurrSceneType == Scene.SceneType.Base));
 			SCRoleBuildsInfo info = new SCRoleBuildsInfo();
 			SCBuildingTimerInfo timers = new SCBuildingTimerInfo();
@@ -87,6 +89,7 @@ namespace Games.Tests
 			CSResBuildCreate create = Game.Sent<CSResBuildCreate>(since);
 			Assert.Equal(101u, create.BuidingID);
 			Game.Push(new SCResBuildCreateBack { Code = 0, BuildingID = 101, Index = 1, Pos = create.Pos, Time = 60 });
+			Assert.Equal((101u, (uint)EResItemState.AlreadyBuild), (plot.ID, plot.ItemState));   // the plot clicked gets the building
 			Assert.False(PopupManager.Instance.IsShow(PopupType.Wait));
 			Assert.True(UIManager.Instance.IsShow(UIType.Main));
 		}

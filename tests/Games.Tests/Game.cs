@@ -133,12 +133,21 @@ namespace Games.Tests
 			return found;
 		}
 
-		static T Find<T>(int since) where T : class
+		/// <summary>The first message of packet class T that the client sent in this run.</summary>
+		public static T FirstSent<T>() where T : class
+		{
+			T found = Find<T>(0, true);
+			Assert.True(found != null, typeof(T).Name + " not sent");
+			return found;
+		}
+
+		static T Find<T>(int since, bool first = false) where T : class
 		{
 			lock (Server.Received)
 			{
-				for (int i = Server.Received.Count - 1; i >= since; i--)
+				for (int j = since; j < Server.Received.Count; j++)
 				{
+					int i = first ? j : Server.Received.Count - 1 - (j - since);
 					if (Server.Received[i].Key == typeof(T).Name)
 					{
 						byte[] body = Server.Received[i].Value;

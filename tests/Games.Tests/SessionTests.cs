@@ -9,13 +9,13 @@ namespace Games.Tests
 		public void LoginThroughTheSdkAndCreateACommander()
 		{
 			Game.Boot();
-			CSLoginBySDK login = Game.Sent<CSLoginBySDK>();
+			CSLoginBySDK login = Game.FirstSent<CSLoginBySDK>();
 			Assert.Equal("1000008", login.Channel);
 			Assert.Contains("\"PlayerId\":\"player1\"", login.PlatformParam);
-			CSCreateRole create = Game.Sent<CSCreateRole>();
+			CSCreateRole create = Game.FirstSent<CSCreateRole>();
 			Assert.Equal("Tester", Common.ConvertEx.UTF8ToStr(create.Name));
-			Game.Sent<CSGetBaseData>();
-			Assert.True(UILogic.UIManager.Instance.IsShow(UILogic.UIType.Main));
+			Game.FirstSent<CSGetBaseData>();
+			Assert.Equal(GameState.StateType.Game, GameState.GameStateManager.Instance.CurrState);
 			Assert.Equal("Commander", UILogic.UIManager.Instance.MainUI.mNameLabel.text);
 		}
 	}
