@@ -11,26 +11,14 @@ namespace UILogic
     /// count, the countdown while it is produced or "waiting" while it is queued, and the cancel
     /// and speed-up buttons.
     /// </summary>
-    public class UIProductionTankItem : UIItemBase
+    public class UIProductionTankItem : UIProductionQueueItem
     {
         public GameObject NewbieHighlightQuickenProduce;
         public GameObject NewbieClickQuickenProduce;
         public UISprite mTankSprite;
         public UISprite mTankBgSprite;
-        public UILabel mNameLabel;
-        public UILabel mCountLabel;
-        public UISlider mSurplusTimeSlider;
-        public UILabel mSurplusTimeLabel;
-        public UIButton mCancelButton;
-        public UIButton mQuickenButton;
 
         private ETankFactIndex mFactIndex = ETankFactIndex.InitValue;
-        private uint mProduceNum;                       // 队列索引
-        private uint mTankID;
-        private uint mCount;
-        private ProduceState mState = ProduceState.Wait;
-        private long mSumTime;                          // 生产总时间
-        private long mSurplusTime;                      // 生产剩余时间
 
         /// <summary>
         /// A hidden (pooled) entry belongs to no factory, so an emptied queue shows the produce tip.
@@ -43,34 +31,10 @@ namespace UILogic
             }
         }
 
-        public uint ProduceNum
-        {
-            get
-            {
-                return mProduceNum;
-            }
-        }
-
-        public override void CheckWidgets()
-        {
-        }
-
-        public override void Init()
-        {
-        }
-
-        public override void BindingEvent()
-        {
-            UIEventListenerEx.Get(mCancelButton.gameObject).onClick = OnClickCancel;
-            UIEventListenerEx.Get(mQuickenButton.gameObject).onClick = OnClickQuicken;
-        }
-
         public override void Reset()
         {
-            Singleton<TimerManager>.Instance.KillTimer(UpdateProduceProgress);
+            base.Reset();
             mFactIndex = ETankFactIndex.InitValue;
-            mProduceNum = 0;
-            mTankID = 0;
             gameObject.SetActive(false);
         }
 
@@ -80,31 +44,15 @@ namespace UILogic
         /// </summary>
         public void FillData(ETankFactIndex factIndex, QueueData qData)
         {
-            gameObject.SetActive(true);
+            SetQueueData(qData.Index, qData);
             mFactIndex = factIndex;
-            mProduceNum = qData.Index;
-            mTankID = qData.Id;
-            mCount = qData.Count;
-            mState = qData.State;
-            mSumTime = qData.AllTime;
-            mSurplusTime = qData.SurplusTime;
 
-            TankAttrInfo info = Singleton<ConfigManager>.Instance.TankAttrConfig.GetInfo(mTankID);
+            TankAttrInfo info = Singleton<ConfigManager>.Instance.TankAttrConfig.GetInfo(qData.Id);
             mTankSprite.atlas = AllAtlas.Instance.GetAtlas(info.Icon);
             mTankSprite.spriteName = info.Icon;
             mTankBgSprite.atlas = AllAtlas.Instance.GetAtlas(info.BgIcon);
             mTankBgSprite.spriteName = info.BgIcon;
-            mNameLabel.text = info.Name;
-            mCountLabel.text = "x" + mCount.ToString();
-
-            if (mState == ProduceState.Doing)
-            {
-                SetProduceInfo();
-            }
-            else
-            {
-                SetWaitingInfo();
-            }
+            ShowQueueData(info.Name, qData.Count);
         }
 
         /// <summary>
@@ -118,8 +66,7 @@ namespace UILogic
                 mSumTime = data.QData.AllTime;
                 mSurplusTime = data.QData.SurplusTime;
             }
-            mState = ProduceState.Doing;
-            SetProduceInfo();
+            BeginProduce();
         }
 
         /// <summary>
@@ -129,67 +76,11 @@ namespace UILogic
         {
             mSumTime = sumTime;
             mSurplusTime = sumTime;
-            mState = ProduceState.Doing;
-            SetProduceInfo();
+            BeginProduce();
         }
 
-        private void SetProduceInfo()
+        protected override void SendCancelMsg()
         {
-            mQuickenButton.isEnabled = true;
-            SetProduceProgress();
-            Singleton<TimerManager>.Instance.KillTimer(UpdateProduceProgress);
-            Singleton<TimerManager>.Instance.CreateTimer(UpdateProduceProgress, 1f, 1f);
-        }
-
-        private void SetWaitingInfo()
-        {
-            Singleton<TimerManager>.Instance.KillTimer(UpdateProduceProgress);
-            // A queued entry can be cancelled but not sped up.
-            mQuickenButton.isEnabled = false;
-            SingleInfo info = Singleton<ConfigManager>.Instance.SingleConfig.GetInfo();
-            mSurplusTimeLabel.text = info.waitingStr;
-            mSurplusTimeSlider.value = 0f;
-        }
-
-        private void UpdateProduceProgress(int deltaSeconds)
-        {
-            mSurplusTime -= deltaSeconds;
-            if (mSurplusTime <= 0)
-            {
-                mSurplusTime = 0;
-                Singleton<TimerManager>.Instance.KillTimer(UpdateProduceProgress);
-            }
-            SetProduceProgress();
-        }
-
-        private void SetProduceProgress()
-        {
-            mSurplusTimeLabel.text = Global.ToFormatTime(mSurplusTime);
-            mSurplusTimeSlider.value = Global.SurplusTimeToPercent(mSurplusTime, mSumTime);
-        }
-
-        private void OnClickCancel(GameObject go)
-        {
-            // Production under way asks first; a queued entry is cancelled at once.
-            if (mState == ProduceState.Doing)
-            {
-                Global.ComfirmCancelUpgrade(PopupComfirmCancel);
-            }
-            else
-            {
-                SendCancel();
-            }
-        }
-
-        private void PopupComfirmCancel(GameObject go)
-        {
-            Singleton<PopupManager>.Instance.HidePopup(PopupType.TwoButton);
-            SendCancel();
-        }
-
-        private void SendCancel()
-        {
-            Singleton<PopupManager>.Instance.ShowPopup(PopupType.Wait);
             if (mFactIndex == ETankFactIndex.RefitFact)
             {
                 Singleton<NetworkClient>.Instance.SendMsgTroopRefitCancel(mProduceNum);
@@ -200,27 +91,8 @@ namespace UILogic
             }
         }
 
-        private void OnClickQuicken(GameObject go)
+        protected override void SendQuickenMsg(SpeedInfo info)
         {
-            SpeedInfo info = new SpeedInfo();
-            info.type = SpeedType.Building_Speed;
-            info.totalTime = mSumTime;
-            info.currentTime = mSurplusTime;
-            Singleton<PopupManager>.Instance.SpeedPopup.OpenShowType(info, SendSpeedMsg);
-        }
-
-        /// <summary>
-        /// The gold path sends a plain quicken, the item path the chosen item and count.
-        /// </summary>
-        private void SendSpeedMsg(SpeedInfo info)
-        {
-            Singleton<PopupManager>.Instance.HidePopup(PopupType.Speed);
-            if (mState != ProduceState.Doing)
-            {
-                return;
-            }
-
-            Singleton<PopupManager>.Instance.ShowPopup(PopupType.Wait);
             if (mFactIndex == ETankFactIndex.RefitFact)
             {
                 if (info.goldSpeed)
@@ -243,11 +115,6 @@ namespace UILogic
                     Singleton<NetworkClient>.Instance.SendMsgTrooProQuickenByItem(mProduceNum, info.itemId, info.itemCount);
                 }
             }
-        }
-
-        void OnDestroy()
-        {
-            Singleton<TimerManager>.Instance.KillTimer(UpdateProduceProgress);
         }
     }
 }

@@ -106,6 +106,31 @@ namespace GameServer
             Log.Write("push " + name + " " + Packets.Describe(name, body));
         }
 
+        /// <summary>Writes raw bytes to every connected client (tests: a frame split across reads, an unknown id).</summary>
+        public void PushBytes(byte[] bytes)
+        {
+            lock (m_clients)
+            {
+                foreach (NetworkStream stream in m_clients)
+                {
+                    stream.Write(bytes, 0, bytes.Length);
+                }
+            }
+        }
+
+        /// <summary>Closes every client connection from the server's side (tests: a lost connection).</summary>
+        public void DropClients()
+        {
+            lock (m_clients)
+            {
+                foreach (NetworkStream stream in m_clients)
+                {
+                    stream.Socket.Close();
+                }
+            }
+            Log.Write("dropped the clients");
+        }
+
         private static void Send(NetworkStream stream, List<ReplyScript.Message> messages)
         {
             foreach (ReplyScript.Message message in messages)

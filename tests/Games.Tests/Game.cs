@@ -158,17 +158,26 @@ namespace Games.Tests
 			return null;
 		}
 
-		/// <summary>A server message to the client through its socket, then frames until it is handled.</summary>
+		/// <summary>
+		/// A server message to the client through its socket, then frames until it is handled: a heartbeat pushed
+		/// after it is answered only once the client has handled what came before.
+		/// </summary>
 		public static void Push<T>(T packet)
 		{
 			MemoryStream stream = new MemoryStream();
 			ProtoBuf.Serializer.Serialize(stream, packet);
+			int answers = Count("CSHeartbeatBack");
 			Server.Push(typeof(T).Name, stream.ToArray());
-			for (int i = 0; i < 10; i++)
-			{
-				Thread.Sleep(5);
-				Tick();
-			}
+			Server.Push("SCHeartbeat", new byte[0]);
+			Assert.True(TickUntil(() => Count("CSHeartbeatBack") > answers, 600), typeof(T).Name + " not handled");
+			Tick(2);
 		}
+
+		static int Count(string name)
+		{
+			lock (Server.Received)
+				return Server.Received.Count(m => m.Key == name);
+		}
+
 	}
 }

@@ -1,0 +1,119 @@
+using System;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using Common;
+using Config;
+using GameState;
+using Network;
+using packet;
+using UILogic;
+using UnityEngine;
+using Assert = Xunit.Assert;
+using Xunit;
+
+namespace Games.Tests
+{
+	public class NetworkTests
+	{
+		[Fact]
+		public void ABundleAssetIsFoundBeforeResources()
+		{
+			Game.Boot();
+			// A bundle as the update leaves it in the download path: a zip with its assetList naming
+			// an asset of the bundle for a path Resources also holds.
+			string bundleName = "netres.assetbundle";
+			string path = "basics/configs/updateUI";
+			byte[] original = File.ReadAllBytes(Path.Combine(AppContext.BaseDirectory, "Resources", path + ".json"));
+			using (ZipArchive zip = new ZipArchive(File.Create(AppDefine.DownLoadPath + bundleName), ZipArchiveMode.Create))
+			{
+				Entry(zip, "assetList.json", Encoding.UTF8.GetBytes("{\"array\":[{\"RelativePath\":\"" + path
+					+ "\",\"AssetBundleName\":\"" + bundleName + "\",\"AssetName\":\"updateUIInBundle\"}]}"));
+				Entry(zip, "updateUIInBundle.json", original);
+			}
+
+			GameObject obj = new GameObject(bundleName);
+			AssetBundleLoader loader = obj.AddComponent<AssetBundleLoader>();
+			loader.LoadAssetBundle(new AssetBundleInfo { Name = bundleName, TargetName = bundleName, Type = 2 });
+			Assert.True(loader.IsFinish());
+			// As GameStateLoadAB.FinishLoad registers a loaded bundle and its asset list.
+			AssetBundleManager.Instance.AddAssetBundle(bundleName, loader.GetAssetBundle());
+			foreach (AssetInfo info in loader.GetAssetListConfig().GetInfoList())
+				AssetBundleManager.Instance.AddAssetInfo(info);
+			UnityEngine.Object.Destroy(obj);
+
+			TextAsset fromBundle = ResourcesManager.LoadTextAsset(path);
+			Assert.Equal("updateUIInBundle", fromBundle.name);
+			Assert.Equal(original, fromBundle.bytes);
+			Assert.Equal("channel", ResourcesManager.LoadTextAsset("basics/configs/channel").name);
+		}
+
+		[Fact]
+		public void ALostConnectionIsRecoveredWithTheStoredSession()
+		{
+			Game.Boot();
+			int since = Game.SentCount;
+			Game.Server.DropClients();
+			Assert.True(Game.TickUntil(() => ReconnectServer.Instance.ReconnectState), "reconnect started");
+			Assert.True(PopupManager.Instance.IsShow(PopupType.Wait));
+
+			CSLoginBySession login = Game.Sent<CSLoginBySession>(since);
+			Assert.Equal("sample-session", login.Session);
+			Assert.Equal(AppDefine.CLIENT_VERSION, login.Version);
+			Game.Sent<CSGetBaseData>(since);
+			Assert.True(Index("CSLoginBySession", since) < Index("CSGetBaseData", since));
+			Assert.True(Game.TickUntil(() => !ReconnectServer.Instance.ReconnectState), "reconnect finished");
+			Assert.False(PopupManager.Instance.IsShow(PopupType.Wait));
+			Assert.Equal(StateType.Game, GameStateManager.Instance.CurrState);
+			Assert.Equal("Commander", UIManager.Instance.MainUI.mNameLabel.text);
+
+			// The new connection carries on: a server heartbeat is answered.
+			since = Game.SentCount;
+			Game.Push(new SCHeartbeat());
+			Game.Sent<CSHeartbeatBack>(since);
+		}
+
+		[Fact]
+		public void AnUnknownIdIsIgnoredAndASplitFrameIsReassembled()
+		{
+			Game.Boot();
+			int since = Game.SentCount;
+			Game.Server.PushBytes(Frame(9999));
+			byte[] beat = Frame((int)MsgID.SCHeartbeat);
+			Game.Server.PushBytes(beat.Take(6).ToArray());
+			Thread.Sleep(50);
+			Game.Tick(5);
+			Assert.Equal(-1, Index("CSHeartbeatBack", since));
+			Assert.True(NetworkClient.Instance.IsConnected());
+
+			Game.Server.PushBytes(beat.Skip(6).ToArray());
+			Game.Sent<CSHeartbeatBack>(since);
+		}
+
+		static void Entry(ZipArchive zip, string name, byte[] data)
+		{
+			using (Stream s = zip.CreateEntry(name).Open())
+				s.Write(data, 0, data.Length);
+		}
+
+		/// <summary>A frame with an empty body as TcpSocket reads it: length of the rest (4), message id.</summary>
+		static byte[] Frame(int msgId)
+		{
+			return new byte[] { 0, 0, 0, 4, (byte)(msgId >> 24), (byte)(msgId >> 16), (byte)(msgId >> 8), (byte)msgId };
+		}
+
+		/// <summary>Position of the first message NAME the client sent after 'since', or -1.</summary>
+		static int Index(string name, int since)
+		{
+			lock (Game.Server.Received)
+			{
+				for (int i = since; i < Game.Server.Received.Count; i++)
+					if (Game.Server.Received[i].Key == name)
+						return i;
+			}
+			return -1;
+		}
+	}
+}
