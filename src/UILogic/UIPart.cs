@@ -449,10 +449,15 @@ namespace UILogic
         #region FillSupplyData
         /// <summary>
         /// Items are created from the config first, then the role's data unlocks and marks the ones
-        /// the server knows. Calling this twice would add a second set of items.
+        /// the server knows. The items of an earlier call (a reconnect resends the data) are dropped first.
         /// </summary>
         public void FillSupplyData()
         {
+            foreach (UISupplyItem item in mSupplyItemList)
+            {
+                UnityEngine.Object.Destroy(item.gameObject);
+            }
+            mSupplyItemList.Clear();
             Dictionary<uint, SupplyLineInfo> dict = ConfigManager.Instance.SupplyLineConfig.GetInfoDict();
             foreach (SupplyLineInfo info in dict.Values)
             {

@@ -270,17 +270,25 @@ namespace Games.Tests
 			Leave();
 		}
 
+		/// <summary>Opens the depot from the hall; the client asks for its contents only on the first opening of a session, then the server's reply (or broadcast) refills it.</summary>
+		static void OpenDepot(SCGetLegionStoreInfoBack store)
+		{
+			bool first = UIManager.Instance.GuildDepotUI.FirstAskDepotInfo;
+			int since = Game.SentCount;
+			Game.Click(Guild + "mEnterDepotButton");
+			if (first)
+				Game.Sent<CSGetLegionStoreInfo>(since);
+			Game.Push(store);
+		}
+
 		[Fact]
 		public void AskTheLegionDepotForGoods()
 		{
 			Game.Boot();
 			OpenOwnLegion(PBLegionPos.PostR4, 2);
-			int since = Game.SentCount;
-			Game.Click(Guild + "mEnterDepotButton");
-			Game.Sent<CSGetLegionStoreInfo>(since);
 			SCGetLegionStoreInfoBack store = new SCGetLegionStoreInfoBack { Code = SCGetLegionStoreInfoBack.ErrorCode.Success };
 			store.Items.Add(new SCGetLegionStoreInfoBack.StoreItemParam { Type = PBLegionStoreItemType.ItemType, ID = 1, Count = 10 });
-			Game.Push(store);
+			OpenDepot(store);
 			Assert.True(UIManager.Instance.IsShow(UIType.GuildDepot));
 
 			// A plain member asks for goods; the count typed is held to what the depot has.
@@ -290,7 +298,7 @@ namespace Games.Tests
 			Assert.Equal("ApplyStr", op.OpNameLabel.text);
 			Game.Type("UI Root/PopupManager/PopupOpGuildGoods(Clone)/CountInput", "25");
 			Assert.Equal("10", op.CountLabel.text);
-			since = Game.SentCount;
+			int since = Game.SentCount;
 			Click(op.OpButton);
 			CSApplyLegionStoreItem ask = Game.Sent<CSApplyLegionStoreItem>(since);
 			Assert.Equal(PBLegionStoreItemType.ItemType, ask.Type);
@@ -375,6 +383,85 @@ namespace Games.Tests
 			lock (Game.Server.Received)
 				Assert.DoesNotContain(Game.Server.Received.Skip(since), m => m.Key == "CSCreateLegion");
 			Game.Click(Create + "mCloseButton");
+		}
+
+		[Fact]
+		public void TheLeaderAnswersApplicantsAndReadsTheEventLog()
+		{
+			Game.Boot();
+			OpenOwnLegion(PBLegionPos.PostR1, 2);
+			UIGuild guild = UIManager.Instance.GuildUI;
+			int since = Game.SentCount;
+			Click(guild.mApplyToggle);
+			Game.Sent<CSGetLegionApplierInfo>(since);
+			SCGetLegionApplierInfoBack applies = new SCGetLegionApplierInfoBack { Code = SCGetLegionApplierInfoBack.ErrorCode.SUCCESS };
+			applies.ApplierList.Add(new PBApplierInfo { ID = 30001, Name = Utf8("Ann"), Level = 3, Fight = 2000 });
+			applies.ApplierList.Add(new PBApplierInfo { ID = 30002, Name = Utf8("Bob"), Level = 4, Fight = 2500 });
+			Game.Push(applies);
+			Assert.Equal("2", guild.mApplyTipsCountLabel.text);
+
+			// Accept Ann, reject Bob; the server answers and then drops each from the list.
+			foreach (var step in new[] { (id: 30001ul, agree: true), (id: 30002ul, agree: false) })
+			{
+				UIGuildApplierItem row = UnityEngine.Object.FindObjectsOfType(typeof(UIGuildApplierItem)).Cast<UIGuildApplierItem>().First(i => i.RoleID == step.id && i.gameObject.activeSelf);
+				since = Game.SentCount;
+				Click(step.agree ? row.mAgreeButton : row.mRejectButton);
+				CSLegionApplyOp op = Game.Sent<CSLegionApplyOp>(since);
+				Assert.Equal(step.id, op.RoleID);
+				Assert.Equal(step.agree ? CSLegionApplyOp.Operation.AGREE : CSLegionApplyOp.Operation.REJECT, op.Op);
+				Game.Push(new SCLegionApplyOpBack { Code = SCLegionApplyOpBack.ErrorCode.Success, RoleID = step.id });
+				Assert.Equal("OpApplyListSuccess", LastTip());
+				Game.Push(new SCBroLegionApplyListChange { IsAdd = false, Applier = new PBApplierInfo { ID = step.id, Name = Utf8(""), Level = 1, Fight = 0 } });
+				Assert.False(row.gameObject.activeSelf);
+			}
+			Assert.True(guild.mNoApplyTipsLabel.gameObject.activeSelf);
+			Assert.False(guild.mAllRejectButton.isEnabled);
+
+			since = Game.SentCount;
+			Game.Click(Guild + "mEnterEventButton");
+			Assert.Equal(0u, Game.Sent<CSGetLegionEvent>(since).Idx);
+			SCGetLegionEventBack events = new SCGetLegionEventBack { Code = SCGetLegionEventBack.ErrorCode.Success };
+			PBEventParam joined = new PBEventParam { Date = Utf8("05-01 12:00"), EventIdx = PBLegionEventIdx.LEIJoin };
+			joined.Params.Add(Utf8("Ann"));
+			events.Events.Add(joined);
+			Game.Push(events);
+			Assert.True(UIManager.Instance.IsShow(UIType.GuildEvent));
+			UIGuildEventItem[] rows = UnityEngine.Object.FindObjectsOfType(typeof(UIGuildEventItem)).Cast<UIGuildEventItem>().Where(i => i.gameObject.activeInHierarchy).ToArray();
+			Assert.Equal(new[] { "Joined 05-01 12:00" }, rows.Select(r => r.mEventLabel.text));
+			Click(UIManager.Instance.GuildEventUI.mCloseButton);
+			Click(guild.mCloseButton);
+			Leave();
+		}
+
+		[Fact]
+		public void TheLeaderApprovesAndRefusesDepotRequests()
+		{
+			Game.Boot();
+			OpenOwnLegion(PBLegionPos.PostR1, 2);
+			SCGetLegionStoreInfoBack store = new SCGetLegionStoreInfoBack { Code = SCGetLegionStoreInfoBack.ErrorCode.Success };
+			store.Apply.Add(new PBApplyParam { Order = "A1", RoleID = 20002, Name = Utf8("Rookie"), Date = 0, ItemType = PBLegionStoreItemType.ItemType, ItemID = 1, ItemCnt = 5 });
+			store.Apply.Add(new PBApplyParam { Order = "A2", RoleID = 20002, Name = Utf8("Rookie"), Date = 0, ItemType = PBLegionStoreItemType.GoldType, ItemID = 0, ItemCnt = 100 });
+			OpenDepot(store);
+			UIGuildDepot depot = UIManager.Instance.GuildDepotUI;
+			Click(depot.Tabs.ToggleArray[1]);
+			foreach (var step in new[] { (order: "A1", agree: true), (order: "A2", agree: false) })
+			{
+				UIGuildDepotApplyingItem row = UnityEngine.Object.FindObjectsOfType(typeof(UIGuildDepotApplyingItem)).Cast<UIGuildDepotApplyingItem>().First(i => i.Order == step.order && i.gameObject.activeSelf);
+				Assert.Equal("Rookie", row.NameLabel.text);
+				int since = Game.SentCount;
+				Click(step.agree ? row.AgreeButton : row.RefuseButton);
+				CSOpLegionStoreItemApply op = Game.Sent<CSOpLegionStoreItemApply>(since);
+				Assert.Equal(step.order, op.Order);
+				Assert.Equal(step.agree, op.Op);
+				Game.Push(new SCOpLegionStoreItemApplyBack { Code = SCOpLegionStoreItemApplyBack.ErrorCode.Success });
+				Assert.Equal("OpApplyListSuccess", LastTip());
+				PBApplyParam gone = step.agree ? store.Apply[0] : store.Apply[1];
+				Game.Push(new SCBroLegionStoreApplyChange { IsAdd = false, Apply = gone });
+				Assert.DoesNotContain(UnityEngine.Object.FindObjectsOfType(typeof(UIGuildDepotApplyingItem)).Cast<UIGuildDepotApplyingItem>(), i => i.Order == step.order && i.gameObject.activeSelf);
+			}
+			Assert.True(depot.OtherWithoutApplyTipsTF.gameObject.activeSelf);
+			Click(depot.CloseTF);
+			Leave();
 		}
 	}
 }
