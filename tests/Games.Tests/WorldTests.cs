@@ -136,8 +136,8 @@ namespace Games.Tests
 		public void MarchToAMineGatherRecallAndSpeedUp()
 		{
 			EnterWorld();
-			Game.Push(new SCRoleTroopInfo { Adds = { new SCRoleTroopInfo.Addition { TType = 1 }, new SCRoleTroopInfo.Addition { TType = 2 },
-				new SCRoleTroopInfo.Addition { TType = 3 }, new SCRoleTroopInfo.Addition { TType = 4 } }, Troops = { new SCRoleTroopInfo.Troop { Type = 1, ID = 1, Count = 10, Pos = 0 } } });
+			Game.Push(new SCRoleTroopInfo { Adds = { new SCPartAddChange { TType = (PBTankType)1 }, new SCPartAddChange { TType = (PBTankType)2 },
+				new SCPartAddChange { TType = (PBTankType)3 }, new SCPartAddChange { TType = (PBTankType)4 } }, Troops = { new SCRoleTroopInfo.Troop { Type = 1, ID = 1, Count = 10, Pos = 0 } } });
 			Tap(12, 10);
 			Assert.Equal("Iron Mine", Tip.m_ResourceName.text);
 			Assert.Equal("x:13,y:11", Tip.m_ResPos.text);

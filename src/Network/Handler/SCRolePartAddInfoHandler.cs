@@ -27,7 +27,7 @@ namespace Network.Handler
         {
             Dictionary<uint, AdditionData> dic = Singleton<RoleItemData>.Instance.GetPartAdditionDataDic();
             dic.Clear();
-            foreach (packet.SCRolePartAddInfo.Addition info in m_packet.Adds)
+            foreach (packet.SCPartAddChange info in m_packet.Adds)
             {
                 AdditionData data = new AdditionData();
                 data.TType = (ETankType)info.TType;
@@ -39,7 +39,7 @@ namespace Network.Handler
                 data.AddArmour = info.AttrArmour;
                 data.AddDefense = info.AttrProtect;
                 data.AddBreak = info.AttrBreak;
-                dic[info.TType] = data;
+                dic[(uint)info.TType] = data;
             }
             Singleton<UIManager>.Instance.PartUI.FillTankAddInfo();
         }

@@ -27,7 +27,7 @@ namespace Network.Handler
         {
             RoleTroopData roleTroop = Singleton<RoleTroopData>.Instance;
             roleTroop.ClearTroopData();
-            foreach (SCRoleTroopInfo.Addition info in m_packet.Adds)
+            foreach (SCPartAddChange info in m_packet.Adds)
             {
                 AdditionData data = new AdditionData();
                 data.TType = (ETankType)info.TType;
