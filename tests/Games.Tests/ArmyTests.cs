@@ -100,7 +100,7 @@ namespace Games.Tests
 		{
 			Game.Boot();
 			SCRoleItemAdd add = new SCRoleItemAdd();
-			add.Items.Add(new SCRoleItemAdd.Item { ID = 1001, Count = 1, UID = 501 });
+			add.Items.Add(new SCRoleItemInfo.Item { ID = 1001, Count = 1, UID = 501 });
 			Game.Push(add);
 			Global.ShowBuildingUI(EBuildingIndex.PartWorkshop);
 			Assert.True(UIManager.Instance.IsShow(UIType.Part));

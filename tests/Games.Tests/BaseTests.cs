@@ -148,7 +148,7 @@ namespace Games.Tests
 		public void SpeedUpAnUpgradeWithItemsOrGold()
 		{
 			Base(501, 1, 600, 500);
-			Game.Push(new SCRoleItemAdd { Items = { new SCRoleItemAdd.Item { ID = 1, Count = 3 } } });
+			Game.Push(new SCRoleItemAdd { Items = { new SCRoleItemInfo.Item { ID = 1, Count = 3 } } });
 			Global.ShowBuildingUI(EBuildingIndex.CmdCenter);
 			Game.Click(Cmd + "mQuickenUpgradeButton");
 			PopupSpeed speed = PopupManager.Instance.SpeedPopup;

@@ -25,7 +25,7 @@ namespace Network.Handler
         public override void Process()
         {
             RoleItemData roleItem = Singleton<RoleItemData>.Instance;
-            foreach (packet.SCRoleItemAdd.Item info in m_packet.Items)
+            foreach (packet.SCRoleItemInfo.Item info in m_packet.Items)
             {
                 ItemData data = new ItemData();
                 data.ItemID = info.ID;
