@@ -186,11 +186,16 @@ namespace Common
 
         void ExeTimer(float deltaTime)
         {
-            // Iterates backwards because callbacks and one-shots remove entries from the list
-            // during the loop.
-            for (int i = mUserTimerList.Count - 1; i >= 0; i--)
+            // Iterates backwards over a copy because callbacks and one-shots remove entries from the
+            // list during the loop; an entry a callback removed is skipped.
+            UserTimer[] timers = mUserTimerList.ToArray();
+            for (int i = timers.Length - 1; i >= 0; i--)
             {
-                UserTimer timer = mUserTimerList[i];
+                UserTimer timer = timers[i];
+                if (!mUserTimerList.Contains(timer))
+                {
+                    continue;
+                }
                 timer.Base.CurSeconds += deltaTime;
 
                 if (timer.Base.DelaySeconds > 0f)

@@ -18,7 +18,8 @@ namespace Network
     /// A body is sent as given (MessageHandler.Serialize hands on GetBuffer(), so a client body may
     /// end in zero bytes).
     ///
-    /// Messages sent while the connect is still running are kept and sent once it succeeds.
+    /// Messages sent while the connect is still running are kept and sent once it succeeds, after
+    /// what OnConnected sends (after a reconnect, the session login goes first).
     /// DisConnect closes quietly: OnDisconnected is only reported for a connection that was lost.
     /// </summary>
     public class TcpSocket
@@ -159,16 +160,16 @@ namespace Network
             thread.IsBackground = true;
             thread.Start();
 
+            if (m_state == State.Connected && m_handler != null)
+            {
+                m_handler.OnConnected();
+            }
+
             List<byte[]> pending = m_pendingFrames;
             m_pendingFrames = new List<byte[]>();
             foreach (byte[] frame in pending)
             {
                 Write(frame);
-            }
-
-            if (m_state == State.Connected && m_handler != null)
-            {
-                m_handler.OnConnected();
             }
         }
 

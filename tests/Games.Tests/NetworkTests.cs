@@ -54,19 +54,24 @@ namespace Games.Tests
 		public void ALostConnectionIsRecoveredWithTheStoredSession()
 		{
 			Game.Boot();
+			UIManager.Instance.ShowUI(UIType.Main);
 			int since = Game.SentCount;
 			Game.Server.DropClients();
 			Assert.True(Game.TickUntil(() => ReconnectServer.Instance.ReconnectState), "reconnect started");
 			Assert.True(PopupManager.Instance.IsShow(PopupType.Wait));
+			Game.Click("UI Root/UIManager/UIMain(Clone)/mRankingListButton");   // a request while connecting again
 
 			CSLoginBySession login = Game.Sent<CSLoginBySession>(since);
 			Assert.Equal("sample-session", login.Session);
 			Assert.Equal(AppDefine.CLIENT_VERSION, login.Version);
 			Game.Sent<CSGetBaseData>(since);
+			Game.Sent<CSGetSelfFightRank>(since);
 			Assert.True(Index("CSLoginBySession", since) < Index("CSGetBaseData", since));
+			Assert.True(Index("CSLoginBySession", since) < Index("CSGetSelfFightRank", since));   // the session login goes first
 			Assert.True(Game.TickUntil(() => !ReconnectServer.Instance.ReconnectState), "reconnect finished");
 			Assert.False(PopupManager.Instance.IsShow(PopupType.Wait));
 			Assert.Equal(StateType.Game, GameStateManager.Instance.CurrState);
+			UIManager.Instance.ShowUI(UIType.Main);
 			Assert.Equal("Commander", UIManager.Instance.MainUI.mNameLabel.text);
 
 			// The new connection carries on: a server heartbeat is answered.

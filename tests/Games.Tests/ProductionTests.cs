@@ -63,6 +63,30 @@ namespace Games.Tests
 		}
 
 		[Fact]
+		public void SpeedUpTheSecondFactoryWithAnItem()
+		{
+			Base();
+			SCRoleBuildsInfo info = new SCRoleBuildsInfo();
+			foreach (uint[] b in new[] { new uint[] { 5, 501 }, new uint[] { 7, 701 }, new uint[] { 8, 701 } })
+				info.Builds.Add(new SCRoleBuildsInfo.Build { Index = b[0], BuildID = b[1] });
+			Game.Push(info);
+			Game.Push(new SCRoleItemAdd { Items = { new SCRoleItemInfo.Item { ID = 1, Count = 3 } } });
+			Global.ShowBuildingUI(EBuildingIndex.TankFact2);
+			Game.Push(new SCTroopsProduceBack { CellID = 8, TankID = 1, Count = 10, Index = 9, SurplusTime = 900 });
+			string row = Tanks + "mProductionGridScript/Grid/ProductionTankItem1/";
+			Game.Click(row + "mQuickenButton");
+			PopupSpeed speed = PopupManager.Instance.SpeedPopup;
+			Assert.True(UICamera.Click(speed.uiGrid.GetComponentsInChildren<UISpeedItem>()[0].itemObj));
+			int since = Game.SentCount;
+			Assert.True(UICamera.Click(speed.okBtn));
+			Assert.Equal(9u, Game.Sent<CSTroopProQuickenByItem>(since).Index);
+			Game.Push(new SCTroopProQuickenByItemBack { Index = 9, SurplusTime = 300 });
+			Assert.Equal("5m", Text(row + "mSurplusTimeLabel"));
+			Game.Push(new SCTroopsProdeceCancelBack { CellID = 8, Index = 9 });
+			Game.Click(Tanks + "mCloseButton");
+		}
+
+		[Fact]
 		public void RefitTanksInTheRefitFactory()
 		{
 			Base();

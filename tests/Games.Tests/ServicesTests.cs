@@ -194,18 +194,26 @@ namespace Games.Tests
 			File.WriteAllText(Path.Combine(remote, "version.txt"), MyAssetUpdater.GetFileCRC(Path.Combine(remote, "filelist.txt")) + "|http://127.0.0.1:" + port);
 			new GameServer.HttpServer(port, remote).Start();
 
-			MyAssetUpdater updater = new MyAssetUpdater { VersionUrl = "http://127.0.0.1:" + port + "/version.txt", LocalDir = local, FileListName = "filelist.txt", FreeMemorySize = 1L << 30 };
-			Assert.True(updater.RequestRemoteVersion());
-			Assert.False(updater.CompareVersionCRC());
-			Assert.True(updater.DownFileList());
-			SynchronizationContext context = SynchronizationContext.Current;
-			SynchronizationContext.SetSynchronizationContext(null);    // the downloader's worker runs on, as on the device
-			updater.Start();
-			SynchronizationContext.SetSynchronizationContext(context);
-			Func<bool> ended = () => updater.GetDownLoadEventList().ToArray().Any(e => e.Type == DownLoadEventType.UpdateCompleted || e.Type == DownLoadEventType.UpdateFailed);
-			for (int i = 0; i < 500 && !ended(); i++)
-				Thread.Sleep(20);
-			DownLoadEventType[] events = updater.GetDownLoadEventList().ToArray().Select(e => e.Type).ToArray();
+			MyAssetUpdater updater = null;
+			Func<DownLoadEventType[]> start = () =>
+			{
+				updater = new MyAssetUpdater { VersionUrl = "http://127.0.0.1:" + port + "/version.txt", LocalDir = local, FileListName = "filelist.txt", FreeMemorySize = 1L << 30 };
+				Assert.True(updater.RequestRemoteVersion());
+				Assert.False(updater.CompareVersionCRC());
+				Assert.True(updater.DownFileList());
+				SynchronizationContext context = SynchronizationContext.Current;
+				SynchronizationContext.SetSynchronizationContext(null);    // the downloader's worker runs on, as on the device
+				updater.Start();
+				SynchronizationContext.SetSynchronizationContext(context);
+				Func<bool> ended = () => updater.GetDownLoadEventList().ToArray().Any(e => e.Type == DownLoadEventType.UpdateCompleted || e.Type == DownLoadEventType.UpdateFailed);
+				for (int i = 0; i < 500 && !ended(); i++)
+					Thread.Sleep(20);
+				return updater.GetDownLoadEventList().ToArray().Select(e => e.Type).ToArray();
+			};
+			File.WriteAllText(Path.Combine(remote, "data", "a.txt"), "bad a");   // the server serves a file its list doesn't name: the update fails
+			Assert.Contains(DownLoadEventType.UpdateFailed, start());
+			File.WriteAllText(Path.Combine(remote, "data", "a.txt"), "new a");   // the next start, with the server right again, passes
+			DownLoadEventType[] events = start();
 			Assert.Contains(DownLoadEventType.UpdateCompleted, events);
 			Assert.Equal(1u, updater.MaxDownloadNum);
 			Assert.Single(events, DownLoadEventType.FileDownLoadStarted);
@@ -385,6 +393,17 @@ namespace Games.Tests
 			TimerManager.Instance.CreateTimer(d => once++, 0f);     // no delay: at once, one time
 			Game.Tick(30);
 			Assert.Equal(1, once);
+			// A one-shot that kills another timer (as a building's ShowTips hides the main screen): the frame's other timers run on.
+			int other = 0;
+			bool shot = false;
+			TimerManager.TimerCallback killed = d => { };
+			TimerManager.TimerCallback counted = d => other++;
+			TimerManager.Instance.CreateTimer(counted, 0.5f, 0.5f);
+			TimerManager.Instance.CreateTimer(killed, 1f, 1f);
+			TimerManager.Instance.CreateTimer(d => { TimerManager.Instance.KillTimer(killed); shot = true; }, 0.5f);
+			Assert.True(Game.TickUntil(() => shot, 30));
+			Assert.Equal(1, other);
+			TimerManager.Instance.KillTimer(counted);
 
 			Game.Push(new SCEnergyChange { Energy = 0, RTime = 100 });
 			Game.Tick(31);

@@ -232,6 +232,8 @@ namespace Games.Tests
 			Assert.Equal("WarningAttackDesc Rival", item.mDescLabel.text);
 			Assert.Equal("WarningAttackPos 11 12", item.mPosInfoLabel.text);
 			Assert.Equal("WarningAttackReachTime 1m30s", item.mReachTimeLabel.text);
+			Game.Push(new SCAttackAlarm { AtkerName = Common.ConvertEx.StrToUTF8("Rival"), X = 10, Y = 11, Time = 90 });
+			Assert.Contains(PopupManager.Instance.SimpleFlyTipsPopup.GetComponentsInChildren<UIFlyTipsItem>(true), t => t.mTipsLabel.text == "underaAttackTips Rival");
 			Game.Push(new SCAlarmEnd { AlarmIdx = 4 });
 			Assert.Null(warning.GetWarningItem(4));
 			Assert.Equal(-1, warning.GetMinReachTime());

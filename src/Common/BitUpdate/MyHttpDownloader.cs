@@ -188,7 +188,7 @@ namespace Common.BitUpdate
             Int32 readSize = 0;
             try
             {
-                using (FileStream fileStream = new FileStream(mLocalPath, FileMode.Append))
+                using (FileStream fileStream = new FileStream(mLocalPath, FileMode.Create))
                 {
                     HttpWebRequest req;
                     HttpWebResponse resp = null;

@@ -22,8 +22,7 @@ namespace Network.Handler
         public override void Process()
         {
             string tips = Common.Singleton<Config.ConfigManager>.Instance.SingleConfig.GetInfo().underaAttackTips;
-            // AtkerName goes into the format as it is, with no UTF-8 decoding.
-            FlyTips.ShowSingle(string.Format(tips, m_packet.AtkerName));
+            FlyTips.ShowSingle(string.Format(tips, ConvertEx.UTF8ToStr(m_packet.AtkerName)));
         }
     }
 }

@@ -51,7 +51,7 @@ namespace Network.Handler
                     }
                 }
 
-                // List 2 matches go through the refit UI update rather than the production one.
+                // List 2 matches update the TankFact2 production row.
                 List<ProductionTankData> queue2 = Singleton<RoleQueuesData>.Instance.GetProductionList2();
 
                 for (int i = 0; i < queue2.Count; ++i)
@@ -60,8 +60,8 @@ namespace Network.Handler
                     {
                         queue2[i].QData.SurplusTime = m_packet.SurplusTime;
 
-                        Singleton<UIManager>.Instance.ProduceTanksUI.UpdateRefitTankState(m_packet.Index,
-                            queue2[i].QData);
+                        Singleton<UIManager>.Instance.ProduceTanksUI.UpdateProductionTankState(EBuildingIndex.TankFact2,
+                            m_packet.Index, queue2[i].QData);
                         return;
                     }
                 }
