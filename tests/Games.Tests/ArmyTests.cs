@@ -164,6 +164,15 @@ namespace Games.Tests
 			Game.Boot();
 			Game.Push(new SCCheckpointNew { ID = 1 });
 			Game.Push(new SCCheckpointResult { CheckpointID = 1, Assess = 3, Exp = 10, Prestige = 5 });
+			// The campaign map from the main screen: a click on the first chapter moves the aim with the map's clicks
+			// off; the chapter sprite's tween then ends, which takes clicks again and opens the chapter.
+			UIManager.Instance.ShowUI(UIType.Main);
+			Game.Click("UI Root/UIManager/UIMain(Clone)/mPointsButton");
+			UIPoints points = UIManager.Instance.PointsUI;
+			Assert.True(UIManager.Instance.IsShow(UIType.Points));
+			Assert.True(UICamera.Click(points.PointsGOAry[0].PointsSprite.gameObject));
+			Assert.False(points.CloseBoxCollider.enabled);
+			Assert.True(Game.TickUntil(() => points.CloseBoxCollider.enabled, 90));
 			UIManager.Instance.MinPointsUI.ShowHighestMinPoints();
 			const string Min = "UI Root/UIManager/UIMinPoints(Clone)/";
 			// Chapter 1 holds 9 stars; stage 1 won with 3.

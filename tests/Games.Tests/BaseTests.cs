@@ -162,7 +162,17 @@ namespace Games.Tests
 			CSBuildingUpQuickenByItem byItem = Game.Sent<CSBuildingUpQuickenByItem>(since);
 			Assert.Equal(new uint[] { 5, 1, 2 }, new[] { byItem.CellID, byItem.ItemID, byItem.Count });
 
+			// Short of gold: the popup closes on the refusal and opens again on the next try.
+			ulong gold = RoleBaseData.Instance.Gold;
+			Game.Push(new SCGoldChange { Gold = 0 });
 			Game.Click(Cmd + "mQuickenUpgradeButton");
+			Click(speed.okBtn.transform);
+			Assert.StartsWith("goldNotEnoughTips", PopupManager.Instance.TwoButtonPopup.mDescLabel.text);
+			Assert.False(PopupManager.Instance.IsShow(PopupType.Speed));
+			Game.Click("UI Root/PopupManager/PopupTwoButton(Clone)/mCancelButton");
+			Game.Push(new SCGoldChange { Gold = gold });
+			Game.Click(Cmd + "mQuickenUpgradeButton");
+			Assert.True(PopupManager.Instance.IsShow(PopupType.Speed));
 			since = Game.SentCount;
 			Click(speed.okBtn.transform);
 			Assert.Equal(5u, Game.Sent<CSBuildingUpQuicken>(since).CellID);

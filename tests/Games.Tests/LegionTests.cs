@@ -72,14 +72,27 @@ namespace Games.Tests
 			Assert.True(RoleApplyGuildData.Instance.IsApplyJoinGuild(77));
 			Assert.True(GameObject.Find(item + "mApplyWaitButton").activeSelf);
 
-			// Found an own legion, paid with resources, open to all.
+			// Search the list by name.
+			const string Search = "UI Root/PopupManager/PopupSearchGuild(Clone)/";
+			Game.Click(Create + "mSearchButton");
+			Game.Type(Search + "mSearchNameInput", "Iron");
+			since = Game.SentCount;
+			Game.Click(Search + "mSearchButton");
+			Assert.Equal("Iron", Common.ConvertEx.UTF8ToStr(Game.Sent<CSQueryLegions>(since).Key));
+
+			// Found an own legion, paid with gold, joined on approval.
+			Game.Push(new SCGoldChange { Gold = 100 });
 			Game.Type(Create + "mGuildNameInput", "Steel Wolves");
+			Game.Type(Create + "mManifestoInput", "Roll out");
+			Game.Click(Create + "mNeedAcceptToggle");
+			Game.Click(Create + "mCostGoldToggle");
 			since = Game.SentCount;
 			Game.Click(Create + "mCreateGuildButton");
 			CSCreateLegion create = Game.Sent<CSCreateLegion>(since);
 			Assert.Equal("Steel Wolves", Common.ConvertEx.UTF8ToStr(create.Name));
-			Assert.Equal(CSCreateLegion.ConsumeType.ConsumeRes, create.CType);
-			Assert.Equal(PBEnterType.EnterAll, create.EnterType);
+			Assert.Equal("Roll out", Common.ConvertEx.UTF8ToStr(create.Manifesto));
+			Assert.Equal(CSCreateLegion.ConsumeType.ConsumeGold, create.CType);
+			Assert.Equal(PBEnterType.EnterApply, create.EnterType);
 			Game.Push(new SCCreateLegionBack { Code = SCCreateLegionBack.ErrorCode.Success });
 			Game.Push(new SCEnterLegion { ID = 900, Level = 1, Name = Utf8("Steel Wolves") });
 			Assert.Equal("CreateGuildSuccess", LastTip());
@@ -136,16 +149,56 @@ namespace Games.Tests
 
 			UIGuildMemberInfoItem rookie = UnityEngine.Object.FindObjectsOfType(typeof(UIGuildMemberInfoItem)).Cast<UIGuildMemberInfoItem>().First(i => i.RoleId == 20002);
 			Assert.Equal("Lv.2", rookie.mLvLabel.text);
+
+			// Promote: the leader picks the leader's post, then thinks better of it and picks R3.
+			Click(rookie);
+			Click(PopupManager.Instance.MemberSetPopup.mPromoteButton);
+			PopupChangeMemberPos pos = PopupManager.Instance.ChangeMemberPosPopup;
+			Assert.True(pos.mToggle4.value);
+			Click(pos.mToggle1);
+			Click(pos.mToggle3);
+			int since = Game.SentCount;
+			Click(pos.mConfirmButton);
+			CSLegionPostSet post = Game.Sent<CSLegionPostSet>(since);
+			Assert.Equal((20002ul, PBLegionPos.PostR3), (post.RoleID, post.Post));
+			Game.Push(new SCLegionPostSetBack { Code = SCLegionPostSetBack.ErrorCode.Success });
+			Assert.False(PopupManager.Instance.IsShow(PopupType.ChangeMemberPos));
+
 			Click(rookie);
 			Assert.True(PopupManager.Instance.IsShow(PopupType.MemberSet));
 			Assert.True(PopupManager.Instance.MemberSetPopup.mKickOutGuildButton.isEnabled);
 			Click(PopupManager.Instance.MemberSetPopup.mKickOutGuildButton);
 			Assert.Equal("KickOutGuildTips Rookie", PopupManager.Instance.TwoButtonTipsPopup.mWarningTipsLabel.text);
-			int since = Game.SentCount;
+			since = Game.SentCount;
 			Confirm("ok");
 			Assert.Equal(20002ul, Game.Sent<CSLegionKick>(since).ID);
 			Game.Push(new SCLegionKickBack { Code = SCLegionKickBack.ErrorCode.Success });
 			Assert.False(PopupManager.Instance.IsShow(PopupType.MemberSet));
+			Click(UIManager.Instance.GuildUI.mCloseButton);
+			Leave();
+		}
+
+		[Fact]
+		public void TheLeaderEditsTheLegionInfo()
+		{
+			Game.Boot();
+			OpenOwnLegion(PBLegionPos.PostR1, 2);
+			const string Edit = "UI Root/PopupManager/PopupEditGuild(Clone)/";
+			Game.Click(Guild + "mSEditButton");
+			Assert.True(PopupManager.Instance.IsShow(PopupType.EditGuild));
+			Game.Type(Edit + "mManifestoInput", "Roll out");
+			Game.Type(Edit + "mInsideNoticeInput", "Train at eight");
+			Game.Click(Edit + "mReqLvlToggle");
+			Game.Type(Edit + "mReqLvlInput", "5");
+			Game.Click(Edit + "mNeedAcceptToggle");
+			int since = Game.SentCount;
+			Game.Click(Edit + "mSaveButton");
+			CSLegionInfoSet set = Game.Sent<CSLegionInfoSet>(since);
+			Assert.Equal(("Roll out", "Train at eight"), (Common.ConvertEx.UTF8ToStr(set.Manifesto), Common.ConvertEx.UTF8ToStr(set.Notice)));
+			Assert.Equal((PBEnterType.EnterApply, 5u, 0u), (set.EnterType, set.NeedLvl, set.NeedFight));
+			Game.Push(new SCLegionInfoSetBack { Code = SCLegionInfoSetBack.ErrorCode.Success });
+			Assert.False(PopupManager.Instance.IsShow(PopupType.EditGuild));
+			Assert.Equal("Train at eight", Text(Guild + "mSInsideNoticeLabel"));
 			Click(UIManager.Instance.GuildUI.mCloseButton);
 			Leave();
 		}
@@ -288,8 +341,14 @@ namespace Games.Tests
 			OpenOwnLegion(PBLegionPos.PostR4, 2);
 			SCGetLegionStoreInfoBack store = new SCGetLegionStoreInfoBack { Code = SCGetLegionStoreInfoBack.ErrorCode.Success };
 			store.Items.Add(new SCGetLegionStoreInfoBack.StoreItemParam { Type = PBLegionStoreItemType.ItemType, ID = 1, Count = 10 });
+			store.Items.Add(new SCGetLegionStoreInfoBack.StoreItemParam { Type = PBLegionStoreItemType.GoldType, ID = 0, Count = 500 });
 			OpenDepot(store);
 			Assert.True(UIManager.Instance.IsShow(UIType.GuildDepot));
+
+			// The gold slot asks for gold, as the goods rows do.
+			Click(UIManager.Instance.GuildDepotUI.OtherGoodsItemArray[0].GoodsScript.IconSprite);
+			Assert.True(PopupManager.Instance.IsShow(PopupType.OpGuildGoods));
+			Assert.False(PopupManager.Instance.IsShow(PopupType.ItemsInfo));
 
 			// A plain member asks for goods; the count typed is held to what the depot has.
 			UIGuildDepotGoodsItem goods = UnityEngine.Object.FindObjectsOfType(typeof(UIGuildDepotGoodsItem)).Cast<UIGuildDepotGoodsItem>().First(i => i.GoodsID == 1);

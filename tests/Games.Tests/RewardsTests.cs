@@ -138,6 +138,7 @@ namespace Games.Tests
 			Assert.Equal("rechargeVIPTips 50", recharge.mDescLabel.text);   // VIP 1 ends at 200
 			Assert.Equal("ownVIPLvl 1", recharge.mVIPLvlLabel.text);
 			Android.UnityPlayerActivity.LastPayOrder = null;
+			Click(recharge.mGrid.GetComponentInChildren<UIRechargeItem>().mIsSelectedToggle);   // a chosen package stays chosen
 			Game.Click(Recharge + "mRechargeButton");                   // the default package: 6 RMB for 60 gold
 			Assert.Contains("\"goodsID\":\"1\"", Android.UnityPlayerActivity.LastPayOrder);
 			Assert.Contains("\"price\":\"6\"", Android.UnityPlayerActivity.LastPayOrder);

@@ -25,11 +25,17 @@ namespace Games.Tests
 			Game.Tick();
 		}
 
-		/// <summary>Types into an input whose label the prefab wires to the screen's label field.</summary>
-		static void Type(UIInput input, UILabel label, string text)
+		static void Type(Component input, string text)
 		{
-			input.label = label;
 			Game.Type(PathOf(input), text);
+		}
+
+		/// <summary>The main screen, then a click on one of its buttons.</summary>
+		static void FromMain(Component button)
+		{
+			UIManager.Instance.ShowUI(UIType.Main);
+			Game.Tick();
+			Click(button);
 		}
 
 		/// <summary>A server message, then frames until the client has handled it.</summary>
@@ -50,7 +56,7 @@ namespace Games.Tests
 		static UIChat Chat()
 		{
 			UIChat chat = UIManager.Instance.ChatUI;
-			chat.ShowTab(EChatTab.World);   // what the main screen's chat button does
+			FromMain(UIManager.Instance.MainUI.mChatButton);
 			if (chat.mMsgInput.GetComponents<Common.LimitInputLen>().Length == 0)
 			{
 				chat.mMsgInput.characterLimit = 20;
@@ -85,7 +91,7 @@ namespace Games.Tests
 			Game.Boot();
 			UIMail mail = UIManager.Instance.MailUI;
 			UIReadWriteMail rw = UIManager.Instance.ReadWriteMailUI;
-			mail.ShowTab(EMailType.Accept);   // what the main screen's mail button does
+			FromMain(UIManager.Instance.MainUI.mMailButton);
 			Push(new SCMailAccept { Index = 7, ID = 2, From = B("Alice"), Title = B("Gift"), Content = B("for you"), Time = "12:00", Readed = false,
 				Items = new PBMailItem { Effective = true, Gold = 50, Exp = 0, Prestige = 0 } }, () => RoleMailData.Instance.MailAptAllCount == 1);
 			UIMailItem row = mail.mAcceptGrid.GetComponentsInChildren<UIMailItem>().Single(i => i.name == "000");
@@ -111,12 +117,12 @@ namespace Games.Tests
 			Assert.Equal(0u, RoleMailData.Instance.MailAptAllCount);
 
 			Click(mail.mWriteButton);
-			Type(rw.mRoleNameInput, rw.mRoleNameLabel, "Bob");
+			Type(rw.mRoleNameInput, "Bob");
 			since = Game.SentCount;
 			Click(rw.mSendButton);     // no content: refused
 			Assert.Equal("needInputContent", PopupManager.Instance.ComfirmPopup.mCannotDragDescLabel.text);
-			Type(rw.mTitleInput, rw.mTitleLabel, "Hi");
-			Type(rw.mContentInput, rw.mContentLabel, "see you");
+			Type(rw.mTitleInput, "Hi");
+			Type(rw.mContentInput, "see you");
 			Click(rw.mSendButton);
 			CSMailSend sent = Game.Sent<CSMailSend>(since);
 			Assert.Equal(new[] { "Bob", "Hi", "see you" }, new[] { sent.To, sent.Title, sent.Content }.Select(Encoding.UTF8.GetString));
@@ -130,7 +136,8 @@ namespace Games.Tests
 		{
 			Game.Boot();
 			UIMail mail = UIManager.Instance.MailUI;
-			mail.ShowTab(EMailType.Report);
+			FromMain(UIManager.Instance.MainUI.mMailButton);
+			Click(mail.mReportTabSprite);
 			uint all = RoleMailData.Instance.ReportAllCount, unread = RoleMailData.Instance.ReportNotReadCount;   // other tests' reports
 			for (uint i = 3; i <= 4; i++)
 				Push(new SCReturnReport { Base = new packet.PBReportBase { Index = i, ReportType = PBReportType.ReportTypeReturn, From = B("HQ"), Time = "9:00" }, Info = B("troops back " + i) },
@@ -166,15 +173,21 @@ namespace Games.Tests
 		{
 			Game.Boot();
 			UIChat chat = Chat();
+			Click(chat.mCloseButton);          // the main screen counts what comes while chat is closed
+			PBChatBase bob = new PBChatBase { ID = 2, Name = B("Bob"), Level = 3, Rank = 0, Vip = 0, Fight = 10, ArmyName = B(""), Time = "10:00", Head = 1 };
+			UILabel badge = UIManager.Instance.MainUI.mChatTipsCountLabel;
+			Push(new SCWorldCommonChat { Base = bob, Content = B("anyone?") }, () => badge.gameObject.activeSelf);
+			Assert.Equal("1", badge.text);
+			chat = Chat();
 			int since = Game.SentCount;
 			Say(chat, "hello #001");
 			Assert.Equal("hello #001", Encoding.UTF8.GetString(Game.Sent<CSWorldCommonChat>(since).Content));
 			Assert.Equal("", chat.mMsgLabel.text);
-			PBChatBase bob = new PBChatBase { ID = 2, Name = B("Bob"), Level = 3, Rank = 0, Vip = 0, Fight = 10, ArmyName = B(""), Time = "10:00", Head = 1 };
 			Push(new SCWorldCommonChat { Base = bob, Content = B("hi all") }, () => LastRow(chat.mWorldTable) == ": hi all");
 			Assert.Equal("Bob: hi all[-]", UIManager.Instance.MainUI.mChatMsgLabel.text);
 
-			chat.ShowPrivChat(ECloseChatGoto.Main, "Bob");
+			Click(chat.mPrivateToggle);
+			Type(chat.mToNameInput, "Bob");
 			since = Game.SentCount;
 			Say(chat, "psst");
 			CSPrivateChatByName priv = Game.Sent<CSPrivateChatByName>(since);
@@ -182,6 +195,7 @@ namespace Games.Tests
 			Assert.Equal("[ffffff]SaidToWho Bob psst[-]", LastRow(chat.mPrivateTable));
 			Push(new SCPrivateChat { Base = bob, Content = B("ok") }, () => LastRow(chat.mPrivateTable) == "[ffffff]SaidToMe ok[-]");
 			Click(chat.mCloseButton);
+			Assert.True(Game.TickUntil(() => !badge.gameObject.activeSelf, 60));   // read when opened
 		}
 
 		[Fact]
@@ -265,12 +279,12 @@ namespace Games.Tests
 			Click(UIManager.Instance.ContactCSUI.CloseTF);
 			PopupEditData edit = PopupManager.Instance.EditDataPopup;
 			Click(UIManager.Instance.SetUI.mEditDataButton);
-			Type(edit.mNameSprite.GetComponent<UIInput>(), edit.mNameLabel, "Tom");
-			Type(edit.mQQSprite.GetComponent<UIInput>(), edit.mQQLabel, "1234");
+			Type(edit.mNameSprite, "Tom");
+			Type(edit.mQQSprite, "1234");
 			int since = Game.SentCount;
 			Click(edit.mComfirmButton);
 			Assert.Equal("[ff0000]perfectDataTips[-]", LastTip());
-			Type(edit.mQQSprite.GetComponent<UIInput>(), edit.mQQLabel, "123456");
+			Type(edit.mQQSprite, "123456");
 			Click(edit.mComfirmButton);
 			CSFillContact filled = Game.Sent<CSFillContact>(since);
 			Assert.Equal("Tom 123456", Encoding.UTF8.GetString(filled.Name) + " " + Encoding.UTF8.GetString(filled.QQ));

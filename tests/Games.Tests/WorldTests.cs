@@ -89,6 +89,16 @@ namespace Games.Tests
 			Game.Tick(45);
 			look = Game.Sent<CSLookMap>(since);
 			Assert.Equal(new[] { 10u, 10u }, new[] { look.CenterX, look.CenterY });
+
+			// Go to typed coordinates (1-based; X past the map's 100 columns stops at its edge).
+			UIMain main = UIManager.Instance.MainUI;
+			Game.Type(PathOf(main.mCoordXInput), "130");
+			Game.Type(PathOf(main.mCoordYInput), "20");
+			since = Game.SentCount;
+			Game.Click(PathOf(main.mSearchButton));
+			Game.Tick(45);
+			look = Game.Sent<CSLookMap>(since);
+			Assert.Equal(new[] { 99u, 19u }, new[] { look.CenterX, look.CenterY });
 		}
 
 		[Fact]

@@ -1,6 +1,7 @@
 // Stands in for NGUI's UIInput: an input field whose value (validated and cut to characterLimit as NGUI
-// does) shows in its label and runs onChange; Submit runs onSubmit, as pressing Enter does (the host types
-// into an input with value = text, then Submit()).
+// does) shows in its label (the one the prefab set: the first label under it, hidden or not) and runs
+// onChange; Submit runs onSubmit, as pressing Enter does (the host types into an input with value = text,
+// then Submit()).
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
@@ -105,7 +106,7 @@ public class UIInput : MonoBehaviour
 			mInitDone = true;
 			if (label == null)
 			{
-				UILabel[] labels = GetComponentsInChildren<UILabel>();
+				UILabel[] labels = GetComponentsInChildren<UILabel>(true);
 				label = labels.Length > 0 ? labels[0] : null;
 			}
 			if (label != null)

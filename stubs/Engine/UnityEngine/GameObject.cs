@@ -223,7 +223,7 @@ namespace UnityEngine
 						Type ft = field.FieldType;
 						if (ft == typeof(GameObject) || ft == typeof(Transform) || (CanAdd(ft) && !ft.IsGenericType))
 						{
-							// The view file may name the path of a widget whose group the code reaches through its parent.
+							// The view file may name the path of a widget whose group the code reaches through its parent, and the fields the prefab set.
 							System.Text.Json.JsonElement[] at = null;
 							for (Type owner = c.GetType(); at == null && owner != type.BaseType; owner = owner.BaseType)
 							{
@@ -239,7 +239,7 @@ namespace UnityEngine
 							else if (ft == typeof(Transform))
 								field.SetValue(c, child);
 							else
-								field.SetValue(c, child.gameObject.GetComponent(ft));
+								field.SetValue(c, at != null ? ApplyView(child.gameObject, ft, at[0]) : child.gameObject.GetComponent(ft));
 						}
 						else if ((ft.IsArray || (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>))) && IsWidgetType(ft.IsArray ? ft.GetElementType() : ft.GetGenericArguments()[0]))
 						{
@@ -293,7 +293,7 @@ namespace UnityEngine
 			return s_prefabViews.TryGetValue(key, out elements) ? elements : null;
 		}
 
-		/// <summary>The component of that type on go, with the public fields that a view entry sets.</summary>
+		/// <summary>The component of that type on go, with the public fields or properties (enabled) that a view entry sets.</summary>
 		internal static Component ApplyView(GameObject go, Type type, System.Text.Json.JsonElement entry)
 		{
 			Component element = go.GetComponent(type);
@@ -302,9 +302,14 @@ namespace UnityEngine
 				foreach (System.Text.Json.JsonProperty value in entry.EnumerateObject())
 				{
 					System.Reflection.FieldInfo target = type.GetField(value.Name);
+					System.Reflection.PropertyInfo property = value.Name == "name" ? null : type.GetProperty(value.Name);
 					if (target != null)
 					{
 						target.SetValue(element, System.Text.Json.JsonSerializer.Deserialize(value.Value.GetRawText(), target.FieldType));
+					}
+					else if (property != null && property.CanWrite)
+					{
+						property.SetValue(element, System.Text.Json.JsonSerializer.Deserialize(value.Value.GetRawText(), property.PropertyType));
 					}
 				}
 			}
