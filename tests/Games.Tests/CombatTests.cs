@@ -15,6 +15,7 @@ namespace Games.Tests
 		const string Embattle = "UI Root/UIManager/UINewEmbattle(Clone)/";
 		const string Arena = "UI Root/UIManager/UIMilitaryExercise(Clone)/";
 		const string Boss = "UI Root/UIManager/UIBossWar(Clone)/";
+		const string Main = "UI Root/UIManager/UIMain(Clone)/";
 
 		static SingleInfo S { get { return ConfigManager.Instance.SingleConfig.GetInfo(); } }
 		static byte[] Utf8(string s) { return Common.ConvertEx.StrToUTF8(s); }
@@ -210,7 +211,9 @@ namespace Games.Tests
 			Game.Boot();
 			UIManager.Instance.ShowUI(UIType.Main);
 			int since = Game.SentCount;
-			UIManager.Instance.ShowUI(UIType.BossWar);
+			Game.Click(Main + "FuncIconScript/ActivityButton");            // its entry on the activity screen (ActivityGoTo.BossWar in Lua)
+			UICamera.Click(UIManager.Instance.ActivityNoticeUI.GetActivityItem(1000).ItemButton.gameObject);
+			Assert.True(Game.TickUntil(() => UIManager.Instance.IsShow(UIType.BossWar)));
 			Assert.True(Game.Sent<CSSetSyncBossHpState>(since).Open);
 			Game.Sent<CSGetBossRoleInfo>(since);
 			Game.Push(new SCGetBossRoleInfoBack { State = PBBossActState.Fight, StateEndTime = 600, TotalHurt = 9000, AtkCnt = 3, CD = cd, Killer = Utf8("") });

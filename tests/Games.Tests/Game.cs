@@ -21,6 +21,7 @@ namespace Games.Tests
 	{
 		static bool s_booted;
 		public static GameServer.TcpServer Server;
+		public static GameServer.ReplyScript Script;
 		public static string RepoRoot;
 		public static int TcpPort;
 		public static int HttpPort;
@@ -47,7 +48,8 @@ namespace Games.Tests
 			foreach (string file in Directory.GetFiles(Path.Combine(RepoRoot, "stubs", "GameServer", "www")))
 				File.WriteAllText(Path.Combine(www, Path.GetFileName(file)), Ports(File.ReadAllText(file)));
 
-			Server = new GameServer.TcpServer(TcpPort, GameServer.ReplyScript.Load(Path.Combine(RepoRoot, "stubs", "GameServer", "replies.json")));
+			Script = GameServer.ReplyScript.Load(Path.Combine(RepoRoot, "stubs", "GameServer", "replies.json"));
+			Server = new GameServer.TcpServer(TcpPort, Script);
 			Server.Start();
 			new GameServer.HttpServer(HttpPort, www).Start();
 
@@ -60,7 +62,30 @@ namespace Games.Tests
 			Assert.True(TickUntil(() => GameStateManager.Instance.CurrState == StateType.Game), "game state");
 			// The game's Lua (NewbieGuide.OnEnterGame) switches to the base scene and the main screen.
 			Assert.True(TickUntil(() => Scene.SceneManager.Instance.CurrSceneType == Scene.SceneType.Base), "base scene");
+			SkipGuide();
 			Tick(30);
+		}
+
+		/// <summary>A new commander meets the newbie guide on the main screen; the player skips it (ServicesTests runs it through).</summary>
+		public static void SkipGuide()
+		{
+			const string guide = "UI Root/PopupManager/PopupNewbieGuide(Clone)/";
+			Assert.True(TickUntil(() => PopupManager.Instance.IsShow(PopupType.NewbieGuide)), "newbie guide");
+			Click(guide + "m_skipSprite");
+			Click(guide + "m_comfirmSkipButton");
+			Assert.True(TickUntil(() => !PopupManager.Instance.IsShow(PopupType.NewbieGuide) && Data.RoleBaseData.Instance.NewbieGuideFinish()), "guide skipped");
+		}
+
+		/// <summary>
+		/// The server's role snapshot (the reply script's SCRoleBaseInfo) again with another guide step, e.g. a commander
+		/// past the guide: the stand-in's snapshot after a lost connection brings back its step 0.
+		/// </summary>
+		public static void PushGuideStep(uint step)
+		{
+			GameServer.ReplyScript.Message info = Script.RepliesTo("CSGetBaseData").First(m => m.Name == "SCRoleBaseInfo");
+			packet.SCRoleBaseInfo snapshot = ProtoBuf.Serializer.Deserialize<packet.SCRoleBaseInfo>(new MemoryStream(GameServer.Packets.Build(info.Name, info.Fields)));
+			snapshot.NewbieStep = step;
+			Push(snapshot);
 		}
 
 		static string ThisFile([System.Runtime.CompilerServices.CallerFilePath] string path = "")

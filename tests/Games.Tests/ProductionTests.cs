@@ -152,13 +152,14 @@ namespace Games.Tests
 		public void BuyAndUseABuff()
 		{
 			Base();
+			Game.PushGuideStep(100);                                      // past the guide, a count to pick
 			Game.Click(Ui + "UIMain(Clone)/mBuffInfoSprite");
 			string item = Ui + "UIBuffInfo(Clone)/mTable/UIBuffGoodsItem(Clone)/";
 			Assert.Equal("Attack +10%", Text(item + "mDescLabel"));
 			Assert.Equal("40", Text(item + "mBuffGoodsGOArray0/mPriceLabel"));
 			int since = Game.SentCount;
 			Game.Click(item + "mBuffGoodsGOArray0/mBuyAndUseButton");
-			Game.Click("UI Root/PopupManager/PopupTwoButton(Clone)/mComfirmButton");
+			Game.Click("UI Root/PopupManager/PopupBuyCountComfirm(Clone)/m_ComfirmButton");
 			CSBuyAndUse buy = Game.Sent<CSBuyAndUse>(since);
 			Assert.Equal(new uint[] { 5, 1 }, new[] { buy.Idx, buy.Count });
 			Game.Push(new SCBuyAndUseBack { Code = SCBuyAndUseBack.ErrorCode.NoError });

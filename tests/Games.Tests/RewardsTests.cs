@@ -252,6 +252,22 @@ namespace Games.Tests
 			Assert.Equal("RecommendTaskOverTips", recommend.NameLabel.text);
 			Game.Click("UI Root/UIManager/UITask(Clone)/CloseButton");
 		}
+
+		[Fact]
+		public void TheMainScreenLeadsToTheMainLineTask()
+		{
+			Boot();
+			SCQuestsInfo quests = new SCQuestsInfo();
+			quests.Quests.Add(new PBQuestInfo { ID = 1, State = PBQuestState.Finish });   // main line, done, not yet claimed
+			Game.Push(quests);
+			UIManager.Instance.ShowUI(UIType.Main);
+			UIMain main = UIManager.Instance.MainUI;
+			Assert.Equal("Upgrade the Command Center", main.mMainLineTaskNameLabel.text);
+			Assert.True(main.mMainLineTaskNameLabel.gameObject.activeSelf);
+			Game.Click(Main + "mMainLineTaskSprite");
+			Assert.True(UIManager.Instance.IsShow(UIType.Task));
+			Game.Click("UI Root/UIManager/UITask(Clone)/CloseButton");
+		}
 			static byte[] Utf8(string text)
 		{
 			return System.Text.Encoding.UTF8.GetBytes(text);

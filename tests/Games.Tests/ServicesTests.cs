@@ -39,6 +39,7 @@ namespace Games.Tests
 		const string Set = "UI Root/UIManager/UISet(Clone)/";
 		const string OtherSet = "UI Root/UIManager/UIOtherSet(Clone)/";
 		const string Guide = "UI Root/PopupManager/PopupNewbieGuide(Clone)/";
+		const string Cmd = "UI Root/UIManager/UICmdCenter(Clone)/";
 
 		static void Click(GameObject go)
 		{
@@ -63,12 +64,6 @@ namespace Games.Tests
 			}, 300);
 			Assert.True(body != null, path + " not posted");
 			return Uri.UnescapeDataString(body.Replace('+', ' '));
-		}
-
-		static void Lua(string chunk)
-		{
-			LuaScriptMgr.Instance.lua.DoString(chunk, "@test");
-			Game.Tick();
 		}
 
 		[Fact]
@@ -141,13 +136,13 @@ namespace Games.Tests
 		public void HelpLeadGoesToItsScreenAndTellsItsTip()
 		{
 			Game.Boot();
-			uint step = RoleBaseData.Instance.NewbieGuideStep;
+			Game.PushGuideStep(100);                                      // a commander past the guide
 			try
 			{
 				UIManager.Instance.ShowUI(UIType.Main);
-				Game.Click(Main + "mHelpButton");                    // closed while the guide runs
-				Assert.False(UIManager.Instance.IsShow(UIType.Help));
-				RoleBaseData.Instance.NewbieGuideStep = 100;
+				if (SceneManager.Instance.CurrSceneType != SceneType.Base)
+					Game.Click(Main + "mChangeSceneButton");
+				Assert.True(Game.TickUntil(() => SceneManager.Instance.CurrSceneType == SceneType.Base && !PopupManager.Instance.IsShow(PopupType.ChangeScene)));
 				Game.Click(Main + "mHelpButton");
 				UIHelp help = UIManager.Instance.HelpUI;
 				Assert.True(UIManager.Instance.IsShow(UIType.Help));
@@ -159,11 +154,15 @@ namespace Games.Tests
 				Click(lead.GetComponent<UILeadItem>().GotoButton.gameObject);
 				Assert.True(UIManager.Instance.IsShow(UIType.Points));
 				Assert.Equal("Upgrade", PopupManager.Instance.TipsPopup.mTipsLabel.text);
+				PopupManager.Instance.HidePopup(PopupType.Tips);
+				UIManager.Instance.ShowUI(UIType.Main);
+				Game.Click(Main + "mHelpButton");
+				Click(help.LeadGrid.transform.Find("006").GetComponent<UILeadItem>().GotoButton.gameObject);   // HelpLead.UpNormalRes in Lua
+				Assert.True(UIManager.Instance.IsShow(UIType.ResBuildArea));
 			}
 			finally
 			{
 				PopupManager.Instance.HidePopup(PopupType.Tips);
-				RestoreStep(step);
 				UIManager.Instance.ShowUI(UIType.Main);
 				Game.Tick(5);
 			}
@@ -224,63 +223,91 @@ namespace Games.Tests
 		}
 
 		[Fact]
-		public void NewbieGuideStepsRunThroughLua()
+		public void NewCommanderIsGuidedThroughTheBaseToHelp()
 		{
 			Game.Boot();
-			uint step = RoleBaseData.Instance.NewbieGuideStep;
-			try
-			{
-				RestoreStep(0);
-				int since = Game.SentCount;
-				int posts = PostCount;
-				Lua("LuaScript.ToLuaMethodLogic.ShowPopup(28) LuaScript.ToLuaMethodLogic.ShowGuideDlg('A0101')");
-				PopupNewbieGuide guide = PopupManager.Instance.NewbieGuidePopup;
-				Assert.True(PopupManager.Instance.IsShow(PopupType.NewbieGuide));
-				Assert.True(guide.DlgIsShow("A0101"));
-				Game.Tick(30);
-				Click(guide.mFullScreenSprite.gameObject);                 // a tap anywhere reads on
-				Assert.False(guide.DlgIsShow("A0101"));
-				Assert.Contains("NewbieContent=Commander, welcome", Posted("/analyticsNewbieEvent", posts, "Step=A0101"));
+			UIManager.Instance.ShowUI(UIType.Main);
+			Game.Click(Main + "mSetButton");
+			Game.Click(Set + "mChangeAccountButton");
+			LogInAsNewCommander();                                     // the server's snapshot: guide step 0
+			PopupNewbieGuide guide = PopupManager.Instance.NewbieGuidePopup;
+			Assert.True(Game.TickUntil(() => PopupManager.Instance.IsShow(PopupType.NewbieGuide) && guide.DlgIsShow("A0201")));
+			Game.Click(Main + "mHelpButton");                         // closed while the guide runs
+			Assert.False(UIManager.Instance.IsShow(UIType.Help));
+			int since = Game.SentCount;
+			int posts = PostCount;
+			Game.Tick(30);
+			Game.Click(Guide + "mFullScreenSprite");                  // a tap anywhere reads on
+			Posted("/analyticsNewbieEvent", posts, "Step=A0201");
+			Assert.Equal(1u, Game.Sent<CSSetNewbieStep>(since).Step);
+			Assert.True(guide.PointIsShow("B1202"));
+			Game.Click(Guide + "NewbieClickCmdCenter");               // the command center, then its screen
+			Assert.True(Game.TickUntil(() => UIManager.Instance.IsShow(UIType.CmdCenter) && guide.PointIsShow("B1203")));
+			since = Game.SentCount;
+			Game.Click(Cmd + "mUpgradeButton");
+			Assert.Equal(5u, Game.Sent<CSBuildingUp>(since).CellID);
+			Game.Push(new SCBuildingUpBack { Code = SCBuildingUpBack.ErrorCode.Success, CellID = 5, Time = 600 });
+			Assert.Equal(3u, Game.Sent<CSSetNewbieStep>(since).Step);   // moved on by the upgrade's reply
+			Assert.True(guide.PointIsShow("B1301"));
+			Game.Click(Cmd + "NewbieClickClose");
+			Assert.True(UIManager.Instance.IsShow(UIType.Main) && guide.PointIsShow("B0902"));
+			Game.Click(Main + "NewbieClickDepotStore");
+			Assert.True(UIManager.Instance.IsShow(UIType.DepotStore) && guide.PointIsShow("B1001"));
+			Game.Click("UI Root/UIManager/UIDepotStore(Clone)/NewbieClickClose");
+			Assert.True(guide.PointIsShow("B1302"));
+			Game.Push(new SCActivityMessage { ID = 9, MsgID = 1, Info = System.Text.Encoding.UTF8.GetBytes("{\"state\":0,\"items\":[],\"tanks\":[],\"gold_multiple\":1,\"gold\":0}") });
+			since = Game.SentCount;
+			Game.Click(Main + "NewbieClickHelp");                     // the last step: the guide ends at help
+			Assert.True(UIManager.Instance.IsShow(UIType.Help));
+			Assert.False(PopupManager.Instance.IsShow(PopupType.NewbieGuide));
+			Assert.Equal(100u, Game.Sent<CSSetNewbieStep>(since).Step);
+			Assert.Contains(8u, SentSteps(since));                     // the new-role packet step goes alone
+			Assert.True(PopupManager.Instance.IsShow(PopupType.NewbieGift));   // the newbie gift's event 901
+			since = Game.SentCount;
+			UICamera.Click(PopupManager.Instance.NewbieGiftPopup.AwardButton.gameObject);
+			Assert.Equal(9u, Game.Sent<CSActivityMessage>(since).ID);
+			Game.Push(new SCActivityMessage { ID = 9, MsgID = 4, Info = System.Text.Encoding.UTF8.GetBytes("{\"ok\":true}") });
+			Assert.Equal(610u, RoleBaseData.Instance.NormalStepLow16Bit);    // the gift's step counts as finished (normalGuideStep)
 
-				Lua("LuaScript.ToLuaMethodLogic.SetNewbieGuideStep(5)");
-				Assert.Equal(5u, Game.Sent<CSSetNewbieStep>(since).Step);
-				Assert.Equal(5u, (uint)LogicScriptManagerCall("LuaScript.ToLuaMethodLogic.GetNewbieGuideStep"));
-				RoleBaseData.Instance.NewbieGuideStep = 3u << 16 | 5u;        // a role-level step rides in the high half
-				Assert.Equal((5u, 3u), (RoleBaseData.Instance.NormalStepLow16Bit, RoleBaseData.Instance.RoleLvlStepHigh16Bit));
-				since = Game.SentCount;
-				Lua("LuaScript.ToLuaMethodLogic.SetNewbieGuideStep(6)");
-				Assert.Equal(3u << 16 | 6u, Game.Sent<CSSetNewbieStep>(since).Step);
-				since = Game.SentCount;
-				Lua("LuaScript.ToLuaMethodLogic.SetNewbieGuideStep(8)");      // the new-role packet step goes alone
-				Assert.Equal(8u, Game.Sent<CSSetNewbieStep>(since).Step);
+			UIManager.Instance.ShowUI(UIType.Main);
+			Game.Click(Main + "mHelpButton");                         // help and the depot open now
+			Assert.True(UIManager.Instance.IsShow(UIType.Help));
+			UIManager.Instance.ShowUI(UIType.Main);
+			Game.Click(Main + "mDepotStorageGO");
+			Assert.True(UIManager.Instance.IsShow(UIType.DepotStore));
 
-				posts = PostCount;
-				Click(guide.m_skipSprite.gameObject);
-				Assert.True(guide.m_skipDlgSprite.gameObject.activeSelf);
-				Click(guide.m_comfirmSkipButton.gameObject);                // Lua closes the guide and goes to the base
-				Assert.True(Game.TickUntil(() => !PopupManager.Instance.IsShow(PopupType.NewbieGuide) && SceneManager.Instance.CurrSceneType == SceneType.Base && UIManager.Instance.IsShow(UIType.Main)));
-				Posted("/analyticsEvent", posts, "TypeId=" + Common.EventType.SKIP_NEWBIE_GUIDE);
-			}
-			finally
-			{
-				PopupManager.Instance.HidePopup(PopupType.NewbieGuide);
-				RestoreStep(step);
-				Game.Tick(5);
-			}
+			UIManager.Instance.ShowUI(UIType.Main);                   // the level guide: at level 3, the world
+			Game.Push(new SCLvlUp { Lvl = 3 });
+			Assert.True(PopupManager.Instance.IsShow(PopupType.NewbieGuide) && guide.PointIsShow("B6001"));
+			since = Game.SentCount;
+			Game.Click(Main + "NewbieClickChangeScene");
+			Assert.Equal(6001u << 16 | 610u, Game.Sent<CSSetNewbieStep>(since).Step);   // in the high half
+			Assert.True(Game.TickUntil(() => SceneManager.Instance.CurrSceneType == SceneType.World && !PopupManager.Instance.IsShow(PopupType.ChangeScene)));
+			Game.Click(Main + "mChangeSceneButton");
+			Assert.True(Game.TickUntil(() => SceneManager.Instance.CurrSceneType == SceneType.Base && !PopupManager.Instance.IsShow(PopupType.ChangeScene)));
+			Game.Push(new SCLvlUp { Lvl = 3 });                        // done: not again
+			Assert.False(PopupManager.Instance.IsShow(PopupType.NewbieGuide));
 		}
 
-		static void RestoreStep(uint step)
+		static uint[] SentSteps(int since)
 		{
-			RoleBaseData.Instance.ClearData();             // both halves of the guide progress
-			RoleBaseData.Instance.NewbieGuideStep = step;
+			lock (Game.Server.Received)
+				return Game.Server.Received.Skip(since).Where(m => m.Key == "CSSetNewbieStep").Select(m => ProtoBuf.Serializer.Deserialize<CSSetNewbieStep>(new MemoryStream(m.Value, 0, GameServer.Packets.BodyLength(m.Value))).Step).ToArray();
 		}
 
-		static object LogicScriptManagerCall(string function)
+		/// <summary>From the login screen: sign in through the SDK and create a commander, to the base's main screen.</summary>
+		static void LogInAsNewCommander()
 		{
-			object[] result = LuaScriptMgr.Instance.CallLuaFunction(function);
-			return Convert.ToUInt32(result[0]);
+			Assert.True(Game.TickUntil(() => GameStateManager.Instance.CurrState == StateType.Login && UIManager.Instance.LoginUI != null && UIManager.Instance.LoginUI.gameObject.activeInHierarchy), "login screen");
+			int since = Game.SentCount;
+			Game.Click("UI Root/UIManager/UILogin(Clone)/mLoginGameButton");
+			Assert.True(Game.TickUntil(() => UIManager.Instance.CreateRoleUI.gameObject.activeInHierarchy), "create-role screen");
+			Game.Type("UI Root/UIManager/UICreateRole(Clone)/mNameInput", "Tester");
+			Game.Click("UI Root/UIManager/UICreateRole(Clone)/mCreateButton");
+			Assert.True(Game.TickUntil(() => GameStateManager.Instance.CurrState == StateType.Game), "game state");
+			Game.Sent<CSLoginBySDK>(since);
+			Assert.True(Game.TickUntil(() => SceneManager.Instance.CurrSceneType == SceneType.Base && UIManager.Instance.IsShow(UIType.Main)));
 		}
-
 		[Fact]
 		public void PayGoesToTheSdkAndStaysUnpaid()
 		{
@@ -457,15 +484,8 @@ namespace Games.Tests
 
 			// The process would end here; the test's game stays up, so it changes account and signs in again.
 			Game.Click(Set + "mChangeAccountButton");
-			Assert.True(Game.TickUntil(() => GameStateManager.Instance.CurrState == StateType.Login && UIManager.Instance.LoginUI != null && UIManager.Instance.LoginUI.gameObject.activeInHierarchy), "login screen");
-			int since = Game.SentCount;
-			Game.Click("UI Root/UIManager/UILogin(Clone)/mLoginGameButton");
-			Assert.True(Game.TickUntil(() => UIManager.Instance.CreateRoleUI.gameObject.activeInHierarchy), "create-role screen");
-			Game.Type("UI Root/UIManager/UICreateRole(Clone)/mNameInput", "Tester");
-			Game.Click("UI Root/UIManager/UICreateRole(Clone)/mCreateButton");
-			Assert.True(Game.TickUntil(() => GameStateManager.Instance.CurrState == StateType.Game), "game state");
-			Game.Sent<CSLoginBySDK>(since);
-			Assert.True(Game.TickUntil(() => SceneManager.Instance.CurrSceneType == SceneType.Base && UIManager.Instance.IsShow(UIType.Main)));
+			LogInAsNewCommander();
+			Game.SkipGuide();
 			Game.Tick(30);
 		}
 	}
