@@ -105,6 +105,7 @@ namespace Scene
             SoundManager.Instance.SwitchBKMusic(EBKMusicType.MainBKMusic);
 
             SingleInstance<NoticeTipsManager>.GetInstance().RefreshWarCenterFirstName();
+            RoleNoticeData.Instance.ShowNoticeTips();
         }
 
         /// <summary>

@@ -66,6 +66,21 @@ namespace Games.Tests
 		}
 
 		[Fact]
+		public void AReconnectsTroopSnapshotRefreshesTheBasesDefenceTanks()
+		{
+			Game.Boot();
+			Assert.True(Game.TickUntil(() => Scene.SceneManager.Instance.CurrSceneType == Scene.SceneType.Base));
+			// The server's troop snapshot after a lost connection, now with 5 Tanks in defence slot 1.
+			GameServer.ReplyScript.Message troops = Game.Script.RepliesTo("CSGetBaseData").First(m => m.Name == "SCRoleTroopInfo");
+			SCRoleTroopInfo snapshot = ProtoBuf.Serializer.Deserialize<SCRoleTroopInfo>(new System.IO.MemoryStream(GameServer.Packets.Build(troops.Name, troops.Fields)));
+			snapshot.Troops.Add(new SCRoleTroopInfo.Troop { Type = (uint)SCTroopChange.TroopType.Defense, ID = 2, Count = 5, Pos = 1 });
+			Game.Push(snapshot);
+			Logic.StaticTank tank = Logic.DefenseTankManager.Instance.GetComponentsInChildren<Logic.StaticTank>().Single(t => t.TankID == 2);
+			Troop(SCTroopChange.TroopType.Defense, 2, 0, 1);
+			Assert.True(tank == null);
+		}
+
+		[Fact]
 		public void TankDepotAndTankInfo()
 		{
 			Game.Boot();
@@ -162,20 +177,20 @@ namespace Games.Tests
 		public void CampaignStarsAndChapterBox()
 		{
 			Game.Boot();
-			Game.Push(new SCCheckpointNew { ID = 1 });
-			Game.Push(new SCCheckpointResult { CheckpointID = 1, Assess = 3, Exp = 10, Prestige = 5 });
-			// The campaign map from the main screen: a click on the first chapter moves the aim with the map's clicks
-			// off; the chapter sprite's tween then ends, which takes clicks again and opens the chapter.
+			// The campaign map from the main screen, filled from the login snapshot: chapter 1 holds 9 stars, its stage 1
+			// was won with 3.
 			UIManager.Instance.ShowUI(UIType.Main);
 			Game.Click("UI Root/UIManager/UIMain(Clone)/mPointsButton");
 			UIPoints points = UIManager.Instance.PointsUI;
 			Assert.True(UIManager.Instance.IsShow(UIType.Points));
+			Assert.Equal(("Chapter 1", "3/9"), (points.PointsGOAry[0].NameLabel.text, points.PointsGOAry[0].SumStarLabel.text));
+			// A click on the chapter moves the aim with the map's clicks off; the chapter sprite's tween then ends, which
+			// takes clicks again and opens the chapter.
 			Assert.True(UICamera.Click(points.PointsGOAry[0].PointsSprite.gameObject));
 			Assert.False(points.CloseBoxCollider.enabled);
 			Assert.True(Game.TickUntil(() => points.CloseBoxCollider.enabled, 90));
-			UIManager.Instance.MinPointsUI.ShowHighestMinPoints();
+			Assert.True(UIManager.Instance.IsShow(UIType.MinPoints));
 			const string Min = "UI Root/UIManager/UIMinPoints(Clone)/";
-			// Chapter 1 holds 9 stars; stage 1 won with 3.
 			Assert.Equal("3/9", Label(Min + "SumStarLabel"));
 			Assert.Equal("Checkpoint 1", Label(Min + "NameLabel"));
 
@@ -213,6 +228,22 @@ namespace Games.Tests
 			Troop(SCTroopChange.TroopType.Defense, 4, 0, 5);
 			Troop(SCTroopChange.TroopType.Repair, 4, 0);
 			Assert.Equal(20u, RoleTroopData.Instance.GetUsableTankCount(4));
+		}
+
+		[Fact]
+		public void DepotChipsFollowTheirCount()
+		{
+			Game.Boot();
+			Global.ShowBuildingUI(EBuildingIndex.PartWorkshop);
+			UIPart part = UIManager.Instance.PartUI;
+			Assert.True(UICamera.Click(part.mDepotTabToggle.gameObject));
+			Assert.True(UICamera.Click(part.mDepotChipToggle.gameObject));
+			// The login snapshot's 12 chips of part 1002, which composes from 10.
+			UIDepotChipItem chip = part.mDepotChipGrid.GetComponentsInChildren<UIDepotChipItem>(true).Single(i => i.ID == 1002);
+			Assert.Equal("chipCountEnoughColor x12", chip.mCountLabel.text);
+			Game.Push(new SCRoleItemChange { ID = 1002, Count = 2 });
+			Assert.Equal("chipCountNotEnoughColor x2", chip.mCountLabel.text);
+			Game.Click("UI Root/UIManager/UIPart(Clone)/mCloseButton");
 		}
 
 		[Fact]

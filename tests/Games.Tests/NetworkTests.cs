@@ -73,6 +73,8 @@ namespace Games.Tests
 			Assert.Equal(StateType.Game, GameStateManager.Instance.CurrState);
 			UIManager.Instance.ShowUI(UIType.Main);
 			Assert.Equal("Commander", UIManager.Instance.MainUI.mNameLabel.text);
+			// The snapshot's bag came again; the parts depot still shows its chips once.
+			Assert.Single(UIManager.Instance.PartUI.mDepotChipGrid.GetComponentsInChildren<UIDepotChipItem>(true), i => i.ID == 1002);
 
 			// The new connection carries on: a server heartbeat is answered.
 			since = Game.SentCount;

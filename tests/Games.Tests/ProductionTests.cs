@@ -120,6 +120,10 @@ namespace Games.Tests
 			Assert.Equal("Skill Book", item.mNameLabel.text);
 			Assert.Equal("10", item.mSumCountLabel.text);
 			Assert.Equal("10m", item.mSumProduceTimeLabel.text);
+			Assert.Equal("ownItemCount1", item.mOwnCountLabel.text);            // the login snapshot's skill book
+			Game.Push(new SCRoleItemChange { ID = 3, Count = 3 });
+			Assert.Equal("ownItemCount3", item.mOwnCountLabel.text);
+			Game.Push(new SCRoleItemChange { ID = 3, Count = 1 });
 			// The second needs VIP 1 and two skill books each.
 			UIPropCreateInfoItem locked = shop.GetPropCreateInfoItemList()[1];
 			Assert.True(locked.mReqVipLabel.gameObject.activeSelf);
@@ -181,7 +185,14 @@ namespace Games.Tests
 			string item = Ui + "UIBuffInfo(Clone)/mTable/UIBuffGoodsItem(Clone)/";
 			Assert.Equal("Attack +10%", Text(item + "mDescLabel"));
 			Assert.Equal("40", Text(item + "mBuffGoodsGOArray0/mPriceLabel"));
+			// The login snapshot's one boost is used; once it is gone the row offers to buy and use.
 			int since = Game.SentCount;
+			Game.Click(item + "mBuffGoodsGOArray0/mUseButton");
+			CSItemUse use = Game.Sent<CSItemUse>(since);
+			Assert.Equal(new uint[] { 9, 1 }, new[] { use.ID, use.Count });
+			Game.Push(new SCItemUseBack { Code = SCItemUseBack.ErrorCode.Success, ID = 9 });
+			Game.Push(new SCRoleItemChange { ID = 9, Count = 0 });
+			since = Game.SentCount;
 			Game.Click(item + "mBuffGoodsGOArray0/mBuyAndUseButton");
 			Game.Click("UI Root/PopupManager/PopupBuyCountComfirm(Clone)/m_ComfirmButton");
 			CSBuyAndUse buy = Game.Sent<CSBuyAndUse>(since);
@@ -221,16 +232,13 @@ namespace Games.Tests
 		public void ASkillRisesWithABookBelowItsLimit()
 		{
 			Base();
-			Game.Push(new SCRoleItemChange { ID = 3, Count = 0 });
-			SCRoleSkillsInfo skills = new SCRoleSkillsInfo();
-			skills.Skills.Add(new SCRoleSkillsInfo.Skill { ID = 1, Lvl = 0 });
-			skills.Skills.Add(new SCRoleSkillsInfo.Skill { ID = 2, Lvl = 5 });
-			Game.Push(skills);
-			UIManager.Instance.RoleInfoUI.ShowTab(ERoleInfoTab.Skill);
-			UISkillItem armor = UIManager.Instance.RoleInfoUI.mSkillGridScript.ItemList[0];
-			UISkillItem speed = UIManager.Instance.RoleInfoUI.mSkillGridScript.ItemList[1];
-			Assert.False(armor.mUpgradeButton.isEnabled);
-			Game.Push(new SCRoleItemChange { ID = 3, Count = 1 });
+			// The login snapshot: skills 1 (level 0) and 2 (level 5), then the items with one skill book.
+			UIRoleInfo role = UIManager.Instance.RoleInfoUI;
+			Game.Click(Ui + "UIMain(Clone)/mRoleInfoGO");
+			Assert.True(UICamera.Click(role.mTabs.ToggleArray[1].gameObject));
+			Assert.Equal("curOwnSkillBookCount Skill Book 1", role.mOwnSkillBookLabel.text);
+			UISkillItem armor = role.mSkillGridScript.ItemList[0];
+			UISkillItem speed = role.mSkillGridScript.ItemList[1];
 			Assert.True(armor.mUpgradeButton.isEnabled);
 			// Level 5 is the limit of skill 2.
 			Assert.False(speed.mUpgradeButton.isEnabled);
@@ -238,7 +246,10 @@ namespace Games.Tests
 			Game.Click(GamePath(armor.mUpgradeButton.transform));
 			Assert.Equal(1u, Game.Sent<CSSkillUp>(since).SkillID);
 			Game.Push(new SCRoleSkillLvlChange { ID = 1, Lvl = 1 });
+			Game.Push(new SCRoleItemChange { ID = 3, Count = 0 });
 			Assert.Equal("Tank ArmorLv.1", armor.mLvlLabel.text);
+			Assert.False(armor.mUpgradeButton.isEnabled);
+			Game.Push(new SCRoleItemChange { ID = 3, Count = 1 });
 			Game.Click(Ui + "UIRoleInfo(Clone)/mCloseButton");
 		}
 

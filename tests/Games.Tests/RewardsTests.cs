@@ -278,14 +278,20 @@ namespace Games.Tests
 		public void ReadANoticeAndClaimItsReward()
 		{
 			Boot();
-			Game.Push(new SCNewNontice { Notice = new PBNotice { Idx = 77, Title = Utf8("Maintenance gift"), Time = Utf8("5-1"), Readed = false } });
+			// The login snapshot's notices: the newest one's title floats over the base's notice building.
+			PopupNoticeInfo tip = (PopupNoticeInfo)Object.FindObjectOfType(typeof(PopupNoticeInfo));
+			Assert.True(tip.gameObject.activeSelf);
+			Assert.Equal("Maintenance gift", tip.infoLabel.text);
 			UIManager.Instance.ShowUI(UIType.Main);
 			Game.Click(Main + "FuncIconScript/ActivityButton");
 			UIActivityNotice notices = UIManager.Instance.ActivityNoticeUI;
 			Game.Click("UI Root/UIManager/UIActivityNotice(Clone)/Tabs/ToggleArray1");
-			UINoticeItem item = notices.NoticeGridScript.ItemList.First(i => i.gameObject.activeSelf && i.Index == 77);
+			UINoticeItem[] rows = notices.NoticeGridScript.ItemList.Where(i => i.gameObject.activeSelf).ToArray();
+			Assert.Equal(new ulong[] { 77, 1 }, rows.Select(i => i.Index));     // newest first
+			UINoticeItem item = rows[0];
 			Assert.Equal("Maintenance gift", item.NameLabel.text);
 			Assert.True(item.EffectGO.activeSelf);                              // unread
+			Assert.False(rows[1].EffectGO.activeSelf);                          // read
 			Assert.Equal("1", notices.NoticeCountTipsLabel.text);
 			int since = Game.SentCount;
 			Click(item.ItemButton);
@@ -313,7 +319,7 @@ namespace Games.Tests
 			Assert.False(notice.RewardDescDragTF.gameObject.activeSelf);
 			Game.Push(new SCDelNotice { Idx = 77 });
 			Game.Push(new SCDelNotice { Idx = 78 });
-			Assert.DoesNotContain(notices.NoticeGridScript.ItemList, i => i.gameObject.activeSelf);
+			Assert.Equal(new ulong[] { 1 }, notices.NoticeGridScript.ItemList.Where(i => i.gameObject.activeSelf).Select(i => i.Index));
 			Game.Click("UI Root/UIManager/UINotice(Clone)/CloseButton");
 		}
 			[Fact]

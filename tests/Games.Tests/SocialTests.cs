@@ -92,20 +92,31 @@ namespace Games.Tests
 			UIMail mail = UIManager.Instance.MailUI;
 			UIReadWriteMail rw = UIManager.Instance.ReadWriteMailUI;
 			FromMain(UIManager.Instance.MainUI.mMailButton);
+			// The login snapshot counts two mails; the list holds only the row that asks for them.
+			Assert.Equal("unreadMail 2 sumMail 2", mail.mCountLabel.text);
+			UIMailItem more = mail.mAcceptGrid.GetComponentsInChildren<UIMailItem>().Single();
+			int since = Game.SentCount;
+			Click(more.mTipsItemSprite);
+			CSLastMail page = Game.Sent<CSLastMail>(since);
+			Assert.Equal((CSLastMail.MailType.Accept, 1u), (page.Type, page.Page));
+			System.Func<uint, PBMailAccept> hq = index => new PBMailAccept { Base = new PBMailBaseInfo { Index = index, Title = B("News"), Content = B(""), Time = "11:00" }, From = B("HQ") };
+			Push(new SCLastAcceptMail { MailApt = { hq(5), hq(6) } }, () => RoleMailData.Instance.GetMailAcceptList().Count == 2);
+			Assert.Equal(new[] { "mailFromHQ", "mailFromHQ" }, mail.mAcceptGrid.GetComponentsInChildren<UIMailItem>().Select(i => i.mSrcLabel.text));
+
 			Push(new SCMailAccept { Index = 7, ID = 2, From = B("Alice"), Title = B("Gift"), Content = B("for you"), Time = "12:00", Readed = false,
-				Items = new PBMailItem { Effective = true, Gold = 50, Exp = 0, Prestige = 0 } }, () => RoleMailData.Instance.MailAptAllCount == 1);
+				Items = new PBMailItem { Effective = true, Gold = 50, Exp = 0, Prestige = 0 } }, () => RoleMailData.Instance.MailAptAllCount == 3);
 			UIMailItem row = mail.mAcceptGrid.GetComponentsInChildren<UIMailItem>().Single(i => i.name == "000");
 			Assert.Equal("mailFromAlice", row.mSrcLabel.text);
-			Assert.Equal(1u, RoleMailData.Instance.MailAptNotReadCount);
+			Assert.Equal(3u, RoleMailData.Instance.MailAptNotReadCount);
 
-			int since = Game.SentCount;
+			since = Game.SentCount;
 			Click(row.mItemSprite);
 			Assert.Equal(7u, Game.Sent<CSMailRead>(since).Index);
 			Assert.Equal("Gift", rw.mTitleLabel.text);
-			Assert.Equal(0u, RoleMailData.Instance.MailAptNotReadCount);
+			Assert.Equal(2u, RoleMailData.Instance.MailAptNotReadCount);
 
 			Click(rw.mDeleteButton);   // an unclaimed attachment keeps the mail
-			Assert.Equal(1u, RoleMailData.Instance.MailAptAllCount);
+			Assert.Equal(3u, RoleMailData.Instance.MailAptAllCount);
 			Click(rw.mAwardButton);
 			Assert.Equal(7u, Game.Sent<CSMailGetItem>(since).Index);
 			Push(new SCMailGetItemBack { Code = SCMailGetItemBack.ErrorCode.Invalid, Index = 7 }, () => LastTip() == "[ff0000]Attachment not valid[-]");
@@ -114,7 +125,7 @@ namespace Games.Tests
 			Assert.Equal("AlreadyAwardStr", rw.mAwardLabel.text);
 			Click(rw.mDeleteButton);
 			Assert.Equal(7u, Game.Sent<CSMailAcceptDel>(since).Index);
-			Assert.Equal(0u, RoleMailData.Instance.MailAptAllCount);
+			Assert.Equal(2u, RoleMailData.Instance.MailAptAllCount);
 
 			Click(mail.mWriteButton);
 			Type(rw.mRoleNameInput, "Bob");

@@ -47,6 +47,13 @@ namespace Network.Handler
                     Output.Error(string.Format("SCRoleCheckpointInfoHandler.Process(), checkpointID={0} is error", info.ID));
                 }
             }
+
+            // The campaign map is filled once (FillPointsInfo adds its chapter keys); after a
+            // reconnect it keeps them and follows SCCheckpointNew and SCCheckpointResult.
+            if (!Singleton<ReconnectServer>.Instance.ReconnectState)
+            {
+                Singleton<UIManager>.Instance.PointsUI.FillPointsInfo();
+            }
         }
     }
 }

@@ -32,6 +32,15 @@ namespace Network.Handler
             Singleton<UIManager>.Instance.RoleInfoUI.SkillBookCountChange();
             Singleton<UIManager>.Instance.DeviceWorkshopUI.SkillBookChanged();
             Singleton<UIManager>.Instance.PartStrengthenUI.ReqItemChanged();
+            Singleton<UIManager>.Instance.DeviceWorkshopUI.OwnGoodsChanged(id);
+            Singleton<UIManager>.Instance.BuffInfoUI.SetOwnGoodsCount();
+            Singleton<UIManager>.Instance.DepotStoreUI.OwnGoodsChanged();
+            Singleton<PopupManager>.Instance.UpdateBuyRes.OwnGoodsChanged();
+            // Chips and materials are parts (item type 1) counted as one stack each.
+            if (Singleton<Config.ConfigManager>.Instance.ItemConfig.GetInfo(id).ItemType == 1)
+            {
+                Singleton<UIManager>.Instance.PartUI.PartItemsChange(id, count);
+            }
         }
     }
 }

@@ -38,8 +38,14 @@ namespace Network.Handler
                 data.Part.State = (EPartState)info.State;
                 roleItem.AddItemData(data);
             }
-            Singleton<UIManager>.Instance.PartUI.FillData();
-            Singleton<UIManager>.Instance.GoodsUI.FillBagData();
+            // Both fills add rows; after a reconnect the depot and the bag keep the rows they have.
+            if (!Singleton<ReconnectServer>.Instance.ReconnectState)
+            {
+                Singleton<UIManager>.Instance.PartUI.FillData();
+                Singleton<UIManager>.Instance.GoodsUI.FillBagData();
+            }
+            // The skill tab was filled from SCRoleSkillsInfo, which comes before the items.
+            Singleton<UIManager>.Instance.RoleInfoUI.SkillBookCountChange();
         }
     }
 }

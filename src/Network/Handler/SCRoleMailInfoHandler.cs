@@ -6,8 +6,8 @@ using UILogic;
 namespace Network.Handler
 {
     /// <summary>
-    /// Login snapshot of the mail counters; the mails themselves are asked for when the mail screen
-    /// opens.
+    /// Login snapshot of the mail counters; the mails themselves are asked for from the mail
+    /// screen's "more" row.
     /// </summary>
     public class SCRoleMailInfoHandler : HandlerBase
     {
@@ -31,6 +31,13 @@ namespace Network.Handler
             roleMail.ReportAllCount = m_packet.ReportAllCount;
             roleMail.ReportNotReadCount = m_packet.ReportNotReadCount;
             roleMail.MailSendAllCount = m_packet.MailSendAllCount;
+
+            // FillData appends a row for every loaded mail and the "more" row that asks for the
+            // rest; after a reconnect the screen keeps the rows it already has.
+            if (!Singleton<ReconnectServer>.Instance.ReconnectState)
+            {
+                Singleton<UIManager>.Instance.MailUI.FillData();
+            }
         }
     }
 }

@@ -35,7 +35,13 @@ namespace Network.Handler
                 data.Readed = notice.Readed;
                 roleNotice.AddNoticeBaseData(data);
             }
-            roleNotice.ShowNoticeTips();
+            Singleton<UIManager>.Instance.ActivityNoticeUI.RefillNoticeInfo();
+            // The tip floats over base building 19, which exists only in the base scene; entering
+            // the base scene shows it (SceneBase).
+            if (Singleton<Scene.SceneManager>.Instance.CurrSceneType == Scene.SceneType.Base)
+            {
+                roleNotice.ShowNoticeTips();
+            }
         }
     }
 }

@@ -45,6 +45,16 @@ namespace Network.Handler
             {
                 roleTroop.SetTankCount((TroopType)info.Type, info.ID, info.Count, info.Pos);
             }
+
+            // At login no scene is built yet; a reconnect finds the tank models of its scene.
+            if (Singleton<Scene.SceneManager>.Instance.CurrSceneType == Scene.SceneType.Warehouse)
+            {
+                Singleton<Logic.IdleTankManager>.Instance.RefreshByData();
+            }
+            if (Singleton<Scene.SceneManager>.Instance.CurrSceneType == Scene.SceneType.Base)
+            {
+                Singleton<Logic.DefenseTankManager>.Instance.RefreshByData();
+            }
         }
     }
 }
