@@ -146,14 +146,15 @@ namespace Data
     }
 
     /// <summary>
-    /// Practice type; Attack (Offence) and Defense keep the numbers of packet.PBMEFightType.
+    /// Practice type; Attack (Offence, SelfPractice: our own attack) and Defense keep the numbers
+    /// of packet.PBMEFightType.
     /// </summary>
     public enum EPracticeType
     {
         Attack = 0,
         Offence = Attack,
         Defense = 1,
-        SelfPractice = 2,
+        SelfPractice = Attack,
         Unknown = 3,
     }
 

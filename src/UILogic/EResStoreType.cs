@@ -2,8 +2,6 @@ namespace UILogic
 {
     public enum EResStoreType
     {
-        None = 0,       //不需要仓库资源
-        Default = None,
         /// <summary>
         /// Starts at 1; DU is 6.
         /// </summary>
@@ -13,5 +11,25 @@ namespace UILogic
         HeavyOil,
         Nickel,
         DU
+    }
+
+    /// <summary>
+    /// EResStoreType.None (不需要仓库资源) and EResStoreType.Default (a depot row not filled yet) are 0,
+    /// outside the enum's values, so that Enum.GetValues (the depot's rows) starts at Gold.
+    /// </summary>
+    public static class EResStoreTypeValues
+    {
+        extension(EResStoreType)
+        {
+            public static EResStoreType None
+            {
+                get { return 0; }
+            }
+
+            public static EResStoreType Default
+            {
+                get { return 0; }
+            }
+        }
     }
 }

@@ -34,6 +34,7 @@ namespace UILogic
         /// </summary>
         private List<UIResItem> mBaseResItemList = new List<UIResItem>();
         private List<UIResItem> mSpecialResItemList = new List<UIResItem>();
+        private UIResItem mTappedItem;
 
         #endregion
 
@@ -271,22 +272,36 @@ namespace UILogic
         }
 
         /// <summary>
-        /// While a build request is out, one idle plot of the building's kind is in the Upgrade
-        /// state (a plot left so by a refused request is used again).
+        /// The idle plot last tapped on this screen (UIResItem), the one a build then starts on.
+        /// </summary>
+        public UIResItem TappedItem
+        {
+            set { mTappedItem = value; }
+        }
+
+        /// <summary>
+        /// While a build request is out, the plot it was started on is in the Upgrade state: the
+        /// idle plot tapped on this screen, or the first idle plot of the building's kind when a
+        /// plot of the base's resource area was tapped. A plot left so by a refused request is
+        /// idle again.
         /// </summary>
         public void CreateStart(uint buildingId)
         {
             var resType = Singleton<RoleResBuildData>.Instance.GetResBuildType(buildingId);
-            UIResItem idle = null;
-            foreach (UIResItem item in resType != (uint)EResType.Special ? mBaseResItemList : mSpecialResItemList)
+            var itemList = resType != (uint)EResType.Special ? mBaseResItemList : mSpecialResItemList;
+            UIResItem plot = null;
+            if (itemList.Contains(mTappedItem) && mTappedItem.ItemState == (uint)EResItemState.Idle)
+                plot = mTappedItem;
+            foreach (UIResItem item in itemList)
             {
                 if (item.ItemState == (uint)EResItemState.Upgrade)
-                    return;
-                if (idle == null && item.ItemState == (uint)EResItemState.Idle)
-                    idle = item;
+                    item.SetItemState(EResItemState.Idle);
+                if (plot == null && item.ItemState == (uint)EResItemState.Idle)
+                    plot = item;
             }
-            if (idle != null)
-                idle.SetItemState(EResItemState.Upgrade);
+            mTappedItem = null;
+            if (plot != null)
+                plot.SetItemState(EResItemState.Upgrade);
         }
 
         /// <summary>

@@ -84,6 +84,7 @@ namespace UILogic
                     FlyTips.ShowSingle(tips);
                     break;
                 case (uint)EResItemState.Idle:
+                    Singleton<UIManager>.Instance.ResBuildAreaUI.TappedItem = this;
                     Singleton<UIManager>.Instance.BuildResUI.ShowBuildRes((ECreateResType)mCreateResType, 0);
                     break;
                 case (uint)EResItemState.AlreadyBuild:

@@ -1,13 +1,14 @@
 namespace UILogic
 {
     /// <summary>
-    /// Stored in Global.sAfterBattleGotoUI next to EAfterBattleGotoUIType (1..7), so the values
-    /// after AGU_None follow on from it.
+    /// Stored in Global.sAfterBattleGotoUI next to EAfterBattleGotoUIType (1..7). Cancel is the
+    /// value it starts at and is reset to (0), so closing the defence formation returns to the
+    /// main screen; Embattle and WorldData follow on after 7.
     /// </summary>
     public enum EAfterBattleGotoUI
     {
         AGU_None = 0,
-        Cancel = 8,
+        Cancel = AGU_None,
         Embattle = 9,
         WorldData = 10,
     }
@@ -62,12 +63,13 @@ namespace UILogic
     }
 
     /// <summary>
-    /// ResBuildingSumConfig key of the common and the special resource area (as ECreateResType).
+    /// ResBuildingSumConfig key of the common and the special resource area; Special is the DU
+    /// building type (3), as UIResBuildArea.FillData and RoleResBuildData.AddResBuildData read it.
     /// </summary>
     public enum EResType
     {
         Comm = 1,
-        Special = 2,
+        Special = 3,
     }
 
     /// <summary>

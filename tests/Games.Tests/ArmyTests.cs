@@ -57,6 +57,7 @@ namespace Games.Tests
 			string shown = Label(Embattle + "mEmbattleGO/TankCountLabelArray1");
 			since = Game.SentCount;
 			Game.Click(Embattle + "mCloseButton");
+			Assert.True(UIManager.Instance.IsShow(UIType.Main));        // closing saves the formation and leaves
 			CSSetTroopDefense.Troop slot = Assert.Single(Game.Sent<CSSetTroopDefense>(since).Troops);
 			Assert.Equal(1u, slot.Pos);
 			Assert.True(slot.Count > 0 && slot.Count <= RoleBaseData.Instance.SumLeadCount);
@@ -93,6 +94,22 @@ namespace Games.Tests
 			Assert.True(UIManager.Instance.IsShow(UIType.TankDepot));
 			Game.Click("UI Root/UIManager/UITankDepot(Clone)/mCloseButton");
 			Assert.True(Game.TickUntil(() => Scene.SceneManager.Instance.CurrSceneType == Scene.SceneType.Base));
+		}
+
+		[Fact]
+		public void ThePowerScreenShowsWhereToGrow()
+		{
+			Game.Boot();
+			UIManager.Instance.ShowUI(UIType.Main);
+			Game.Click("UI Root/UIManager/UIMain(Clone)/mPowerGO");
+			Assert.True(UIManager.Instance.IsShow(UIType.PowerLead));
+			UIPowerItem[] rows = UIManager.Instance.PowerLeadUI.GetComponentsInChildren<UIPowerItem>();
+			Assert.Equal(new[] { "Commander", "Skills", "Science", "Part strength", "Part reform", "Tank quality", "Strongest tank", "Full troops" }, rows.Select(r => r.mNameLabel.text));
+			Assert.StartsWith("Command books: ", rows[0].mDescLabel.text);
+			UICamera.Click(rows[0].mIconSprite.gameObject);
+			Assert.Equal("Raise the commander level", PopupManager.Instance.TipsPopup.mTipsLabel.text);
+			PopupManager.Instance.HidePopup(PopupType.Tips);
+			Game.Click("UI Root/UIManager/UIPowerLead(Clone)/mCloseButton");
 		}
 
 		[Fact]

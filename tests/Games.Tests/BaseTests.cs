@@ -1,5 +1,6 @@
 using System.Linq;
 using Data;
+using Logic;
 using packet;
 using UILogic;
 using UnityEngine;
@@ -10,6 +11,7 @@ namespace Games.Tests
 	public class BaseTests
 	{
 		const string Cmd = "UI Root/UIManager/UICmdCenter(Clone)/";
+		const string Main = "UI Root/UIManager/UIMain(Clone)/";
 
 		/// <summary>The server's base snapshot and its timer sync: command center (501, or the given id) and science center at level 1.</summary>
 		static void Base(uint cmdCenterId = 501, uint state = 0, long all = 0, long surplus = 0)
@@ -77,21 +79,43 @@ namespace Games.Tests
 		public void PlaceAResourceBuilding()
 		{
 			Base();
+			// The server's snapshot of the resource plots: three common and one DU plot open, an iron mine on cell 1.
+			Game.Push(new SCRoleResBuildInfo { BaseCount = 3, TiCount = 1, Builds = { new SCRoleResBuildInfo.ResBuild { Index = 1, Pos = 1, BuildID = 101 } } });
+			// The base is built again with it: to the world and back with the main screen's switch.
+			UIManager.Instance.ShowUI(UIType.Main);
+			Game.Click(Main + "mChangeSceneButton");
+			Assert.True(Game.TickUntil(() => Scene.SceneManager.Instance.CurrSceneType == Scene.SceneType.World && !PopupManager.Instance.IsShow(PopupType.ChangeScene)));
+			Game.Click(Main + "mChangeSceneButton");
+			Assert.True(Game.TickUntil(() => Scene.SceneManager.Instance.CurrSceneType == Scene.SceneType.Base && UIManager.Instance.IsShow(UIType.Main) && !PopupManager.Instance.IsShow(PopupType.ChangeScene)));
+			Assert.True(ResAreaBuildingManager.Instance.GetBuilding(1).BuildingModel.ExistsModel);
+
+			// A tap on the empty cell 2 of the base's resource area opens the build screen for that cell.
+			UICamera.Click(ResAreaBuildingManager.Instance.GetBuilding(2).gameObject);
+			Assert.True(Game.TickUntil(() => UIManager.Instance.IsShow(UIType.BuildRes)));
+			int since = Game.SentCount;
+			Click(UIManager.Instance.BuildResUI.GetBuildResItem(2).mBuildButton);     // a nickel mine
+			CSResBuildCreate create = Game.Sent<CSResBuildCreate>(since);
+			Assert.Equal((201u, 2u), (create.BuidingID, create.Pos));
+			Game.Push(new SCResBuildCreateBack { Code = 4 });
+			Assert.True(Tipped("[ff0000]Not enough resources[-]"));
+
+			// On the plots screen, the plot tapped gets the building.
 			Game.Push(new SCRoleBuildTimerInfo());                      // the server's timer sync lays out the plots
 			UIManager.Instance.ResBuildAreaUI.ShowTab(EBuildAreaTab.BaseRes);
-			UIResItem plot = UIManager.Instance.ResBuildAreaUI.GetBaseResItemList().First(i => i.ItemState == (uint)EResItemState.Idle);
+			UIResItem plot = UIManager.Instance.ResBuildAreaUI.GetBaseResItemList().Where(i => i.ItemState == (uint)EResItemState.Idle).ElementAt(1);
 			Click(plot.mResItemSprite);
 			Assert.True(UIManager.Instance.IsShow(UIType.BuildRes));
-			UIBuildResItem iron = UIManager.Instance.BuildResUI.GetBuildResItem(0);
-			Assert.Equal("1m", iron.mBuildSumTimeLabel.text);
-			int since = Game.SentCount;
-			Click(iron.mBuildButton);
-			CSResBuildCreate create = Game.Sent<CSResBuildCreate>(since);
-			Assert.Equal(101u, create.BuidingID);
-			Game.Push(new SCResBuildCreateBack { Code = 0, BuildingID = 101, Index = 1, Pos = create.Pos, Time = 60 });
-			Assert.Equal((101u, (uint)EResItemState.AlreadyBuild), (plot.ID, plot.ItemState));   // the plot clicked gets the building
+			UIBuildResItem nickel = UIManager.Instance.BuildResUI.GetBuildResItem(2);
+			Assert.Equal("1m", nickel.mBuildSumTimeLabel.text);
+			since = Game.SentCount;
+			Click(nickel.mBuildButton);
+			Assert.Equal(201u, Game.Sent<CSResBuildCreate>(since).BuidingID);
+			Game.Push(new SCResBuildCreateBack { Code = 0, BuildingID = 201, Index = 2, Pos = 3, Time = 60 });
+			Assert.Equal((201u, (uint)EResItemState.AlreadyBuild), (plot.ID, plot.ItemState));
+			Assert.True(ResAreaBuildingManager.Instance.GetBuilding(3).BuildingModel.ExistsModel);
 			Assert.False(PopupManager.Instance.IsShow(PopupType.Wait));
 			Assert.True(UIManager.Instance.IsShow(UIType.Main));
+			Game.Push(new SCRoleResBuildInfo { BaseCount = 4 });
 		}
 
 		[Fact]
@@ -111,6 +135,7 @@ namespace Games.Tests
 			Game.Push(new SCResOutputChange { Iron = 2500, Nickel = 0, HeavyOil = 0, DU = 0, Amethyst = 0 });
 			UIManager.Instance.ShowUI(UIType.DepotStore);
 			Assert.Equal("StoreProtectDesc 10K", UIManager.Instance.DepotStoreUI.mSketchLabel.text);
+			Assert.Equal(new[] { "Gold", "Amethyst", "Iron", "Heavy Oil", "Nickel", "DU" }, UIManager.Instance.DepotStoreUI.GetResStoreItemList().Select(i => i.mResNameLabel.text));
 			UIResStoreItem ironRow = UIManager.Instance.DepotStoreUI.GetResStoreItemList().First(i => i.mResNameLabel.text == "Iron");
 			Assert.Equal("1.23M/1M", ironRow.mResMaxCount.text);
 			Assert.Contains("2500", ironRow.mResOutputLabel.text);
@@ -124,6 +149,11 @@ namespace Games.Tests
 			Game.Push(new SCRoleSciencesInfo { IDs = { 100, 200 } });
 			UIManager.Instance.ScienceCenterUI.ShowTab(EScienceCenterTab.Research);
 			UIResearchItem item = UIManager.Instance.ScienceCenterUI.mGridScript.ItemList.First(i => i.ID == 100);
+			Assert.NotEqual("scienceFullLvlTips", item.mTipsLabel.text);
+			Click(item.mTipsButton);                                    // the next level's requirements
+			Assert.True(PopupManager.Instance.IsShow(PopupType.ResearchTips));
+			Assert.False(PopupManager.Instance.ResearchTipsPopup.mFullLvlTipsLabel.gameObject.activeSelf);
+			PopupManager.Instance.HidePopup(PopupType.ResearchTips);
 			int since = Game.SentCount;
 			Click(item.mUpgradeButton);
 			Assert.Equal(100u, Game.Sent<CSScienceLvlUp>(since).ID);

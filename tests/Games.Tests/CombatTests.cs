@@ -200,8 +200,26 @@ namespace Games.Tests
 			UIFight fight = UIManager.Instance.FightUI;
 			Assert.Equal(new[] { "Commander", "Rival", S.powerStr + "8.8K" }, new[] { fight.mAttackerNameLabel.text, fight.mDefenserNameLabel.text, fight.mDefenserPowerLabel.text });
 			Assert.True(FightTankManager.Instance.HaveTank(0, 0) && FightTankManager.Instance.HaveTank(1, 0));
+			// Destroyers and tanks are tank models: their count and HP show.
+			Assert.Equal(TankModelType.Tank, FightTankManager.Instance.GetTank(0, 0).TankModelType);
+			Assert.True(FightTankManager.Instance.GetTank(0, 0).m_ui.gameObject.activeSelf && FightTankManager.Instance.GetTank(1, 0).m_ui.gameObject.activeSelf);
 			// One shot, then the replay ends back at the record list in the base.
 			Assert.True(Game.TickUntil(() => SceneManager.Instance.CurrSceneType == SceneType.Base && UIManager.Instance.CurrentUIType == UIType.PracticeRecord));
+
+			// The written report of our own attack tells it as ours.
+			since = Game.SentCount;
+			Game.Click(PathOf(record.CheckRecordTF));
+			Assert.Equal(4u, Game.Sent<CSGetMEReportInfo>(since).Index);
+			SCGetMEReportInfoBack info = new SCGetMEReportInfoBack { Index = 4, Part = new SCGetMEReportInfoBack.PartsInfo(), Loss = new SCGetMEReportInfoBack.TroopsLossInfo() };
+			info.Base = new SCGetMEReportInfoBack.BattleBaseInfo { Type = SCGetMEReportInfoBack.ExerciseType.Attack, RankChange = 3, Opponent = Utf8("Rival"), Date = "12-13 10:00", Victory = true };
+			info.Part.Atk = new SCGetMEReportInfoBack.PartsInfo.Info();
+			info.Part.Def = new SCGetMEReportInfoBack.PartsInfo.Info();
+			info.Loss.AtkerName = Utf8("Commander");
+			info.Loss.DefenserName = Utf8("Rival");
+			Game.Push(info);
+			Assert.Equal(UIType.BattleReport, UIManager.Instance.CurrentUIType);
+			string told = UIManager.Instance.BattleReportUI.GetComponentsInChildren<UIBattleInfoItem>()[0].mBattleInfoLabel.text;
+			Assert.StartsWith(string.Format(S.WeChallengeWhoStr, "Rival") + "\n" + S.attackVictory + "\n", told);
 			UIManager.Instance.ShowUI(UIType.Main);
 		}
 
@@ -232,6 +250,34 @@ namespace Games.Tests
 			Game.Tick(61);   // the 2 s the screen mutes syncs after a fight end before it closes
 			Game.Click(Boss + "m_closeButton");
 			Assert.False(Game.Sent<CSSetSyncBossHpState>(since).Open);
+		}
+
+		[Fact]
+		public void BossBuffsAndRankRewards()
+		{
+			OpenBossWar(0);
+			SCGetBossRoleInfoBack levels = new SCGetBossRoleInfoBack { State = PBBossActState.Fight, StateEndTime = 600, TotalHurt = 9000, AtkCnt = 3, Killer = Utf8("") };
+			levels.ExLvl.Add(new SCGetBossRoleInfoBack.ExParam { Idx = 1, Lvl = 2 });
+			Game.Push(levels);
+			Game.Click(Boss + "m_setBuffButton");
+			Assert.True(PopupManager.Instance.IsShow(PopupType.BossWarUpBuff));
+			UIBossWarBuffItem[] buffs = PopupManager.Instance.BossWarUpBuffPopup.GetComponentsInChildren<UIBossWarBuffItem>();
+			Assert.Equal(new[] { "Attack Lv.2", "Hit Lv.0" }, buffs.Select(b => b.m_nameLabel.text));
+			Assert.Equal("30", buffs[0].m_costCountLabel.text);          // the cost of level 3
+			int since = Game.SentCount;
+			Game.Click(PathOf(buffs[0].m_upButton));
+			Assert.Equal(1u, Game.Sent<CSUpBossGain>(since).Idx);
+			Game.Push(new SCUpBossGainBack { Index = 1, Lvl = 3 });
+			Assert.Equal("Attack Lv.3", buffs[0].m_nameLabel.text);
+			PopupManager.Instance.HidePopup(PopupType.BossWarUpBuff);
+
+			// The rank rewards of the boss level the server announces: ranks with the same reward share a row.
+			Game.Click(Boss + "m_rewardPreviewButton");
+			Game.Push(new SCActBossStateChange { State = PBBossActState.Fight, StateEndTime = 600, BossLvl = 1 });
+			var rows = PopupManager.Instance.BossWarRewardPopup.VictoryRewardGrid.ItemList.Where(i => i.gameObject.activeSelf);
+			Assert.Equal(new[] { "BossWarRewardText 1-2", "BossWarRewardText 3" }, rows.Select(r => r.RankingLabel.text));
+			PopupManager.Instance.HidePopup(PopupType.BossWarReward);
+			Game.Click(Boss + "m_closeButton");
 		}
 
 		[Fact]

@@ -241,6 +241,17 @@ namespace Games.Tests
 			Game.Push(new SCBuyLegionShopItemBack { Code = SCBuyLegionShopItemBack.ErrorCode.Success, Donation = 70 });
 			Assert.Equal("(2/3)", item.mCountLabel.text);
 			Assert.Equal("70", UIManager.Instance.GuildShopUI.mMyDonationLabel.text);
+
+			// The gem tab lists the gems the server offers, with what the player bought of each.
+			since = Game.SentCount;
+			Click(UIManager.Instance.GuildShopUI.mGemToggle);
+			Game.Sent<CSGetLegionGemInfo>(since);
+			SCGetLegionGemInfoBack gems = new SCGetLegionGemInfoBack { Code = SCGetLegionGemInfoBack.ErrorCode.Success, Donation = 70 };
+			gems.Items.Add(new SCGetLegionGemInfoBack.ItemParam { Idx = 1, Cnt = 0 });
+			gems.Items.Add(new SCGetLegionGemInfoBack.ItemParam { Idx = 2, Cnt = 1 });
+			Game.Push(gems);
+			UIGuildShopItem[] gemRows = UIManager.Instance.GuildShopUI.mGemGrid.GetComponentsInChildren<UIGuildShopItem>();
+			Assert.Equal(new[] { "Speed-up 5 min x5 (0/2)", "Tank x5 (1/1)" }, gemRows.Select(r => r.mNameLabel.text + " " + r.mCountLabel.text));
 			Click(UIManager.Instance.GuildShopUI.mCloseButton);
 			Leave();
 		}
@@ -304,6 +315,16 @@ namespace Games.Tests
 			Assert.Equal(PBLegionStoreItemType.ItemType, ask.Type);
 			Assert.Equal(1u, ask.ItemID);
 			Assert.Equal(10ul, ask.ItemCnt);
+
+			// The log tab, with the server's log: a member received goods.
+			Click(UIManager.Instance.GuildDepotUI.Tabs.ToggleArray[2]);
+			SCGetLegionStoreLogsBack logs = new SCGetLegionStoreLogsBack();
+			PBStoreLogParam received = new PBStoreLogParam { Date = 0, Typ = PBStoreLogParam.LogType.Receive };
+			received.Param.Add(Utf8("Rookie"));
+			received.Param.Add(Utf8("Speed-up 5 min x2"));
+			logs.Logs.Add(received);
+			Game.Push(logs);
+			Assert.Contains(UnityEngine.Object.FindObjectsOfType(typeof(UIGuildDepotLogItem)).Cast<UIGuildDepotLogItem>(), i => i.LogLabel.text == "Rookie received Speed-up 5 min x2");
 			Click(UIManager.Instance.GuildDepotUI.CloseTF);
 			Leave();
 		}
@@ -334,6 +355,25 @@ namespace Games.Tests
 			Assert.False(first.m_lockSprite.gameObject.activeSelf);
 			Assert.True(UIManager.Instance.InstanceListUI.m_itemArray[1].m_lockSprite.gameObject.activeSelf);
 
+			// The first instance's points: point 1 beaten shows its box, point 2 its enemy; the server tells point 2's troops.
+			Click(first.m_checkButton);
+			UIInstancePoints points = UIManager.Instance.InstancePointsUI;
+			Assert.True(UIManager.Instance.IsShow(UIType.InstancePoints));
+			Assert.Equal("Instance 1", points.m_titleLabel.text);
+			Assert.Equal(new[] { "Box 1", "Point 2" }, new[] { points.m_itemArray[0].m_nameLabel.text, points.m_itemArray[1].m_nameLabel.text });
+			since = Game.SentCount;
+			Click(points.m_itemArray[1].m_itemSprit);
+			Assert.Equal(2u, Game.Sent<CSGetLegionCpyInfo>(since).ID);
+			SCGetLegionCpyInfoBack troops = new SCGetLegionCpyInfoBack { Code = SCGetLegionCpyInfoBack.ErrorCode.Success };
+			troops.Troops.Add(new SCGetLegionCpyInfoBack.TroopInfo { Pos = 0, ID = 1, Cnt = 8 });
+			Game.Push(troops);
+			UIInstancePointsDetaile detail = UIManager.Instance.InstancePointsDetaileUI;
+			Assert.True(UIManager.Instance.IsShow(UIType.InstancePointsDetaile));
+			Assert.Equal(new[] { "Point 2", "Destroyer", "(8/10)" }, new[] { detail.m_titleLabel.text, detail.m_tankNameLabelArray[0].text, detail.m_tankCountLabelArray[0].text });
+			Click(detail.m_closeButton);
+			Click(points.m_closeButton);
+			Assert.True(UIManager.Instance.IsShow(UIType.InstanceList));
+
 			Game.Push(new SCGetLegionCpysInfoBack { Code = SCGetLegionCpysInfoBack.ErrorCode.DataErr });
 			Assert.True(data.GetPointsData(2).Open);
 			Click(UIManager.Instance.InstanceListUI.m_closeButton);
@@ -363,6 +403,34 @@ namespace Games.Tests
 			Assert.Equal("ArmyWarDefenderPointFailInfo Max Foes North Fort North Fort", rows[1].mDesLabel.text);
 			Assert.Equal("12:05", rows[1].mTime.text);
 			Click(UIManager.Instance.ArmyWarUI.CloseGO.transform);
+			Leave();
+		}
+
+		[Fact]
+		public void ArmyWarBuffsAndResultRewards()
+		{
+			Game.Boot();
+			OpenOwnLegion(PBLegionPos.PostR4, 2);
+			Click(UIManager.Instance.GuildUI.mCloseButton);
+			Assert.True(Game.TickUntil(() => UIManager.Instance.MainUI.gameObject.activeInHierarchy));
+			Click(UIManager.Instance.MainUI.FuncIconScript.GuildWarButton);
+			UIArmyWar war = UIManager.Instance.ArmyWarUI;
+			Assert.True(UIManager.Instance.IsShow(UIType.ArmyWar));
+			Assert.Equal(new[] { "Legion output +10%", "Legion march speed +10%" }, war.BuffScriptArray.Where(b => b.gameObject.activeSelf).Select(b => b.NameLabel.text));
+			SCGetLegionFightGainBack gains = new SCGetLegionFightGainBack();
+			gains.Gains.Add(new SCGetLegionFightGainBack.GainParam { Idx = 1, Lvl = 2 });
+			Game.Push(gains);
+			Click(war.BuffButton);
+			Assert.True(PopupManager.Instance.IsShow(PopupType.ArmyWarBuff));
+			var buffs = PopupManager.Instance.ArmyWarBuffPopup.GridScript.ItemList;
+			Assert.Equal(new[] { "ArmyWarBuffLvl Attack 2", "Attack +5% per level", "100" }, new[] { buffs[0].NameLabel.text, buffs[0].DescLabel.text, buffs[0].GoldLabel.text });
+			Assert.Equal("Defence +5% per level", buffs[1].DescLabel.text);
+			PopupManager.Instance.HidePopup(PopupType.ArmyWarBuff);
+
+			// The result tab: the rewards for a line of points and for three, two and one point held.
+			Click(war.Tabs.ToggleArray[2]);
+			Assert.Equal(new[] { "Points joined by a line", "Three points held", "Two points held", "One point held" }, war.TableScript.ItemList.Select(i => i.TitleLabel.text));
+			Click(war.CloseGO.transform);
 			Leave();
 		}
 

@@ -391,8 +391,15 @@ namespace Games.Tests
 			Assert.Equal("14/1301 ", SentAct(since));
 			Act(14, 4, "{\"code\":1}");
 			Assert.True(Tipped("[ff0000]Activity closed[-]"));
-			Act(14, 4, "{\"code\":0,\"isonce\":true,\"reward\":{\"id\":1,\"count\":1}}");
+			SlotRowGO[] reels = slot.GetComponentsInChildren<SlotRowGO>().Take(3).ToArray();
+			float[] before = reels.Select(r => r.ScrollView.transform.localPosition.y).ToArray();
+			Act(14, 4, "{\"code\":0,\"isonce\":true,\"reward\":{\"id\":6,\"count\":1}}");
 			Assert.Equal("20", slot.CostGoldLabel.text);                         // the day's free spin is used
+			// A tank id ending in 6 is the top prize: the three reels stop on its type, the tank's.
+			Assert.True(Game.TickUntil(() => Tipped("GetGoodsTips Heavy Tank 1"), 300));
+			float[] moved = reels.Select((r, i) => before[i] - r.ScrollView.transform.localPosition.y).ToArray();
+			Assert.True(moved[0] > 0);
+			Assert.Equal(new[] { moved[0], moved[0] }, new[] { moved[1], moved[2] });
 			Game.Push(new SCGoldChange { Gold = 100 });
 			since = Game.SentCount;
 			Click(slot.TenTimesButton);                                           // 180 gold: offers a recharge instead
@@ -420,6 +427,25 @@ namespace Games.Tests
 			Act(18, 7, "{}");                                                     // the activity closes
 			Assert.Null(UIManager.Instance.ActivityNoticeUI.GetActivityItem(18));
 			UIManager.Instance.ShowUI(UIType.Main);
+		}
+
+		[Fact]
+		public void TheSupplyGiftWaitsForTheBase()
+		{
+			Boot();
+			UIManager.Instance.ShowUI(UIType.Main);
+			Game.Click(Main + "mChangeSceneButton");
+			Assert.True(Game.TickUntil(() => Scene.SceneManager.Instance.CurrSceneType == Scene.SceneType.World && !PopupManager.Instance.IsShow(PopupType.ChangeScene)));
+			Act(10, 1, "{\"state\":1,\"sub_state\":1,\"items\":[{\"id\":1,\"count\":2}],\"tanks\":[],\"gold\":0}");
+			Assert.False(PopupManager.Instance.IsShow(PopupType.NewbieGift));
+			Game.Click(Main + "mChangeSceneButton");
+			Assert.True(Game.TickUntil(() => Scene.SceneManager.Instance.CurrSceneType == Scene.SceneType.Base && PopupManager.Instance.IsShow(PopupType.NewbieGift)));
+			PopupNewbieGift gift = PopupManager.Instance.NewbieGiftPopup;
+			Assert.Equal(new[] { "Supply Gift", "Supplies to catch up on power" }, new[] { gift.TitleLabel.text, gift.DescLabel.text });
+			int since = Game.SentCount;
+			Click(gift.AwardButton);
+			Assert.Equal("10/3 ", SentAct(since));
+			Assert.False(PopupManager.Instance.IsShow(PopupType.NewbieGift));
 		}
 
 		[Fact]

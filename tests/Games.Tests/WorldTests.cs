@@ -76,8 +76,9 @@ namespace Games.Tests
 			Tap(41, 10);
 			CSCheckMapRoleInfo check = Game.Sent<CSCheckMapRoleInfo>(since);
 			Assert.Equal(new[] { 41u, 10u }, new[] { check.X, check.Y });
-			Game.Push(new SCCheckMapRoleInfoBack { Code = 0, X = 41, Y = 10, Rank = 1, Head = 1, ArmyName = Common.ConvertEx.StrToUTF8("Wolves"), Fight = 12345 });
+			Game.Push(new SCCheckMapRoleInfoBack { Code = 0, X = 41, Y = 10, Rank = 3, Head = 1, ArmyName = Common.ConvertEx.StrToUTF8("Wolves"), Fight = 12345 });
 			Assert.True(MapGroundManager.Instance.WorldClickTip.IsShowed);
+			Assert.Equal("rank3", Tip.m_UserMilitaryRank.spriteName);
 			Assert.Equal("Rival", Tip.m_UserName.text);
 			Assert.Equal("Lv.3", Tip.m_UserLevel.text);
 			Assert.Equal("Wolves", Tip.m_LegionName.text);
@@ -264,8 +265,17 @@ namespace Games.Tests
 			Game.Push(new SCPointMoveBack { Code = 1 });
 			Assert.Contains("msgID=SCPointMoveBack, errorCode=1", PopupManager.Instance.SimpleFlyTipsPopup.GetComponentsInChildren<UIFlyTipsItem>().Last().mTipsLabel.text);
 
+			// A base locator from the bag: its use button asks for the player to locate.
+			Game.Push(new SCRoleItemChange { ID = 6, Count = 1 });
+			Game.Push(new SCRoleItemChange { ID = 4, Count = 1 });
+			UIManager.Instance.ShowUI(UIType.Main);
+			Game.Click("UI Root/UIManager/UIMain(Clone)/mBagButton");
+			UIBagItem locator = UIManager.Instance.GoodsUI.mBagResGridScript.ItemList.First(i => i.gameObject.activeSelf && i.ID == 6);
+			Assert.True(locator.mUseButton.gameObject.activeSelf);
+			Assert.True(UICamera.Click(locator.mUseButton.gameObject));
+			Game.Tick();
 			PopupUsePosition locate = PopupManager.Instance.UsePositionPopup;
-			locate.ShowPopup(6);
+			Assert.True(PopupManager.Instance.IsShow(PopupType.UsePosition));
 			since = Game.SentCount;
 			Game.Click(PathOf(locate.ComfirmButton));     // an empty name sends nothing
 			Game.Type(PathOf(locate.PlayerNameInput), "Rival");
@@ -277,6 +287,16 @@ namespace Games.Tests
 			Game.Push(new SCOtherReport { Base = new packet.PBReportBase { Index = 32, From = new byte[0], Time = "0" }, Info = Common.ConvertEx.StrToUTF8("Rival x:42,y:11") });
 			Game.Tick(30);
 			Assert.False(locate.mPanel.gameObject.activeSelf);
+			Game.Push(new SCRoleItemChange { ID = 6, Count = 0 });
+
+			// A base relocator from the bag moves the base to a spot the server picks.
+			UIBagItem relocator = UIManager.Instance.GoodsUI.mBagResGridScript.ItemList.First(i => i.gameObject.activeSelf && i.ID == 4);
+			since = Game.SentCount;
+			Assert.True(UICamera.Click(relocator.mUseButton.gameObject));
+			Assert.Equal(4u, Game.Sent<CSItemUse>(since).ID);
+			Game.Push(new SCRoleItemChange { ID = 4, Count = 0 });
+			PopupManager.Instance.HidePopup(PopupType.Wait);
+			Game.Click("UI Root/UIManager/UIGoods(Clone)/mCloseButton");
 		}
 	}
 }
