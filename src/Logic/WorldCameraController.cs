@@ -7,9 +7,10 @@ namespace Logic
 {
     /// <summary>
     /// 世界地图摄像机控制器: the world map lies on the XY plane (rows run down -Y, see
-    /// MapDataManager.CalcCellPos), so the camera keeps its angle and height and only slides over
-    /// the map inside the configured area. Whenever the looked-at point moves, the map layers load
-    /// around it (MapAreaManager) and the world map follows the looked-at cell (WorldMap).
+    /// MapDataManager.CalcCellPos), so the camera looks straight at it (+Z) from the configured
+    /// distance and only slides over the map inside the configured area. Whenever the looked-at
+    /// point moves, the map layers load around it (MapAreaManager) and the world map follows the
+    /// looked-at cell (WorldMap).
     /// </summary>
     public class WorldCameraController : CameraController
     {
@@ -24,6 +25,9 @@ namespace Logic
         {
             m_worldInfo = info;
             m_transform = cameraTransform;
+            // The scene before may have turned the camera or left it on the map plane.
+            m_transform.rotation = Quaternion.identity;
+            m_transform.position = new Vector3(cameraTransform.position.x, cameraTransform.position.y, -(float)info.distance);
             m_lookAtPoint = ClampToArea(new Vector3(cameraTransform.position.x, cameraTransform.position.y, 0.0f));
             // Only placed here: the map layers and WorldMap are made after the camera, and
             // WorldMap.Init positions it on the role's cell.

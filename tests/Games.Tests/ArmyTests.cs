@@ -105,7 +105,7 @@ namespace Games.Tests
 			Global.ShowBuildingUI(EBuildingIndex.PartWorkshop);
 			Assert.True(UIManager.Instance.IsShow(UIType.Part));
 			UIDepotPartItem slot = Object.FindObjectsOfType(typeof(UIDepotPartItem)).Cast<UIDepotPartItem>().Single(i => i.ItemData.Part.UID == 501);
-			UICamera.Click(slot.mIconSprite.gameObject);
+			Game.Click(slot.mIconSprite);
 			const string Popup = "UI Root/PopupManager/PopupPartInfo(Clone)/";
 			// Attr 1=10;2=5 at strength 0: hp 10 + attack 5 (formula weights 1).
 			Assert.Equal("partStrengthInfo 15", Label(Popup + "mStrengthInfoLabel"));
@@ -118,7 +118,7 @@ namespace Games.Tests
 			Assert.Equal(1u, RoleItemData.Instance.GetPartStrengthLvl(501));
 			Game.Click("UI Root/UIManager/UIPartStrengthen(Clone)/mCloseButton");
 
-			UICamera.Click(slot.mIconSprite.gameObject);
+			Game.Click(slot.mIconSprite);
 			since = Game.SentCount;
 			Game.Click(Popup + "mEquipButton");
 			Assert.Equal(501u, Game.Sent<CSEquipPart>(since).UID);

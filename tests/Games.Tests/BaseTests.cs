@@ -29,11 +29,9 @@ namespace Games.Tests
 			Game.Push(timers);
 		}
 
-		/// <summary>A click on a widget that has same-named siblings (list items), through the stand-in's click delivery.</summary>
 		static void Click(Component c)
 		{
-			Assert.True(UICamera.Click(c.gameObject), c.name + " not clickable");
-			Game.Tick();
+			Game.Click(c);
 		}
 
 		static string Text(string path)

@@ -21,10 +21,7 @@ namespace Games.Tests
 
 		static string PathOf(Component c)
 		{
-			string path = c.name;
-			for (Transform t = c.transform.parent; t != null; t = t.parent)
-				path = t.name + "/" + path;
-			return path;
+			return Game.PathOf(c);
 		}
 
 		static bool SentAny(string msg, int since)

@@ -107,14 +107,28 @@ namespace Games.Tests
 
 		public static void Click(string path)
 		{
-			Assert.NotNull(GameObject.Find(path));
+			Assert.NotNull(Program.Find(path));
 			Program.Run("click " + path);
 			Tick();
 		}
 
+		/// <summary>A click on that object by its path, as a player types it ("name#N" where the name repeats there).</summary>
+		public static void Click(Component c)
+		{
+			Click(PathOf(c));
+		}
+
+		public static string PathOf(Component c)
+		{
+			string path = Program.Named(c.transform);
+			for (Transform t = c.transform.parent; t != null; t = t.parent)
+				path = Program.Named(t) + "/" + path;
+			return path;
+		}
+
 		public static void Type(string path, string text)
 		{
-			Assert.NotNull(GameObject.Find(path));
+			Assert.NotNull(Program.Find(path));
 			Program.Run("type " + path + " " + text);
 			Tick();
 		}

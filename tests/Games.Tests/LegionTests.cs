@@ -92,11 +92,9 @@ namespace Games.Tests
 		const string Guild = "UI Root/UIManager/UIGuild(Clone)/";
 		const string Tips = "UI Root/PopupManager/PopupTwoButtonTips(Clone)/";
 
-		/// <summary>A click as NGUI delivers it, on an object of a list whose rows share one name.</summary>
 		static void Click(Component c)
 		{
-			UICamera.Click(c.gameObject);
-			Game.Tick();
+			Game.Click(c);
 		}
 
 		/// <summary>The player is in legion 900 and opens its hall; the server answers with the summary and the roster.</summary>

@@ -24,8 +24,7 @@ namespace Games.Tests
 
 		static void Click(Component c)
 		{
-			Assert.True(UICamera.Click(c.gameObject), c.name + " not clickable");
-			Game.Tick();
+			Game.Click(c);
 		}
 
 		static bool Tipped(string text)

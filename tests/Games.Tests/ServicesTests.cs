@@ -42,8 +42,7 @@ namespace Games.Tests
 
 		static void Click(GameObject go)
 		{
-			UICamera.Click(go);
-			Game.Tick();
+			Game.Click(go.transform);
 		}
 
 		static int PostCount

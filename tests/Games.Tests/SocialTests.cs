@@ -12,17 +12,12 @@ namespace Games.Tests
 	{
 		static string PathOf(Component c)
 		{
-			string p = c.name;
-			for (Transform t = c.transform.parent; t != null; t = t.parent)
-				p = t.name + "/" + p;
-			return p;
+			return Game.PathOf(c);
 		}
 
-		/// <summary>A click on that widget as the host delivers one (list rows share their path, so not by path).</summary>
 		static void Click(Component c)
 		{
-			Assert.True(UICamera.Click(c.gameObject), c.name + " not clickable");
-			Game.Tick();
+			Game.Click(c);
 		}
 
 		/// <summary>Types into an input whose label the prefab wires to the screen's label field.</summary>

@@ -32,10 +32,7 @@ namespace Games.Tests
 
 		static string PathOf(Component c)
 		{
-			string path = c.name;
-			for (Transform t = c.transform.parent; t != null; t = t.parent)
-				path = t.name + "/" + path;
-			return path;
+			return Game.PathOf(c);
 		}
 
 		static UIWorldClickTip Tip
@@ -43,10 +40,11 @@ namespace Games.Tests
 			get { return Object.FindObjectsOfType<UIWorldClickTip>()[0]; }
 		}
 
+		/// <summary>A tap on the world building of that cell, by its path ("WorldBuilding(Clone)#N").</summary>
 		static void Tap(uint x, uint y)
 		{
 			WorldBuilding building = Object.FindObjectsOfType<WorldBuilding>().First(b => b.CellStaticData.CoordX == x && b.CellStaticData.CoordY == y);
-			building.OnClick();
+			Game.Click(PathOf(building));
 			Game.Tick(3);
 		}
 
@@ -82,6 +80,11 @@ namespace Games.Tests
 			Assert.Equal("Lv.3", Tip.m_UserLevel.text);
 			Assert.Equal("Wolves", Tip.m_LegionName.text);
 			Assert.Equal("X:42,Y:11", Tip.m_PosLabel.text);
+			Assert.True(Tip.m_UserName.gameObject.activeInHierarchy);     // the tip follows the building on screen
+			Game.Click(PathOf(Tip.m_MailButton));
+			Assert.True(UIManager.Instance.ReadWriteMailUI.mPanel.gameObject.activeSelf);
+			Assert.Equal("Rival", UIManager.Instance.ReadWriteMailUI.mRoleNameInput.value);
+			UIManager.Instance.ShowUI(UIType.Main);
 			MapGroundManager.Instance.HideClickTip();
 
 			since = Game.SentCount;
@@ -241,28 +244,33 @@ namespace Games.Tests
 		public void BookmarkACellMoveTheBaseThereAndLocateAPlayer()
 		{
 			EnterWorld();
-			WorldGroundSprite ground = Object.FindObjectsOfType<WorldGroundSprite>()[0];
-			ground.OnClick(MapDataManager.Instance.CalcCellPos(30, 30));
-			Assert.Equal("X:31,Y:31", Tip.m_PosLabel.text);
+			Game.Click("ground_12_9");     // the ground tile whose middle is cell (12,12)
+			Assert.Equal("X:13,Y:13", Tip.m_PosLabel.text);
 			Game.Click(PathOf(Tip.m_TopButton));
 			PopupCollect collect = PopupManager.Instance.CollectPopup;
-			Assert.Equal("EmptyGroundName(31,31)", collect.m_nameLabel.text);
+			Assert.Equal("EmptyGroundName(13,13)", collect.m_nameLabel.text);
 			int since = Game.SentCount;
 			Game.Click(PathOf(collect.m_saveButton));
 			CSMapCollectAdd add = Game.Sent<CSMapCollectAdd>(since);
-			Assert.Equal(new[] { 30u, 30u }, new[] { add.X, add.Y });
-			Assert.Equal("EmptyGroundName(31,31)", Common.ConvertEx.UTF8ToStr(add.Remarks));
-			Assert.True(RoleCollectData.Instance.ContainsData(30030));
+			Assert.Equal(new[] { 12u, 12u }, new[] { add.X, add.Y });
+			Assert.Equal("EmptyGroundName(13,13)", Common.ConvertEx.UTF8ToStr(add.Remarks));
+			Assert.True(RoleCollectData.Instance.ContainsData(12012));
 
-			ground.OnClick(MapDataManager.Instance.CalcCellPos(30, 30));
+			Game.Click("ground_13_9");     // cell (13,12)
 			Game.Click(PathOf(Tip.m_BottomButton));     // no relocation item: the mall price in gold
 			since = Game.SentCount;
 			Confirm();
 			CSPointMove move = Game.Sent<CSPointMove>(since);
-			Assert.Equal(new[] { 30u, 30u }, new[] { move.X, move.Y });
+			Assert.Equal(new[] { 13u, 12u }, new[] { move.X, move.Y });
 			Assert.Equal(CSPointMove.CostType.CostGold, move.Cost);
-			Game.Push(new SCPointMoveBack { Code = 1 });
-			Assert.Contains("msgID=SCPointMoveBack, errorCode=1", PopupManager.Instance.SimpleFlyTipsPopup.GetComponentsInChildren<UIFlyTipsItem>().Last().mTipsLabel.text);
+			Game.Push(new SCPointMoveBack { Code = 0 });
+			Game.Push(new SCRoleBaseCoord { X = 13, Y = 12 });
+			since = Game.SentCount;
+			Game.Click(PathOf(UIManager.Instance.MainUI.mPositioningButton));
+			Game.Tick(45);
+			CSLookMap look = Game.Sent<CSLookMap>(since);
+			Assert.Equal(new[] { 13u, 12u }, new[] { look.CenterX, look.CenterY });
+			Game.Push(new SCRoleBaseCoord { X = 10, Y = 10 });     // back home for the other tests
 
 			PopupUsePosition locate = PopupManager.Instance.UsePositionPopup;
 			locate.ShowPopup(6);

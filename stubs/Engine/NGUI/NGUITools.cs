@@ -66,11 +66,27 @@ public static class NGUITools
 	}
 
 	/// <summary>
-	/// The first active camera that draws the layer.
+	/// The camera that draws the layer, looked for as NGUI does: the event (UICamera) cameras, then the main camera,
+	/// then any active camera.
 	/// </summary>
 	public static Camera FindCameraForLayer(int layer)
 	{
 		int layerMask = 1 << layer;
+		foreach (Object obj in Object.FindObjectsOfType(typeof(UICamera)))
+		{
+			foreach (Camera cam in ((UICamera)obj).gameObject.GetComponents<Camera>())
+			{
+				if (cam.enabled && (cam.cullingMask & layerMask) != 0)
+				{
+					return cam;
+				}
+			}
+		}
+		Camera main = Camera.main;
+		if (main != null && (main.cullingMask & layerMask) != 0)
+		{
+			return main;
+		}
 		foreach (Object obj in Object.FindObjectsOfType(typeof(Camera)))
 		{
 			Camera cam = obj as Camera;

@@ -1,6 +1,7 @@
 // Stands in for the EasyTouch plug-in: the EasyTouch component (its static gesture events, the NGUI filter
-// settings, SetEnableTwist/SetEnablePinch) and Gesture. There is no touch screen here, so no gesture is
-// raised; the settings are kept.
+// settings, SetEnableTwist/SetEnablePinch) and Gesture. There is no touch screen here: the host raises a
+// one-finger tap at a screen position with EasyTouch.Tap (it sends taps on UI widgets through UICamera instead,
+// so the NGUI filter has nothing to swallow); no other gesture is raised, and the settings are kept.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -62,6 +63,19 @@ public class EasyTouch : MonoBehaviour
 		if (s_instance == null)
 		{
 			s_instance = this;
+		}
+	}
+
+	/// <summary>
+	/// A one-finger tap at a screen position (pixels from the bottom left): On_SimpleTap goes to its listeners.
+	/// </summary>
+	public static void Tap(Vector2 position)
+	{
+		Gesture gesture = new Gesture();
+		gesture.position = position;
+		if (On_SimpleTap != null)
+		{
+			On_SimpleTap(gesture);
 		}
 	}
 

@@ -293,6 +293,9 @@ namespace UnityEngine
 			return s_prefabViews.TryGetValue(key, out elements) ? elements : null;
 		}
 
+		/// <summary>Vectors are read by their fields (x, y, z).</summary>
+		static readonly System.Text.Json.JsonSerializerOptions s_viewOptions = new System.Text.Json.JsonSerializerOptions { IncludeFields = true };
+
 		/// <summary>The component of that type on go, with the public fields that a view entry sets.</summary>
 		internal static Component ApplyView(GameObject go, Type type, System.Text.Json.JsonElement entry)
 		{
@@ -304,7 +307,7 @@ namespace UnityEngine
 					System.Reflection.FieldInfo target = type.GetField(value.Name);
 					if (target != null)
 					{
-						target.SetValue(element, System.Text.Json.JsonSerializer.Deserialize(value.Value.GetRawText(), target.FieldType));
+						target.SetValue(element, System.Text.Json.JsonSerializer.Deserialize(value.Value.GetRawText(), target.FieldType, s_viewOptions));
 					}
 				}
 			}
