@@ -57,6 +57,7 @@ namespace Games.Tests
 			string shown = Label(Embattle + "mEmbattleGO/TankCountLabelArray1");
 			since = Game.SentCount;
 			Game.Click(Embattle + "mCloseButton");
+			Assert.True(UIManager.Instance.IsShow(UIType.Main));        // closing saves the formation and leaves
 			CSSetTroopDefense.Troop slot = Assert.Single(Game.Sent<CSSetTroopDefense>(since).Troops);
 			Assert.Equal(1u, slot.Pos);
 			Assert.True(slot.Count > 0 && slot.Count <= RoleBaseData.Instance.SumLeadCount);
@@ -111,6 +112,22 @@ namespace Games.Tests
 		}
 
 		[Fact]
+		public void ThePowerScreenShowsWhereToGrow()
+		{
+			Game.Boot();
+			UIManager.Instance.ShowUI(UIType.Main);
+			Game.Click("UI Root/UIManager/UIMain(Clone)/mPowerGO");
+			Assert.True(UIManager.Instance.IsShow(UIType.PowerLead));
+			UIPowerItem[] rows = UIManager.Instance.PowerLeadUI.GetComponentsInChildren<UIPowerItem>();
+			Assert.Equal(new[] { "Commander", "Skills", "Science", "Part strength", "Part reform", "Tank quality", "Strongest tank", "Full troops" }, rows.Select(r => r.mNameLabel.text));
+			Assert.StartsWith("Command books: ", rows[0].mDescLabel.text);
+			UICamera.Click(rows[0].mIconSprite.gameObject);
+			Assert.Equal("Raise the commander level", PopupManager.Instance.TipsPopup.mTipsLabel.text);
+			PopupManager.Instance.HidePopup(PopupType.Tips);
+			Game.Click("UI Root/UIManager/UIPowerLead(Clone)/mCloseButton");
+		}
+
+		[Fact]
 		public void PartStrengthenAndEquip()
 		{
 			Game.Boot();
@@ -120,7 +137,7 @@ namespace Games.Tests
 			Global.ShowBuildingUI(EBuildingIndex.PartWorkshop);
 			Assert.True(UIManager.Instance.IsShow(UIType.Part));
 			UIDepotPartItem slot = Object.FindObjectsOfType(typeof(UIDepotPartItem)).Cast<UIDepotPartItem>().Single(i => i.ItemData.Part.UID == 501);
-			UICamera.Click(slot.mIconSprite.gameObject);
+			Game.Click(slot.mIconSprite);
 			const string Popup = "UI Root/PopupManager/PopupPartInfo(Clone)/";
 			// Attr 1=10;2=5 at strength 0: hp 10 + attack 5 (formula weights 1).
 			Assert.Equal("partStrengthInfo 15", Label(Popup + "mStrengthInfoLabel"));
@@ -133,7 +150,7 @@ namespace Games.Tests
 			Assert.Equal(1u, RoleItemData.Instance.GetPartStrengthLvl(501));
 			Game.Click("UI Root/UIManager/UIPartStrengthen(Clone)/mCloseButton");
 
-			UICamera.Click(slot.mIconSprite.gameObject);
+			Game.Click(slot.mIconSprite);
 			since = Game.SentCount;
 			Game.Click(Popup + "mEquipButton");
 			Assert.Equal(501u, Game.Sent<CSEquipPart>(since).UID);

@@ -293,6 +293,9 @@ namespace UnityEngine
 			return s_prefabViews.TryGetValue(key, out elements) ? elements : null;
 		}
 
+		/// <summary>Vectors are read by their fields (x, y, z).</summary>
+		static readonly System.Text.Json.JsonSerializerOptions s_viewOptions = new System.Text.Json.JsonSerializerOptions { IncludeFields = true };
+
 		/// <summary>The component of that type on go, with the public fields or properties (enabled) that a view entry sets.</summary>
 		internal static Component ApplyView(GameObject go, Type type, System.Text.Json.JsonElement entry)
 		{
@@ -305,11 +308,11 @@ namespace UnityEngine
 					System.Reflection.PropertyInfo property = value.Name == "name" ? null : type.GetProperty(value.Name);
 					if (target != null)
 					{
-						target.SetValue(element, System.Text.Json.JsonSerializer.Deserialize(value.Value.GetRawText(), target.FieldType));
+						target.SetValue(element, System.Text.Json.JsonSerializer.Deserialize(value.Value.GetRawText(), target.FieldType, s_viewOptions));
 					}
 					else if (property != null && property.CanWrite)
 					{
-						property.SetValue(element, System.Text.Json.JsonSerializer.Deserialize(value.Value.GetRawText(), property.PropertyType));
+						property.SetValue(element, System.Text.Json.JsonSerializer.Deserialize(value.Value.GetRawText(), property.PropertyType, s_viewOptions));
 					}
 				}
 			}
