@@ -70,6 +70,8 @@ namespace Games.Tests
 		public void AReconnectsTroopSnapshotRefreshesTheBasesDefenceTanks()
 		{
 			Game.Boot();
+			if (Scene.SceneManager.Instance.CurrSceneType == Scene.SceneType.World)
+				UIManager.Instance.MainUI.EnterBaseShowMain();
 			Assert.True(Game.TickUntil(() => Scene.SceneManager.Instance.CurrSceneType == Scene.SceneType.Base));
 			// The server's troop snapshot after a lost connection, now with 5 Tanks in defence slot 1.
 			GameServer.ReplyScript.Message troops = Game.Script.RepliesTo("CSGetBaseData").First(m => m.Name == "SCRoleTroopInfo");
