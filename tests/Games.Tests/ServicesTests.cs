@@ -203,7 +203,15 @@ namespace Games.Tests
 				SynchronizationContext.SetSynchronizationContext(null);    // the downloader's worker runs on, as on the device
 				updater.Start();
 				SynchronizationContext.SetSynchronizationContext(context);
-				Func<bool> ended = () => updater.GetDownLoadEventList().ToArray().Any(e => e.Type == DownLoadEventType.UpdateCompleted || e.Type == DownLoadEventType.UpdateFailed);
+				// The downloader's events come on pool threads in no set order: wait for the end of the update
+				// and for the start of each download that ended.
+				Func<bool> ended = () =>
+				{
+					DownLoadEventType[] types = updater.GetDownLoadEventList().ToArray().Select(e => e.Type).ToArray();
+					return types.Any(t => t == DownLoadEventType.UpdateCompleted || t == DownLoadEventType.UpdateFailed)
+						&& types.Count(t => t == DownLoadEventType.FileListDownLoadStarted || t == DownLoadEventType.FileDownLoadStarted)
+						== types.Count(t => t == DownLoadEventType.FileListDownLoadCompleted || t == DownLoadEventType.FileListDownLoadError || t == DownLoadEventType.FileDownLoadCompleted || t == DownLoadEventType.FileDownLoadError);
+				};
 				for (int i = 0; i < 500 && !ended(); i++)
 					Thread.Sleep(20);
 				return updater.GetDownLoadEventList().ToArray().Select(e => e.Type).ToArray();
@@ -214,7 +222,10 @@ namespace Games.Tests
 			DownLoadEventType[] events = start();
 			Assert.Contains(DownLoadEventType.UpdateCompleted, events);
 			Assert.Equal(1u, updater.MaxDownloadNum);
-			Assert.Single(events, DownLoadEventType.FileDownLoadStarted);
+			Assert.Single(events, DownLoadEventType.FileDownLoadCompleted);
+			// two downloads, the list and the changed file; the list's start takes the file's label when it comes
+			// after the list's end has set the downloader's events to the files'
+			Assert.Equal(2, events.Count(e => e == DownLoadEventType.FileListDownLoadStarted || e == DownLoadEventType.FileDownLoadStarted));
 			Assert.Equal("new a", File.ReadAllText(Path.Combine(local, "data", "a.txt")));
 			Assert.True(updater.CompareVersionCRC());                 // the new file list is in place
 			Assert.Empty(Directory.GetFiles(local, "*.bitdown", SearchOption.AllDirectories));
