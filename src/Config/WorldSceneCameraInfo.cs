@@ -1,8 +1,7 @@
 namespace Config
 {
     /// <summary>
-    /// Camera bounds on four sides, the camera's distance in front of the map (z = 0), plus separate
-    /// move speeds for Android and iOS.
+    /// Camera bounds on four sides, plus separate move speeds for Android and iOS.
     /// </summary>
     public class WorldSceneCameraInfo
     {
@@ -10,7 +9,6 @@ namespace Config
         public double areaRight;
         public double areaTop;
         public double areaBottom;
-        public double distance;
         public double moveSpeedAndroid;
         public double moveSpeedIOS;
     }

@@ -7,13 +7,18 @@ namespace Logic
 {
     /// <summary>
     /// 世界地图摄像机控制器: the world map lies on the XY plane (rows run down -Y, see
-    /// MapDataManager.CalcCellPos), so the camera looks straight at it (+Z) from the configured
-    /// distance and only slides over the map inside the configured area. Whenever the looked-at
+    /// MapDataManager.CalcCellPos), so the camera looks straight at it (+Z) from in front of it
+    /// and only slides over the map inside the configured area. Whenever the looked-at
     /// point moves, the map layers load around it (MapAreaManager) and the world map follows the
     /// looked-at cell (WorldMap).
     /// </summary>
     public class WorldCameraController : CameraController
     {
+        /// <summary>
+        /// How far in front of the map (z = 0) the camera stands.
+        /// </summary>
+        private const float CameraDistance = 2000.0f;
+
         private WorldSceneCameraInfo m_worldInfo;
 
         /// <summary>
@@ -27,7 +32,7 @@ namespace Logic
             m_transform = cameraTransform;
             // The scene before may have turned the camera or left it on the map plane.
             m_transform.rotation = Quaternion.identity;
-            m_transform.position = new Vector3(cameraTransform.position.x, cameraTransform.position.y, -(float)info.distance);
+            m_transform.position = new Vector3(cameraTransform.position.x, cameraTransform.position.y, -CameraDistance);
             m_lookAtPoint = ClampToArea(new Vector3(cameraTransform.position.x, cameraTransform.position.y, 0.0f));
             // Only placed here: the map layers and WorldMap are made after the camera, and
             // WorldMap.Init positions it on the role's cell.
