@@ -31,11 +31,6 @@ namespace Games.Tests
 			Game.Push(timers);
 		}
 
-		static void Click(Component c)
-		{
-			Game.Click(c);
-		}
-
 		static string Text(string path)
 		{
 			return GameObject.Find(path).GetComponent<UILabel>().text;
@@ -91,7 +86,7 @@ namespace Games.Tests
 			UICamera.Click(ResAreaBuildingManager.Instance.GetBuilding(2).gameObject);
 			Assert.True(Game.TickUntil(() => UIManager.Instance.IsShow(UIType.BuildRes)));
 			int since = Game.SentCount;
-			Click(UIManager.Instance.BuildResUI.GetBuildResItem(2).mBuildButton);     // a nickel mine
+			Game.Click(UIManager.Instance.BuildResUI.GetBuildResItem(2).mBuildButton);     // a nickel mine
 			CSResBuildCreate create = Game.Sent<CSResBuildCreate>(since);
 			Assert.Equal((201u, 2u), (create.BuidingID, create.Pos));
 			Game.Push(new SCResBuildCreateBack { Code = 4 });
@@ -101,12 +96,12 @@ namespace Games.Tests
 			Game.Push(new SCRoleBuildTimerInfo());                      // the server's timer sync lays out the plots
 			UIManager.Instance.ResBuildAreaUI.ShowTab(EBuildAreaTab.BaseRes);
 			UIResItem plot = UIManager.Instance.ResBuildAreaUI.GetBaseResItemList().Where(i => i.ItemState == (uint)EResItemState.Idle).ElementAt(1);
-			Click(plot.mResItemSprite);
+			Game.Click(plot.mResItemSprite);
 			Assert.True(UIManager.Instance.IsShow(UIType.BuildRes));
 			UIBuildResItem nickel = UIManager.Instance.BuildResUI.GetBuildResItem(2);
 			Assert.Equal("1m", nickel.mBuildSumTimeLabel.text);
 			since = Game.SentCount;
-			Click(nickel.mBuildButton);
+			Game.Click(nickel.mBuildButton);
 			Assert.Equal(201u, Game.Sent<CSResBuildCreate>(since).BuidingID);
 			Game.Push(new SCResBuildCreateBack { Code = 0, BuildingID = 201, Index = 2, Pos = 3, Time = 60 });
 			Assert.Equal((201u, (uint)EResItemState.AlreadyBuild), (plot.ID, plot.ItemState));
@@ -148,18 +143,18 @@ namespace Games.Tests
 			UIManager.Instance.ScienceCenterUI.ShowTab(EScienceCenterTab.Research);
 			UIResearchItem item = UIManager.Instance.ScienceCenterUI.mGridScript.ItemList.First(i => i.ID == 100);
 			Assert.NotEqual("scienceFullLvlTips", item.mTipsLabel.text);
-			Click(item.mTipsButton);                                    // the next level's requirements
+			Game.Click(item.mTipsButton);                                    // the next level's requirements
 			Assert.True(PopupManager.Instance.IsShow(PopupType.ResearchTips));
 			Assert.False(PopupManager.Instance.ResearchTipsPopup.mFullLvlTipsLabel.gameObject.activeSelf);
 			PopupManager.Instance.HidePopup(PopupType.ResearchTips);
 			int since = Game.SentCount;
-			Click(item.mUpgradeButton);
+			Game.Click(item.mUpgradeButton);
 			Assert.Equal(100u, Game.Sent<CSScienceLvlUp>(since).ID);
 			Game.Push(new SCScienceLvlUpBack { ID = 100, State = (uint)ScienceState.Doing, AllTime = 120 });
 			Assert.Equal(ScienceState.Doing, item.State);
 			Assert.Equal(1u, RoleQueuesData.Instance.GetScienceQueueCount());
 
-			Click(item.mCancelButton);
+			Game.Click(item.mCancelButton);
 			since = Game.SentCount;
 			Game.Click("UI Root/PopupManager/PopupTwoButton(Clone)/mComfirmButton");
 			Assert.Equal(100u, Game.Sent<CSScienceUpCancel>(since).ID);
@@ -182,11 +177,11 @@ namespace Games.Tests
 			PopupSpeed speed = PopupManager.Instance.SpeedPopup;
 			Assert.Equal("GoldSpeedTipsStr 9", speed.desLabel.text);   // 500 s left: 9 started minutes at 1 gold
 
-			Click(speed.uiGrid.GetComponentsInChildren<UISpeedItem>()[0].itemObj.transform);
+			Game.Click(speed.uiGrid.GetComponentsInChildren<UISpeedItem>()[0].itemObj.transform);
 			Assert.Equal("2", speed.countLabel.text);                  // two 5-minute items cover 500 s
 			Assert.Equal("ItemSpeedTimeTipsStr10m0s", speed.speedSliderLabel.text);
 			int since = Game.SentCount;
-			Click(speed.okBtn.transform);
+			Game.Click(speed.okBtn.transform);
 			CSBuildingUpQuickenByItem byItem = Game.Sent<CSBuildingUpQuickenByItem>(since);
 			Assert.Equal(new uint[] { 5, 1, 2 }, new[] { byItem.CellID, byItem.ItemID, byItem.Count });
 
@@ -194,7 +189,7 @@ namespace Games.Tests
 			ulong gold = RoleBaseData.Instance.Gold;
 			Game.Push(new SCGoldChange { Gold = 0 });
 			Game.Click(Cmd + "mQuickenUpgradeButton");
-			Click(speed.okBtn.transform);
+			Game.Click(speed.okBtn.transform);
 			Assert.StartsWith("goldNotEnoughTips", PopupManager.Instance.TwoButtonPopup.mDescLabel.text);
 			Assert.False(PopupManager.Instance.IsShow(PopupType.Speed));
 			Game.Click("UI Root/PopupManager/PopupTwoButton(Clone)/mCancelButton");
@@ -202,7 +197,7 @@ namespace Games.Tests
 			Game.Click(Cmd + "mQuickenUpgradeButton");
 			Assert.True(PopupManager.Instance.IsShow(PopupType.Speed));
 			since = Game.SentCount;
-			Click(speed.okBtn.transform);
+			Game.Click(speed.okBtn.transform);
 			Assert.Equal(5u, Game.Sent<CSBuildingUpQuicken>(since).CellID);
 			Game.Push(new SCBuildingUpQuickenBack { Code = SCBuildingUpQuickenBack.ErrorCode.GoldNotEnough, CellID = 5 });
 			Assert.True(Tipped("[ff0000]Not enough gold[-]"));

@@ -20,11 +20,6 @@ namespace Games.Tests
 		static SingleInfo S { get { return ConfigManager.Instance.SingleConfig.GetInfo(); } }
 		static byte[] Utf8(string s) { return Common.ConvertEx.StrToUTF8(s); }
 
-		static string PathOf(Component c)
-		{
-			return Game.PathOf(c);
-		}
-
 		static bool SentAny(string msg, int since)
 		{
 			Game.Tick(5);
@@ -136,7 +131,7 @@ namespace Games.Tests
 			Assert.False(ui.ChallengeGridScript.ItemList[1].AttackButton.gameObject.activeSelf);
 
 			int since = Game.SentCount;
-			Game.Click(PathOf(rival.AttackButton));
+			Game.Click(Game.PathOf(rival.AttackButton));
 			Assert.Equal(5u, Game.Sent<CSMEFight>(since).Rank);
 			// The opponent had no troops set: no battle, a tip, and ten minutes to wait.
 			Game.Push(new SCMEFightResult { IsFight = false, WaitTime = 600 });
@@ -162,7 +157,7 @@ namespace Games.Tests
 			UIMilitaryExercise ui = OpenArena();
 			RolePracticeData.Instance.GetSavedTroopList().Clear();
 			int since = Game.SentCount;
-			Game.Click(PathOf(ui.ChallengeGridScript.ItemList[0].AttackButton));
+			Game.Click(Game.PathOf(ui.ChallengeGridScript.ItemList[0].AttackButton));
 			Assert.False(SentAny("CSMEFight", since));
 			Assert.Equal(S.WithoutSetTroopTips, PopupManager.Instance.TwoButtonPopup.mDescLabel.text);
 			Game.Click("UI Root/PopupManager/PopupTwoButton(Clone)/mComfirmButton");
@@ -189,7 +184,7 @@ namespace Games.Tests
 			Assert.Equal("[61f2ff]" + S.UpArrow + "3[-]", record.RankingLabel.text);
 
 			int since = Game.SentCount;
-			Game.Click(PathOf(record.PlayBattleTF));
+			Game.Click(Game.PathOf(record.PlayBattleTF));
 			Assert.Equal(4u, Game.Sent<CSGetMEReportFight>(since).Index);
 			Game.Push(new SCGetMEReportFightBack { Index = 4, Report = Report() });
 			Assert.True(Game.TickUntil(() => FightStageManager.Instance.Stage == FightStage.Fight));
@@ -206,7 +201,7 @@ namespace Games.Tests
 
 			// The written report of our own attack tells it as ours.
 			since = Game.SentCount;
-			Game.Click(PathOf(record.CheckRecordTF));
+			Game.Click(Game.PathOf(record.CheckRecordTF));
 			Assert.Equal(4u, Game.Sent<CSGetMEReportInfo>(since).Index);
 			SCGetMEReportInfoBack info = new SCGetMEReportInfoBack { Index = 4, Part = new SCGetMEReportInfoBack.PartsInfo(), Loss = new SCGetMEReportInfoBack.TroopsLossInfo() };
 			info.Base = new SCGetMEReportInfoBack.BattleBaseInfo { Type = SCGetMEReportInfoBack.ExerciseType.Attack, RankChange = 3, Opponent = Utf8("Rival"), Date = "12-13 10:00", Victory = true };
@@ -265,7 +260,7 @@ namespace Games.Tests
 			Assert.Equal(new[] { "Attack Lv.2", "Hit Lv.0" }, buffs.Select(b => b.m_nameLabel.text));
 			Assert.Equal("30", buffs[0].m_costCountLabel.text);          // the cost of level 3
 			int since = Game.SentCount;
-			Game.Click(PathOf(buffs[0].m_upButton));
+			Game.Click(Game.PathOf(buffs[0].m_upButton));
 			Assert.Equal(1u, Game.Sent<CSUpBossGain>(since).Idx);
 			Game.Push(new SCUpBossGainBack { Index = 1, Lvl = 3 });
 			Assert.Equal("Attack Lv.3", buffs[0].m_nameLabel.text);

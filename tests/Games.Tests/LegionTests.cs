@@ -105,11 +105,6 @@ namespace Games.Tests
 		const string Guild = "UI Root/UIManager/UIGuild(Clone)/";
 		const string Tips = "UI Root/PopupManager/PopupTwoButtonTips(Clone)/";
 
-		static void Click(Component c)
-		{
-			Game.Click(c);
-		}
-
 		/// <summary>The player is in legion 900 and opens its hall; the server answers with the summary and the roster.</summary>
 		static void OpenOwnLegion(PBLegionPos pos, uint memCnt)
 		{
@@ -149,30 +144,30 @@ namespace Games.Tests
 			Assert.Equal("Lv.2", rookie.mLvLabel.text);
 
 			// Promote: the leader picks the leader's post, then thinks better of it and picks R3.
-			Click(rookie);
-			Click(PopupManager.Instance.MemberSetPopup.mPromoteButton);
+			Game.Click(rookie);
+			Game.Click(PopupManager.Instance.MemberSetPopup.mPromoteButton);
 			PopupChangeMemberPos pos = PopupManager.Instance.ChangeMemberPosPopup;
 			Assert.True(pos.mToggle4.value);
-			Click(pos.mToggle1);
-			Click(pos.mToggle3);
+			Game.Click(pos.mToggle1);
+			Game.Click(pos.mToggle3);
 			int since = Game.SentCount;
-			Click(pos.mConfirmButton);
+			Game.Click(pos.mConfirmButton);
 			CSLegionPostSet post = Game.Sent<CSLegionPostSet>(since);
 			Assert.Equal((20002ul, PBLegionPos.PostR3), (post.RoleID, post.Post));
 			Game.Push(new SCLegionPostSetBack { Code = SCLegionPostSetBack.ErrorCode.Success });
 			Assert.False(PopupManager.Instance.IsShow(PopupType.ChangeMemberPos));
 
-			Click(rookie);
+			Game.Click(rookie);
 			Assert.True(PopupManager.Instance.IsShow(PopupType.MemberSet));
 			Assert.True(PopupManager.Instance.MemberSetPopup.mKickOutGuildButton.isEnabled);
-			Click(PopupManager.Instance.MemberSetPopup.mKickOutGuildButton);
+			Game.Click(PopupManager.Instance.MemberSetPopup.mKickOutGuildButton);
 			Assert.Equal("KickOutGuildTips Rookie", PopupManager.Instance.TwoButtonTipsPopup.mWarningTipsLabel.text);
 			since = Game.SentCount;
 			Confirm("ok");
 			Assert.Equal(20002ul, Game.Sent<CSLegionKick>(since).ID);
 			Game.Push(new SCLegionKickBack { Code = SCLegionKickBack.ErrorCode.Success });
 			Assert.False(PopupManager.Instance.IsShow(PopupType.MemberSet));
-			Click(UIManager.Instance.GuildUI.mCloseButton);
+			Game.Click(UIManager.Instance.GuildUI.mCloseButton);
 			Leave();
 		}
 
@@ -197,7 +192,7 @@ namespace Games.Tests
 			Game.Push(new SCLegionInfoSetBack { Code = SCLegionInfoSetBack.ErrorCode.Success });
 			Assert.False(PopupManager.Instance.IsShow(PopupType.EditGuild));
 			Assert.Equal("Train at eight", Text(Guild + "mSInsideNoticeLabel"));
-			Click(UIManager.Instance.GuildUI.mCloseButton);
+			Game.Click(UIManager.Instance.GuildUI.mCloseButton);
 			Leave();
 		}
 
@@ -239,12 +234,12 @@ namespace Games.Tests
 			Assert.True(UIManager.Instance.IsShow(UIType.GuildScience));
 
 			UIGuildScienceItem science = UIManager.Instance.GuildScienceUI.GetScienceItemList()[1];
-			Click(science.mDonateButtonAry[1]);
+			Game.Click(science.mDonateButtonAry[1]);
 			PopupDonate donate = PopupManager.Instance.DonatePopup;
 			Assert.True(PopupManager.Instance.IsShow(PopupType.Donate));
 			Assert.Equal("DayDonateCount Iron 1 3", donate.mDayDonateCountLabel.text);
 			since = Game.SentCount;
-			Click(donate.mDonateButtonAry[0]);
+			Game.Click(donate.mDonateButtonAry[0]);
 			CSScieneDonation sent = Game.Sent<CSScieneDonation>(since);
 			Assert.Equal(1u, sent.ScieneID);
 			Assert.Equal(PBDonationType.DonationResource, sent.DonationType);
@@ -253,7 +248,7 @@ namespace Games.Tests
 			Assert.Equal("DayDonateCount Iron 2 3", donate.mDayDonateCountLabel.text);
 			Game.Push(new SCDonationBack { Code = SCDonationBack.ErrorCode.MaxCnt, ResType = PBResType.ResTypeIron, DonationCnt = 3 });
 			Assert.Equal(2u, RoleGuildScienceData.Instance.GetResDonateCount(3));
-			Click(donate.mCloseButton);
+			Game.Click(donate.mCloseButton);
 			Leave();
 		}
 
@@ -287,7 +282,7 @@ namespace Games.Tests
 			Assert.Equal("(1/3)", item.mCountLabel.text);
 			Assert.Equal("50", item.mReqDonationLabel.text);
 			int since = Game.SentCount;
-			Click(item.mExchangeButton);
+			Game.Click(item.mExchangeButton);
 			Assert.Equal(1u, Game.Sent<CSBuyLegionShopItem>(since).Idx);
 			Game.Push(new SCBuyLegionShopItemBack { Code = SCBuyLegionShopItemBack.ErrorCode.Success, Donation = 70 });
 			Assert.Equal("(2/3)", item.mCountLabel.text);
@@ -295,7 +290,7 @@ namespace Games.Tests
 
 			// The gem tab lists the gems the server offers, with what the player bought of each.
 			since = Game.SentCount;
-			Click(UIManager.Instance.GuildShopUI.mGemToggle);
+			Game.Click(UIManager.Instance.GuildShopUI.mGemToggle);
 			Game.Sent<CSGetLegionGemInfo>(since);
 			SCGetLegionGemInfoBack gems = new SCGetLegionGemInfoBack { Code = SCGetLegionGemInfoBack.ErrorCode.Success, Donation = 70 };
 			gems.Items.Add(new SCGetLegionGemInfoBack.ItemParam { Idx = 1, Cnt = 0 });
@@ -303,7 +298,7 @@ namespace Games.Tests
 			Game.Push(gems);
 			UIGuildShopItem[] gemRows = UIManager.Instance.GuildShopUI.mGemGrid.GetComponentsInChildren<UIGuildShopItem>();
 			Assert.Equal(new[] { "Speed-up 5 min x5 (0/2)", "Tank x5 (1/1)" }, gemRows.Select(r => r.mNameLabel.text + " " + r.mCountLabel.text));
-			Click(UIManager.Instance.GuildShopUI.mCloseButton);
+			Game.Click(UIManager.Instance.GuildShopUI.mCloseButton);
 			Leave();
 		}
 
@@ -313,7 +308,7 @@ namespace Games.Tests
 			Game.Boot();
 			OpenShop(Now - 3600);
 			int since = Game.SentCount;
-			Click(ShopItem(1).mExchangeButton);
+			Game.Click(ShopItem(1).mExchangeButton);
 			Assert.Equal("JoinGuildTimeNotEnoughTips", LastTip());
 
 			OpenShop(Now - 2 * 86400);
@@ -323,12 +318,12 @@ namespace Games.Tests
 			Assert.True(dear.mLockTipsLabel.gameObject.activeSelf);
 			Game.Push(new SCBroLegionLvlChange { Lvl = 2 });
 			Assert.True(dear.mExchangeButton.isEnabled);
-			Click(dear.mExchangeButton);
+			Game.Click(dear.mExchangeButton);
 			Assert.Equal("ExchangeNotEnoughTips", LastTip());
 			Game.Sent<CSGetLegionShopMemInfo>(since);
 			lock (Game.Server.Received)
 				Assert.DoesNotContain(Game.Server.Received.Skip(since), m => m.Key == "CSBuyLegionShopItem");
-			Click(UIManager.Instance.GuildShopUI.mCloseButton);
+			Game.Click(UIManager.Instance.GuildShopUI.mCloseButton);
 			Leave();
 		}
 
@@ -355,26 +350,26 @@ namespace Games.Tests
 			Assert.True(UIManager.Instance.IsShow(UIType.GuildDepot));
 
 			// The gold slot asks for gold, as the goods rows do.
-			Click(UIManager.Instance.GuildDepotUI.OtherGoodsItemArray[0].GoodsScript.IconSprite);
+			Game.Click(UIManager.Instance.GuildDepotUI.OtherGoodsItemArray[0].GoodsScript.IconSprite);
 			Assert.True(PopupManager.Instance.IsShow(PopupType.OpGuildGoods));
 			Assert.False(PopupManager.Instance.IsShow(PopupType.ItemsInfo));
 
 			// A plain member asks for goods; the count typed is held to what the depot has.
 			UIGuildDepotGoodsItem goods = UnityEngine.Object.FindObjectsOfType(typeof(UIGuildDepotGoodsItem)).Cast<UIGuildDepotGoodsItem>().First(i => i.GoodsID == 1);
-			Click(goods.GoodsScript.IconSprite);
+			Game.Click(goods.GoodsScript.IconSprite);
 			PopupOpGuildGoods op = PopupManager.Instance.OpGuildGoodsPopup;
 			Assert.Equal("ApplyStr", op.OpNameLabel.text);
 			Game.Type("UI Root/PopupManager/PopupOpGuildGoods(Clone)/CountInput", "25");
 			Assert.Equal("10", op.CountLabel.text);
 			int since = Game.SentCount;
-			Click(op.OpButton);
+			Game.Click(op.OpButton);
 			CSApplyLegionStoreItem ask = Game.Sent<CSApplyLegionStoreItem>(since);
 			Assert.Equal(PBLegionStoreItemType.ItemType, ask.Type);
 			Assert.Equal(1u, ask.ItemID);
 			Assert.Equal(10ul, ask.ItemCnt);
 
 			// The log tab, with the server's log: a member received goods.
-			Click(UIManager.Instance.GuildDepotUI.Tabs.ToggleArray[2]);
+			Game.Click(UIManager.Instance.GuildDepotUI.Tabs.ToggleArray[2]);
 			SCGetLegionStoreLogsBack logs = new SCGetLegionStoreLogsBack();
 			PBStoreLogParam received = new PBStoreLogParam { Date = 0, Typ = PBStoreLogParam.LogType.Receive };
 			received.Param.Add(Utf8("Rookie"));
@@ -382,7 +377,7 @@ namespace Games.Tests
 			logs.Logs.Add(received);
 			Game.Push(logs);
 			Assert.Contains(UnityEngine.Object.FindObjectsOfType(typeof(UIGuildDepotLogItem)).Cast<UIGuildDepotLogItem>(), i => i.LogLabel.text == "Rookie received Speed-up 5 min x2");
-			Click(UIManager.Instance.GuildDepotUI.CloseTF);
+			Game.Click(UIManager.Instance.GuildDepotUI.CloseTF);
 			Leave();
 		}
 
@@ -413,13 +408,13 @@ namespace Games.Tests
 			Assert.True(UIManager.Instance.InstanceListUI.m_itemArray[1].m_lockSprite.gameObject.activeSelf);
 
 			// The first instance's points: point 1 beaten shows its box, point 2 its enemy; the server tells point 2's troops.
-			Click(first.m_checkButton);
+			Game.Click(first.m_checkButton);
 			UIInstancePoints points = UIManager.Instance.InstancePointsUI;
 			Assert.True(UIManager.Instance.IsShow(UIType.InstancePoints));
 			Assert.Equal("Instance 1", points.m_titleLabel.text);
 			Assert.Equal(new[] { "Box 1", "Point 2" }, new[] { points.m_itemArray[0].m_nameLabel.text, points.m_itemArray[1].m_nameLabel.text });
 			since = Game.SentCount;
-			Click(points.m_itemArray[1].m_itemSprit);
+			Game.Click(points.m_itemArray[1].m_itemSprit);
 			Assert.Equal(2u, Game.Sent<CSGetLegionCpyInfo>(since).ID);
 			SCGetLegionCpyInfoBack troops = new SCGetLegionCpyInfoBack { Code = SCGetLegionCpyInfoBack.ErrorCode.Success };
 			troops.Troops.Add(new SCGetLegionCpyInfoBack.TroopInfo { Pos = 0, ID = 1, Cnt = 8 });
@@ -427,13 +422,13 @@ namespace Games.Tests
 			UIInstancePointsDetaile detail = UIManager.Instance.InstancePointsDetaileUI;
 			Assert.True(UIManager.Instance.IsShow(UIType.InstancePointsDetaile));
 			Assert.Equal(new[] { "Point 2", "Destroyer", "(8/10)" }, new[] { detail.m_titleLabel.text, detail.m_tankNameLabelArray[0].text, detail.m_tankCountLabelArray[0].text });
-			Click(detail.m_closeButton);
-			Click(points.m_closeButton);
+			Game.Click(detail.m_closeButton);
+			Game.Click(points.m_closeButton);
 			Assert.True(UIManager.Instance.IsShow(UIType.InstanceList));
 
 			Game.Push(new SCGetLegionCpysInfoBack { Code = SCGetLegionCpysInfoBack.ErrorCode.DataErr });
 			Assert.True(data.GetPointsData(2).Open);
-			Click(UIManager.Instance.InstanceListUI.m_closeButton);
+			Game.Click(UIManager.Instance.InstanceListUI.m_closeButton);
 			Leave();
 		}
 
@@ -442,14 +437,14 @@ namespace Games.Tests
 		{
 			Game.Boot();
 			OpenOwnLegion(PBLegionPos.PostR4, 2);
-			Click(UIManager.Instance.GuildUI.mCloseButton);
+			Game.Click(UIManager.Instance.GuildUI.mCloseButton);
 			Assert.True(Game.TickUntil(() => UIManager.Instance.MainUI.gameObject.activeInHierarchy));
 			int since = Game.SentCount;
-			Click(UIManager.Instance.MainUI.FuncIconScript.GuildWarButton);
+			Game.Click(UIManager.Instance.MainUI.FuncIconScript.GuildWarButton);
 			Assert.True(UIManager.Instance.IsShow(UIType.ArmyWar));
 			Game.Sent<CSGetLegionFightGain>(since);
 			since = Game.SentCount;
-			Click(UIManager.Instance.ArmyWarUI.Tabs.ToggleArray[1]);
+			Game.Click(UIManager.Instance.ArmyWarUI.Tabs.ToggleArray[1]);
 			Game.Sent<CSGetLegionFightLogs>(since);
 			SCGetLegionFightLogsBack logs = new SCGetLegionFightLogsBack();
 			logs.Logs.Add(new SCGetLegionFightLogsBack.Log { Idx = 1, EType = SCGetLegionFightLogsBack.EventType.Attack, IsWin = true, IsFight = true, PointID = 1, Time = "12:00", OpperName = Utf8("Rex"), OpeeLegionName = Utf8("Foes") });
@@ -459,7 +454,7 @@ namespace Games.Tests
 			Assert.Equal("ArmyWarAttackPointSuccessInfo North Fort Rex Foes North Fort", rows[0].mDesLabel.text);
 			Assert.Equal("ArmyWarDefenderPointFailInfo Max Foes North Fort North Fort", rows[1].mDesLabel.text);
 			Assert.Equal("12:05", rows[1].mTime.text);
-			Click(UIManager.Instance.ArmyWarUI.CloseGO.transform);
+			Game.Click(UIManager.Instance.ArmyWarUI.CloseGO.transform);
 			Leave();
 		}
 
@@ -468,16 +463,16 @@ namespace Games.Tests
 		{
 			Game.Boot();
 			OpenOwnLegion(PBLegionPos.PostR4, 2);
-			Click(UIManager.Instance.GuildUI.mCloseButton);
+			Game.Click(UIManager.Instance.GuildUI.mCloseButton);
 			Assert.True(Game.TickUntil(() => UIManager.Instance.MainUI.gameObject.activeInHierarchy));
-			Click(UIManager.Instance.MainUI.FuncIconScript.GuildWarButton);
+			Game.Click(UIManager.Instance.MainUI.FuncIconScript.GuildWarButton);
 			UIArmyWar war = UIManager.Instance.ArmyWarUI;
 			Assert.True(UIManager.Instance.IsShow(UIType.ArmyWar));
 			Assert.Equal(new[] { "Legion output +10%", "Legion march speed +10%" }, war.BuffScriptArray.Where(b => b.gameObject.activeSelf).Select(b => b.NameLabel.text));
 			SCGetLegionFightGainBack gains = new SCGetLegionFightGainBack();
 			gains.Gains.Add(new SCGetLegionFightGainBack.GainParam { Idx = 1, Lvl = 2 });
 			Game.Push(gains);
-			Click(war.BuffButton);
+			Game.Click(war.BuffButton);
 			Assert.True(PopupManager.Instance.IsShow(PopupType.ArmyWarBuff));
 			var buffs = PopupManager.Instance.ArmyWarBuffPopup.GridScript.ItemList;
 			Assert.Equal(new[] { "ArmyWarBuffLvl Attack 2", "Attack +5% per level", "100" }, new[] { buffs[0].NameLabel.text, buffs[0].DescLabel.text, buffs[0].GoldLabel.text });
@@ -485,9 +480,9 @@ namespace Games.Tests
 			PopupManager.Instance.HidePopup(PopupType.ArmyWarBuff);
 
 			// The result tab: the rewards for a line of points and for three, two and one point held.
-			Click(war.Tabs.ToggleArray[2]);
+			Game.Click(war.Tabs.ToggleArray[2]);
 			Assert.Equal(new[] { "Points joined by a line", "Three points held", "Two points held", "One point held" }, war.TableScript.ItemList.Select(i => i.TitleLabel.text));
-			Click(war.CloseGO.transform);
+			Game.Click(war.CloseGO.transform);
 			Leave();
 		}
 
@@ -517,7 +512,7 @@ namespace Games.Tests
 			OpenOwnLegion(PBLegionPos.PostR1, 2);
 			UIGuild guild = UIManager.Instance.GuildUI;
 			int since = Game.SentCount;
-			Click(guild.mApplyToggle);
+			Game.Click(guild.mApplyToggle);
 			Game.Sent<CSGetLegionApplierInfo>(since);
 			SCGetLegionApplierInfoBack applies = new SCGetLegionApplierInfoBack { Code = SCGetLegionApplierInfoBack.ErrorCode.SUCCESS };
 			applies.ApplierList.Add(new PBApplierInfo { ID = 30001, Name = Utf8("Ann"), Level = 3, Fight = 2000 });
@@ -530,7 +525,7 @@ namespace Games.Tests
 			{
 				UIGuildApplierItem row = UnityEngine.Object.FindObjectsOfType(typeof(UIGuildApplierItem)).Cast<UIGuildApplierItem>().First(i => i.RoleID == step.id && i.gameObject.activeSelf);
 				since = Game.SentCount;
-				Click(step.agree ? row.mAgreeButton : row.mRejectButton);
+				Game.Click(step.agree ? row.mAgreeButton : row.mRejectButton);
 				CSLegionApplyOp op = Game.Sent<CSLegionApplyOp>(since);
 				Assert.Equal(step.id, op.RoleID);
 				Assert.Equal(step.agree ? CSLegionApplyOp.Operation.AGREE : CSLegionApplyOp.Operation.REJECT, op.Op);
@@ -553,8 +548,8 @@ namespace Games.Tests
 			Assert.True(UIManager.Instance.IsShow(UIType.GuildEvent));
 			UIGuildEventItem[] rows = UnityEngine.Object.FindObjectsOfType(typeof(UIGuildEventItem)).Cast<UIGuildEventItem>().Where(i => i.gameObject.activeInHierarchy).ToArray();
 			Assert.Equal(new[] { "Joined 05-01 12:00" }, rows.Select(r => r.mEventLabel.text));
-			Click(UIManager.Instance.GuildEventUI.mCloseButton);
-			Click(guild.mCloseButton);
+			Game.Click(UIManager.Instance.GuildEventUI.mCloseButton);
+			Game.Click(guild.mCloseButton);
 			Leave();
 		}
 
@@ -568,13 +563,13 @@ namespace Games.Tests
 			store.Apply.Add(new PBApplyParam { Order = "A2", RoleID = 20002, Name = Utf8("Rookie"), Date = 0, ItemType = PBLegionStoreItemType.GoldType, ItemID = 0, ItemCnt = 100 });
 			OpenDepot(store);
 			UIGuildDepot depot = UIManager.Instance.GuildDepotUI;
-			Click(depot.Tabs.ToggleArray[1]);
+			Game.Click(depot.Tabs.ToggleArray[1]);
 			foreach (var step in new[] { (order: "A1", agree: true), (order: "A2", agree: false) })
 			{
 				UIGuildDepotApplyingItem row = UnityEngine.Object.FindObjectsOfType(typeof(UIGuildDepotApplyingItem)).Cast<UIGuildDepotApplyingItem>().First(i => i.Order == step.order && i.gameObject.activeSelf);
 				Assert.Equal("Rookie", row.NameLabel.text);
 				int since = Game.SentCount;
-				Click(step.agree ? row.AgreeButton : row.RefuseButton);
+				Game.Click(step.agree ? row.AgreeButton : row.RefuseButton);
 				CSOpLegionStoreItemApply op = Game.Sent<CSOpLegionStoreItemApply>(since);
 				Assert.Equal(step.order, op.Order);
 				Assert.Equal(step.agree, op.Op);
@@ -585,7 +580,7 @@ namespace Games.Tests
 				Assert.DoesNotContain(UnityEngine.Object.FindObjectsOfType(typeof(UIGuildDepotApplyingItem)).Cast<UIGuildDepotApplyingItem>(), i => i.Order == step.order && i.gameObject.activeSelf);
 			}
 			Assert.True(depot.OtherWithoutApplyTipsTF.gameObject.activeSelf);
-			Click(depot.CloseTF);
+			Game.Click(depot.CloseTF);
 			Leave();
 		}
 	}

@@ -22,11 +22,6 @@ namespace Games.Tests
 			Assert.True(Game.TickUntil(() => Scene.SceneManager.Instance.CurrSceneType == Scene.SceneType.Base && !PopupManager.Instance.IsShow(PopupType.ChangeScene), 300));
 		}
 
-		static void Click(Component c)
-		{
-			Game.Click(c);
-		}
-
 		static bool Tipped(string text)
 		{
 			return PopupManager.Instance.SimpleFlyTipsPopup.GetComponentsInChildren<UIFlyTipsItem>(true).Any(t => t.mTipsLabel.text == text);
@@ -47,7 +42,7 @@ namespace Games.Tests
 			Assert.True(UIManager.Instance.IsShow(UIType.Goods));
 			UIBagItem pack = BagItem(goods.mBagResGridScript, 10);       // from the login snapshot
 			Assert.Equal("ownItemCount3", pack.mOwnCountLabel.text);
-			Click(pack.mUseButton);
+			Game.Click(pack.mUseButton);
 			Assert.True(PopupManager.Instance.IsShow(PopupType.UseCountComfirm));
 			int since = Game.SentCount;
 			Game.Click(Popups + "PopupUseCountComfirm(Clone)/m_ComfirmButton");
@@ -62,7 +57,7 @@ namespace Games.Tests
 
 			UIBagItem gift = BagItem(goods.mBagOtherGridScript, 11);
 			Assert.Equal("BagItemGiveBtnStr2", gift.mBtnLabel.text);
-			Click(gift.mUseButton);
+			Game.Click(gift.mUseButton);
 			Assert.True(PopupManager.Instance.IsShow(PopupType.RedBag));
 			Game.Click(Popups + "PopupRedBag(Clone)/mConfirmBtn");
 			Assert.True(Tipped("RedBagInputTips"));                    // no name typed
@@ -85,7 +80,7 @@ namespace Games.Tests
 			Game.Click(Main + "mMallButton");
 			UIMallItem book = UIManager.Instance.GoodsUI.mMallResGrid.GetComponentsInChildren<UIMallItem>().First(i => i.name == "0002");
 			Assert.Equal("20", book.mReqGoldLabel.text);
-			Click(book.mBuyButton);
+			Game.Click(book.mBuyButton);
 			const string Buy = Popups + "PopupBuyCountComfirm(Clone)/";
 			Assert.Equal("Max:5", GameObject.Find(Buy + "m_MaxCountLabel").GetComponent<UILabel>().text);   // 100 gold / 20
 			Game.Click(Buy + "m_CountSlider/mAddButton");
@@ -137,7 +132,7 @@ namespace Games.Tests
 			Assert.Equal("rechargeVIPTips 50", recharge.mDescLabel.text);   // VIP 1 ends at 200
 			Assert.Equal("ownVIPLvl 1", recharge.mVIPLvlLabel.text);
 			Android.UnityPlayerActivity.LastPayOrder = null;
-			Click(recharge.mGrid.GetComponentInChildren<UIRechargeItem>().mIsSelectedToggle);   // a chosen package stays chosen
+			Game.Click(recharge.mGrid.GetComponentInChildren<UIRechargeItem>().mIsSelectedToggle);   // a chosen package stays chosen
 			Game.Click(Recharge + "mRechargeButton");                   // the default package: 6 RMB for 60 gold
 			Assert.Contains("\"goodsID\":\"1\"", Android.UnityPlayerActivity.LastPayOrder);
 			Assert.Contains("\"price\":\"6\"", Android.UnityPlayerActivity.LastPayOrder);
@@ -158,7 +153,7 @@ namespace Games.Tests
 			UICardItem card = UIManager.Instance.RechargeUI.mCardItemArray[0];
 			Assert.Equal(new[] { "Month Card", "25RMB", "SurplusDays 30", "AwardStr" }, new[] { card.NameLabel.text, card.RMBLabel.text, card.SurplusDaysLabel.text, card.AwardLabel.text });
 			int since = Game.SentCount;
-			Click(card.AwardButton);
+			Game.Click(card.AwardButton);
 			Assert.Equal(1u, Game.Sent<CSGetGoldCardReward>(since).Idx);
 			Game.Push(new SCGetGoldCardRewardBack { Code = SCGetGoldCardRewardBack.ErrorCode.Success, Idx = 1 });
 			Assert.Equal("AlreadyAwardStr", card.AwardLabel.text);
@@ -234,7 +229,7 @@ namespace Games.Tests
 			Assert.Equal("[ffd03f]Produce 5 tanks([ff0000]5/5[-])[-]", items.First(i => i.ID == 2).NameLabel.text);   // capped
 			UIRecommendTaskItem recommend = task.RecommendTaskItem;
 			Assert.Equal(4u, recommend.ID);
-			Click(recommend.GotoButton);                                        // TaskGoTo.Goods
+			Game.Click(recommend.GotoButton);                                        // TaskGoTo.Goods
 			Assert.True(UIManager.Instance.IsShow(UIType.Goods));
 
 			Game.Push(new SCQuestRateChange { Quests = { new PBQuestInfo { ID = 4, Rate = { 3 } } } });
@@ -243,7 +238,7 @@ namespace Games.Tests
 			Assert.Equal("[ffd03f]Buy 3 goods(3/3)[-]", recommend.NameLabel.text);
 			Assert.False(recommend.GotoButton.gameObject.activeSelf);
 			int since = Game.SentCount;
-			Click(recommend.AwardButton);
+			Game.Click(recommend.AwardButton);
 			Assert.Equal(4u, Game.Sent<CSSubmitQuest>(since).ID);
 			Game.Push(new SCSubmitQuestBack { Code = SCSubmitQuestBack.ErrorCode.DataErr, ID = 4 });
 			Assert.True(Tipped("[ff0000]Task not finished[-]"));
@@ -293,7 +288,7 @@ namespace Games.Tests
 			Assert.False(rows[1].EffectGO.activeSelf);                          // read
 			Assert.Equal("1", notices.NoticeCountTipsLabel.text);
 			int since = Game.SentCount;
-			Click(item.ItemButton);
+			Game.Click(item.ItemButton);
 			Assert.Equal(77ul, Game.Sent<CSGetNoticeInfo>(since).Idx);
 			Game.Push(new SCGetNoticeInfoBack { Code = SCGetNoticeInfoBack.ErrorCode.Success, Info = new PBNoticeInfo { Idx = 77, Content = Utf8("Sorry for the wait"), Rewarded = false, Gold = 50 } });
 			UINotice notice = UIManager.Instance.NoticeUI;
@@ -303,7 +298,7 @@ namespace Games.Tests
 			Assert.True(notice.AwardButton.isEnabled);
 			Assert.True(item.EffectGO.activeSelf);                              // read, reward unclaimed
 			since = Game.SentCount;
-			Click(notice.AwardButton);
+			Game.Click(notice.AwardButton);
 			Assert.Equal(77ul, Game.Sent<CSGetNoticeReward>(since).Idx);
 			Game.Push(new SCGetNoticeRewardBack { Code = SCGetNoticeRewardBack.ErrorCode.DataErr, Idx = 77 });
 			Assert.True(Tipped("[ff0000]Reward already claimed[-]"));
@@ -340,7 +335,7 @@ namespace Games.Tests
 			Assert.Equal(new[] { "[ffffff]Ace", "IconRanking1" }, new[] { rows[1].mNameLabel.text, rows[1].mRankingSprite.spriteName });
 			Assert.Equal(1u, rows[2].PageNum);                                   // "more" row
 			since = Game.SentCount;
-			Click(rows[2].mTipsItemSprite);
+			Game.Click(rows[2].mTipsItemSprite);
 			Assert.Equal(1u, Game.Sent<CSGetFightList>(since).Index);
 			Game.Push(new SCGetFightListBack());                                 // no more pages
 			Assert.Equal(2, ranking.PowerTab.m_Grid.GetComponentsInChildren<UIRankingItem>().Length);
@@ -375,7 +370,7 @@ namespace Games.Tests
 			Game.Click(Main + "FuncIconScript/ActivityButton");
 			UIActivityItem entry = UIManager.Instance.ActivityNoticeUI.GetActivityItem(id);
 			Assert.NotNull(entry);
-			Click(entry.ItemButton);
+			Game.Click(entry.ItemButton);
 		}
 
 		[Fact]
@@ -388,7 +383,7 @@ namespace Games.Tests
 			Assert.True(UIManager.Instance.IsShow(UIType.Lottery));
 			Assert.True(UIManager.Instance.MainUI.FuncIconScript.LotteryEffectGO.activeSelf);   // a free draw is left
 			int since = Game.SentCount;
-			Click(lottery.BoxGOArray[0].BoxButton);
+			Game.Click(lottery.BoxGOArray[0].BoxButton);
 			Assert.Equal("15/3 {\"type\":0,\"index\":0,\"count\":1,\"cost_type\":0}", SentAct(since));
 			Act(15, 4, "{\"code\":2}");
 			Assert.True(Tipped("[ff0000]Not enough gold[-]"));
@@ -409,7 +404,7 @@ namespace Games.Tests
 			Assert.Equal("5-1-5-7\nDesc", slot.DescLabel.text);
 			Assert.Equal(new[] { "FreeStr", "180" }, new[] { slot.CostGoldLabel.text, slot.TenTimesCostLabel.text });
 			int since = Game.SentCount;
-			Click(slot.LotteryButton);
+			Game.Click(slot.LotteryButton);
 			Assert.Equal("14/1301 ", SentAct(since));
 			Act(14, 4, "{\"code\":1}");
 			Assert.True(Tipped("[ff0000]Activity closed[-]"));
@@ -424,7 +419,7 @@ namespace Games.Tests
 			Assert.Equal(new[] { moved[0], moved[0] }, new[] { moved[1], moved[2] });
 			Game.Push(new SCGoldChange { Gold = 100 });
 			since = Game.SentCount;
-			Click(slot.TenTimesButton);                                           // 180 gold: offers a recharge instead
+			Game.Click(slot.TenTimesButton);                                           // 180 gold: offers a recharge instead
 			Assert.Equal("goldNotEnoughTips 180 100 80", PopupManager.Instance.TwoButtonPopup.mDescLabel.text);
 			PopupManager.Instance.HidePopup(PopupType.TwoButton);
 			UIManager.Instance.ShowUI(UIType.Main);
@@ -440,7 +435,7 @@ namespace Games.Tests
 			Assert.True(UIManager.Instance.IsShow(UIType.KafkaTreasure));
 			Assert.Equal(new[] { "5-1-5-6", "5-6-5-7", "5" }, new[] { treasure.ActivityTimeLabel.text, treasure.AwardTimeLabel.text, treasure.OwnGoodsLabel.text });
 			int since = Game.SentCount;
-			Click(treasure.OnceExploreButton);                                    // free
+			Game.Click(treasure.OnceExploreButton);                                    // free
 			Assert.Equal("18/1801 ", SentAct(since));
 			Act(18, 1805, "{\"code\":0,\"all_score\":35,\"list\":[{\"index\":1,\"score\":30}]}");
 			Assert.Equal("35", treasure.OwnGoodsLabel.text);
@@ -465,7 +460,7 @@ namespace Games.Tests
 			PopupNewbieGift gift = PopupManager.Instance.NewbieGiftPopup;
 			Assert.Equal(new[] { "Supply Gift", "Supplies to catch up on power" }, new[] { gift.TitleLabel.text, gift.DescLabel.text });
 			int since = Game.SentCount;
-			Click(gift.AwardButton);
+			Game.Click(gift.AwardButton);
 			Assert.Equal("10/3 ", SentAct(since));
 			Assert.False(PopupManager.Instance.IsShow(PopupType.NewbieGift));
 		}
@@ -483,7 +478,7 @@ namespace Games.Tests
 			Act(19, 1903, "{\"sign_idx\":3,\"recharges\":[60,60,60],\"can_reward\":true}");   // recharged on the third day
 			Assert.True(reward.AwardButton.isEnabled);
 			int since = Game.SentCount;
-			Click(reward.AwardButton);
+			Game.Click(reward.AwardButton);
 			Assert.Equal("19/3 ", SentAct(since));
 			Act(19, 4, "{\"code\":1}");
 			Assert.True(Tipped("[ff0000]Activity closed[-]"));
@@ -502,7 +497,7 @@ namespace Games.Tests
 			UI7DaysAwardItem[] days = UIManager.Instance.SevenDaysAwardUI.GetComponentsInChildren<UI7DaysAwardItem>(true).OrderBy(d => d.CurLvlRewardInfo.Idx).ToArray();
 			Assert.True(days[0].CanAward);                                        // bit 1 of the completion mask
 			Assert.False(days[1].CanAward);
-			Click(days[0].mAwardButton);
+			Game.Click(days[0].mAwardButton);
 			Game.Click(Popups + "PopupAwardSelect(Clone)/mAwardGoldButton");
 			int since = Game.SentCount;
 			Game.Click(Popups + "PopupTwoButton(Clone)/mComfirmButton");

@@ -10,19 +10,9 @@ namespace Games.Tests
 {
 	public class SocialTests
 	{
-		static string PathOf(Component c)
-		{
-			return Game.PathOf(c);
-		}
-
-		static void Click(Component c)
-		{
-			Game.Click(c);
-		}
-
 		static void Type(Component input, string text)
 		{
-			Game.Type(PathOf(input), text);
+			Game.Type(Game.PathOf(input), text);
 		}
 
 		/// <summary>The main screen, then a click on one of its buttons.</summary>
@@ -30,7 +20,7 @@ namespace Games.Tests
 		{
 			UIManager.Instance.ShowUI(UIType.Main);
 			Game.Tick();
-			Click(button);
+			Game.Click(button);
 		}
 
 		/// <summary>A server message, then frames until the client has handled it.</summary>
@@ -65,8 +55,8 @@ namespace Games.Tests
 
 		static void Say(UIChat chat, string text)
 		{
-			Game.Type(PathOf(chat.mMsgInput), text);
-			Click(chat.mSendButton);
+			Game.Type(Game.PathOf(chat.mMsgInput), text);
+			Game.Click(chat.mSendButton);
 		}
 
 		static int SentOf<T>(int since)
@@ -91,7 +81,7 @@ namespace Games.Tests
 			Assert.Equal("unreadMail 2 sumMail 2", mail.mCountLabel.text);
 			UIMailItem more = mail.mAcceptGrid.GetComponentsInChildren<UIMailItem>().Single();
 			int since = Game.SentCount;
-			Click(more.mTipsItemSprite);
+			Game.Click(more.mTipsItemSprite);
 			CSLastMail page = Game.Sent<CSLastMail>(since);
 			Assert.Equal((CSLastMail.MailType.Accept, 1u), (page.Type, page.Page));
 			System.Func<uint, PBMailAccept> hq = index => new PBMailAccept { Base = new PBMailBaseInfo { Index = index, Title = B("News"), Content = B(""), Time = "11:00" }, From = B("HQ") };
@@ -105,31 +95,31 @@ namespace Games.Tests
 			Assert.Equal(3u, RoleMailData.Instance.MailAptNotReadCount);
 
 			since = Game.SentCount;
-			Click(row.mItemSprite);
+			Game.Click(row.mItemSprite);
 			Assert.Equal(7u, Game.Sent<CSMailRead>(since).Index);
 			Assert.Equal("Gift", rw.mTitleLabel.text);
 			Assert.Equal(2u, RoleMailData.Instance.MailAptNotReadCount);
 
-			Click(rw.mDeleteButton);   // an unclaimed attachment keeps the mail
+			Game.Click(rw.mDeleteButton);   // an unclaimed attachment keeps the mail
 			Assert.Equal(3u, RoleMailData.Instance.MailAptAllCount);
-			Click(rw.mAwardButton);
+			Game.Click(rw.mAwardButton);
 			Assert.Equal(7u, Game.Sent<CSMailGetItem>(since).Index);
 			Push(new SCMailGetItemBack { Code = SCMailGetItemBack.ErrorCode.Invalid, Index = 7 }, () => LastTip() == "[ff0000]Attachment not valid[-]");
 			Assert.True(rw.mAwardButton.isEnabled);
 			Push(new SCMailGetItemBack { Code = SCMailGetItemBack.ErrorCode.Success, Index = 7 }, () => !rw.mAwardButton.isEnabled);
 			Assert.Equal("AlreadyAwardStr", rw.mAwardLabel.text);
-			Click(rw.mDeleteButton);
+			Game.Click(rw.mDeleteButton);
 			Assert.Equal(7u, Game.Sent<CSMailAcceptDel>(since).Index);
 			Assert.Equal(2u, RoleMailData.Instance.MailAptAllCount);
 
-			Click(mail.mWriteButton);
+			Game.Click(mail.mWriteButton);
 			Type(rw.mRoleNameInput, "Bob");
 			since = Game.SentCount;
-			Click(rw.mSendButton);     // no content: refused
+			Game.Click(rw.mSendButton);     // no content: refused
 			Assert.Equal("needInputContent", PopupManager.Instance.ComfirmPopup.mCannotDragDescLabel.text);
 			Type(rw.mTitleInput, "Hi");
 			Type(rw.mContentInput, "see you");
-			Click(rw.mSendButton);
+			Game.Click(rw.mSendButton);
 			CSMailSend sent = Game.Sent<CSMailSend>(since);
 			Assert.Equal(new[] { "Bob", "Hi", "see you" }, new[] { sent.To, sent.Title, sent.Content }.Select(Encoding.UTF8.GetString));
 			Push(new SCMailSendBack { Code = SCMailSendBack.ErrorCode.Success, Index = 9, Time = "12:05" }, () => RoleMailData.Instance.MailSendAllCount == 1);
@@ -143,7 +133,7 @@ namespace Games.Tests
 			Game.Boot();
 			UIMail mail = UIManager.Instance.MailUI;
 			FromMain(UIManager.Instance.MainUI.mMailButton);
-			Click(mail.mReportTabSprite);
+			Game.Click(mail.mReportTabSprite);
 			uint all = RoleMailData.Instance.ReportAllCount, unread = RoleMailData.Instance.ReportNotReadCount;   // other tests' reports
 			for (uint i = 3; i <= 4; i++)
 				Push(new SCReturnReport { Base = new packet.PBReportBase { Index = i, ReportType = PBReportType.ReportTypeReturn, From = B("HQ"), Time = "9:00" }, Info = B("troops back " + i) },
@@ -153,21 +143,21 @@ namespace Games.Tests
 			Assert.Equal("titleReturnReport", row.mTitleLabel.text);
 
 			int since = Game.SentCount;
-			Click(row.mItemSprite);
+			Game.Click(row.mItemSprite);
 			Assert.Equal(4u, Game.Sent<CSReportRead>(since).Index);
 			Assert.Equal("troops back 4", UIManager.Instance.ReturnReportUI.mContentLabel.text);
-			Click(UIManager.Instance.ReturnReportUI.mDeleteButton);
+			Game.Click(UIManager.Instance.ReturnReportUI.mDeleteButton);
 			Assert.Equal(4u, Game.Sent<CSReportDel>(since).Index);
 			Assert.Equal(new uint[] { all + 1, unread + 1 }, new[] { RoleMailData.Instance.ReportAllCount, RoleMailData.Instance.ReportNotReadCount });
 
 			PopupManager.Instance.SendReportPopup.ShowSendSelect(EReportType.ReportRecord, 3);
-			Click(PopupManager.Instance.SendReportPopup.mSendToGuildButton);
+			Game.Click(PopupManager.Instance.SendReportPopup.mSendToGuildButton);
 			Assert.Equal(3u, Game.Sent<CSArmyMailChat>(since).MailIdx);
 			Assert.Equal("sendReportSuccess", LastTip());
 
-			Click(mail.mDeleteButton);
+			Game.Click(mail.mDeleteButton);
 			Assert.Equal("clearAllReport", PopupManager.Instance.TwoButtonPopup.mDescLabel.text);
-			Click(PopupManager.Instance.TwoButtonPopup.mComfirmButton);
+			Game.Click(PopupManager.Instance.TwoButtonPopup.mComfirmButton);
 			Game.Sent<CSReportClear>(since);
 			Assert.Equal(0u, RoleMailData.Instance.ReportAllCount);
 			Assert.Empty(mail.mReportGrid.GetComponentsInChildren<UIMailItem>());
@@ -179,7 +169,7 @@ namespace Games.Tests
 		{
 			Game.Boot();
 			UIChat chat = Chat();
-			Click(chat.mCloseButton);          // the main screen counts what comes while chat is closed
+			Game.Click(chat.mCloseButton);          // the main screen counts what comes while chat is closed
 			PBChatBase bob = new PBChatBase { ID = 2, Name = B("Bob"), Level = 3, Rank = 0, Vip = 0, Fight = 10, ArmyName = B(""), Time = "10:00", Head = 1 };
 			UILabel badge = UIManager.Instance.MainUI.mChatTipsCountLabel;
 			Push(new SCWorldCommonChat { Base = bob, Content = B("anyone?") }, () => badge.gameObject.activeSelf);
@@ -192,7 +182,7 @@ namespace Games.Tests
 			Push(new SCWorldCommonChat { Base = bob, Content = B("hi all") }, () => LastRow(chat.mWorldTable) == ": hi all");
 			Assert.Equal("Bob: hi all[-]", UIManager.Instance.MainUI.mChatMsgLabel.text);
 
-			Click(chat.mPrivateToggle);
+			Game.Click(chat.mPrivateToggle);
 			Type(chat.mToNameInput, "Bob");
 			since = Game.SentCount;
 			Say(chat, "psst");
@@ -200,7 +190,7 @@ namespace Games.Tests
 			Assert.Equal("Bob psst", Encoding.UTF8.GetString(priv.ToName) + " " + Encoding.UTF8.GetString(priv.Content));
 			Assert.Equal("[ffffff]SaidToWho Bob psst[-]", LastRow(chat.mPrivateTable));
 			Push(new SCPrivateChat { Base = bob, Content = B("ok") }, () => LastRow(chat.mPrivateTable) == "[ffffff]SaidToMe ok[-]");
-			Click(chat.mCloseButton);
+			Game.Click(chat.mCloseButton);
 			Assert.True(Game.TickUntil(() => !badge.gameObject.activeSelf, 60));   // read when opened
 		}
 
@@ -228,8 +218,8 @@ namespace Games.Tests
 			Assert.Equal("cantSendEmpty", LastTip());
 			Say(chat, "a badword");
 			Assert.Equal("chatContainMask", PopupManager.Instance.ComfirmPopup.mCannotDragDescLabel.text);
-			Game.Type(PathOf(chat.mMsgInput), "ab[c]");          // brackets dropped
-			Game.Type(PathOf(chat.mMsgInput), "abc汉字汉字汉字汉字汉字");  // 23 bytes > 20: refused
+			Game.Type(Game.PathOf(chat.mMsgInput), "ab[c]");          // brackets dropped
+			Game.Type(Game.PathOf(chat.mMsgInput), "abc汉字汉字汉字汉字汉字");  // 23 bytes > 20: refused
 			Assert.Equal("abc", chat.mMsgLabel.text);
 			chat.ShowPrivChat(ECloseChatGoto.Main, RoleBaseData.Instance.RoleName);
 			Say(chat, "me");
@@ -242,7 +232,7 @@ namespace Games.Tests
 			UIChatItem[] rows = chat.mWorldTable.GetComponentsInChildren<UIChatItem>();
 			Assert.Equal((int)max, rows.Length);
 			Assert.Equal("[ffffff]news 1[-]", rows[0].mContentLabel.text);
-			Click(chat.mCloseButton);
+			Game.Click(chat.mCloseButton);
 		}
 
 		[Fact]
@@ -254,44 +244,44 @@ namespace Games.Tests
 			PopupTwoButton confirm = PopupManager.Instance.TwoButtonPopup;
 			PBChatBase eve = new PBChatBase { ID = 5, Name = B("Eve"), Level = 2, Rank = 0, Vip = 0, Fight = 1, ArmyName = B(""), Time = "10:00", Head = 1 };
 			Push(new SCWorldCommonChat { Base = eve, Content = B("add me") }, () => LastRow(chat.mWorldTable) == ": add me");
-			Click(chat.mWorldTable.GetComponentsInChildren<UIChatItem>().Last().mRoleAreaSprite);
+			Game.Click(chat.mWorldTable.GetComponentsInChildren<UIChatItem>().Last().mRoleAreaSprite);
 			Assert.Equal("Eve(Lv.2 Rank 0)", PopupManager.Instance.RoleInfoPopup.mNameLabel.text);
-			Click(PopupManager.Instance.RoleInfoPopup.mContactsButton);
-			Click(confirm.mComfirmButton);
+			Game.Click(PopupManager.Instance.RoleInfoPopup.mContactsButton);
+			Game.Click(confirm.mComfirmButton);
 			Assert.Equal("addContactsSuccess", LastTip());
 			Assert.Contains("\nEve\n", WWW.UnEscapeURL(PlayerPrefs.GetString("PopupContacts_mAllContactsName")));
 
-			Click(chat.mToButton);     // pick a private recipient from the contacts
-			Click(contacts.mContactsGrid.GetComponentsInChildren<UIContactsItem>().Single(i => i.mRoleNameLabel.text == "Eve").mAddButton);
+			Game.Click(chat.mToButton);     // pick a private recipient from the contacts
+			Game.Click(contacts.mContactsGrid.GetComponentsInChildren<UIContactsItem>().Single(i => i.mRoleNameLabel.text == "Eve").mAddButton);
 			Assert.Equal("Eve", chat.mToNameLabel.text);
 
-			Click(chat.mWorldTable.GetComponentsInChildren<UIChatItem>().Last().mRoleAreaSprite);
-			Click(PopupManager.Instance.RoleInfoPopup.mMaskButton);
-			Click(confirm.mComfirmButton);
+			Game.Click(chat.mWorldTable.GetComponentsInChildren<UIChatItem>().Last().mRoleAreaSprite);
+			Game.Click(PopupManager.Instance.RoleInfoPopup.mMaskButton);
+			Game.Click(confirm.mComfirmButton);
 			Assert.True(contacts.ExistsMaskName("Eve"));
 			Game.Push(new SCWorldCommonChat { Base = eve, Content = B("spam") });
 			Push(new SCSysInfo { Content = B("after"), Time = "11:00", IsRun = false }, () => LastRow(chat.mWorldTable) == "[ffffff]after[-]");
 			Assert.DoesNotContain(": spam", chat.mWorldTable.GetComponentsInChildren<UIChatItem>().Select(i => i.mContentLabel.text));
-			Click(chat.mMaskButton);
-			Click(contacts.mMaskGrid.GetComponentsInChildren<UIMaskItem>().Single(i => i.mRoleNameLabel.text == "Eve").mRemoveButton);
-			Click(confirm.mComfirmButton);
+			Game.Click(chat.mMaskButton);
+			Game.Click(contacts.mMaskGrid.GetComponentsInChildren<UIMaskItem>().Single(i => i.mRoleNameLabel.text == "Eve").mRemoveButton);
+			Game.Click(confirm.mComfirmButton);
 			Assert.False(contacts.ExistsMaskName("Eve"));
-			Click(contacts.mCloseButton);
-			Click(chat.mCloseButton);
+			Game.Click(contacts.mCloseButton);
+			Game.Click(chat.mCloseButton);
 
 			UIManager.Instance.ShowUI(UIType.Set);
-			Click(UIManager.Instance.SetUI.mContactCSButton);
+			Game.Click(UIManager.Instance.SetUI.mContactCSButton);
 			Assert.Equal("000", UIManager.Instance.ContactCSUI.ContactLabel.text);   // channel.json CustomerPhone
-			Click(UIManager.Instance.ContactCSUI.CloseTF);
+			Game.Click(UIManager.Instance.ContactCSUI.CloseTF);
 			PopupEditData edit = PopupManager.Instance.EditDataPopup;
-			Click(UIManager.Instance.SetUI.mEditDataButton);
+			Game.Click(UIManager.Instance.SetUI.mEditDataButton);
 			Type(edit.mNameSprite, "Tom");
 			Type(edit.mQQSprite, "1234");
 			int since = Game.SentCount;
-			Click(edit.mComfirmButton);
+			Game.Click(edit.mComfirmButton);
 			Assert.Equal("[ff0000]perfectDataTips[-]", LastTip());
 			Type(edit.mQQSprite, "123456");
-			Click(edit.mComfirmButton);
+			Game.Click(edit.mComfirmButton);
 			CSFillContact filled = Game.Sent<CSFillContact>(since);
 			Assert.Equal("Tom 123456", Encoding.UTF8.GetString(filled.Name) + " " + Encoding.UTF8.GetString(filled.QQ));
 			Assert.Equal(1, SentOf<CSFillContact>(since));
@@ -315,7 +305,7 @@ namespace Games.Tests
 			Say(chat, "bit zz");
 			Assert.StartsWith("[ffffff]GM命令集合\nls ", LastRow(chat.mWorldTable));
 			Assert.Equal(0, SentOf<CSWorldCommonChat>(since) + SentOf<GMLvlSet>(since));
-			Click(chat.mCloseButton);
+			Game.Click(chat.mCloseButton);
 		}
 
 		[Fact]

@@ -26,13 +26,8 @@ namespace Games.Tests
 			}
 			UIManager.Instance.ShowUI(UIType.Main);
 			Game.Tick();
-			Game.Click(PathOf(main.mPositioningButton));     // the view on the base (10,10)
+			Game.Click(Game.PathOf(main.mPositioningButton));     // the view on the base (10,10)
 			Game.Tick(45);
-		}
-
-		static string PathOf(Component c)
-		{
-			return Game.PathOf(c);
 		}
 
 		/// <summary>The tip that this world's click tip moves (each visit to the world adds one under the follow-target root).</summary>
@@ -45,7 +40,7 @@ namespace Games.Tests
 		static void Tap(uint x, uint y)
 		{
 			WorldBuilding building = Object.FindObjectsOfType<WorldBuilding>().First(b => b.CellStaticData.CoordX == x && b.CellStaticData.CoordY == y);
-			Game.Click(PathOf(building));
+			Game.Click(Game.PathOf(building));
 			Game.Tick(3);
 		}
 
@@ -57,7 +52,7 @@ namespace Games.Tests
 
 		static void Confirm()
 		{
-			Game.Click(PathOf(PopupManager.Instance.TwoButtonPopup.mComfirmButton));
+			Game.Click(Game.PathOf(PopupManager.Instance.TwoButtonPopup.mComfirmButton));
 		}
 
 		[Fact]
@@ -83,24 +78,24 @@ namespace Games.Tests
 			Assert.Equal("Wolves", Tip.m_LegionName.text);
 			Assert.Equal("X:42,Y:11", Tip.m_PosLabel.text);
 			Assert.True(Tip.m_UserName.gameObject.activeInHierarchy);     // the tip follows the building on screen
-			Game.Click(PathOf(Tip.m_MailButton));
+			Game.Click(Game.PathOf(Tip.m_MailButton));
 			Assert.True(UIManager.Instance.ReadWriteMailUI.mPanel.gameObject.activeSelf);
 			Assert.Equal("Rival", UIManager.Instance.ReadWriteMailUI.mRoleNameInput.value);
 			UIManager.Instance.ShowUI(UIType.Main);
 			MapGroundManager.Instance.HideClickTip();
 
 			since = Game.SentCount;
-			Game.Click(PathOf(UIManager.Instance.MainUI.mPositioningButton));
+			Game.Click(Game.PathOf(UIManager.Instance.MainUI.mPositioningButton));
 			Game.Tick(45);
 			look = Game.Sent<CSLookMap>(since);
 			Assert.Equal(new[] { 10u, 10u }, new[] { look.CenterX, look.CenterY });
 
 			// Go to typed coordinates (1-based; X past the map's 100 columns stops at its edge).
 			UIMain main = UIManager.Instance.MainUI;
-			Game.Type(PathOf(main.mCoordXInput), "130");
-			Game.Type(PathOf(main.mCoordYInput), "20");
+			Game.Type(Game.PathOf(main.mCoordXInput), "130");
+			Game.Type(Game.PathOf(main.mCoordYInput), "20");
 			since = Game.SentCount;
-			Game.Click(PathOf(main.mSearchButton));
+			Game.Click(Game.PathOf(main.mSearchButton));
 			Game.Tick(45);
 			look = Game.Sent<CSLookMap>(since);
 			Assert.Equal(new[] { 99u, 19u }, new[] { look.CenterX, look.CenterY });
@@ -156,7 +151,7 @@ namespace Games.Tests
 			Tap(12, 10);
 			Assert.Equal("Iron Mine", Tip.m_ResourceName.text);
 			Assert.Equal("x:13,y:11", Tip.m_ResPos.text);
-			Game.Click(PathOf(Tip.m_BottomButton));
+			Game.Click(Game.PathOf(Tip.m_BottomButton));
 			UINewEmbattle embattle = UIManager.Instance.NewEmbattleUI;
 			Assert.True(embattle.mPanel.gameObject.activeSelf);
 			for (int i = 0; i < embattle.m_attackerItemGroundArray.Length; i++)     // the prefab's numbered slots
@@ -166,8 +161,8 @@ namespace Games.Tests
 				slot.reparentTarget = slot.transform;
 			}
 			int since = Game.SentCount;
-			Game.Click(PathOf(embattle.m_maxPowerButton));
-			Game.Click(PathOf(embattle.m_attackButton));
+			Game.Click(Game.PathOf(embattle.m_maxPowerButton));
+			Game.Click(Game.PathOf(embattle.m_attackButton));
 			CSPlunder plunder = Game.Sent<CSPlunder>(since);
 			Assert.Equal(new[] { 12u, 10u }, new[] { plunder.X, plunder.Y });
 			Assert.Equal(CSPlunder.PlunderType.PlunderRes, plunder.Type);
@@ -176,18 +171,18 @@ namespace Games.Tests
 			Game.Push(new SCPlunderBack { Code = 0, Index = 7, X = 12, Y = 10, Name = Common.ConvertEx.StrToUTF8("Iron Mine"), Lvl = 1, Time = 60, Load = 1000,
 				Troops = { new SCPlunderBack.Troop { ID = 1, Count = 10, Pos = 0 } } });
 			Game.Push(new SCActionCollect { Index = 7, ResID = 2, X = 12, Y = 10, Load = 1000, Res = new SCActionCollect.Resource { Iron = 400 } });
-			Game.Click(PathOf(UIManager.Instance.MainUI.mTaskSprite));     // the troops' task list
+			Game.Click(Game.PathOf(UIManager.Instance.MainUI.mTaskSprite));     // the troops' task list
 			UIPerformTaskItem item = UIManager.Instance.EmbattleUI.GetComponentsInChildren<UIPerformTaskItem>().Single();
 			Assert.Equal("Iron Mine Lv.1(13,11)", item.m_nameLabel.text);
 			since = Game.SentCount;
-			Game.Click(PathOf(item.m_functionButton));     // recall before the load is full asks first
+			Game.Click(Game.PathOf(item.m_functionButton));     // recall before the load is full asks first
 			Confirm();
 			Assert.Equal(7u, Game.Sent<CSActionRetrun>(since).ActIdx);
 
 			Game.Push(new SCActionReturn { Index = 7, Time = 30 });
 			since = Game.SentCount;
-			Game.Click(PathOf(item.m_functionButton));     // a returning troop speeds up for gold
-			Game.Click(PathOf(PopupManager.Instance.ConfirmTipsPopup.mConfirmBtn));
+			Game.Click(Game.PathOf(item.m_functionButton));     // a returning troop speeds up for gold
+			Game.Click(Game.PathOf(PopupManager.Instance.ConfirmTipsPopup.mConfirmBtn));
 			Assert.Equal(7u, Game.Sent<CSActionQuicken>(since).ActIdx);
 			Game.Push(new SCActionEnd { Index = 7 });
 			Assert.False(RolePerformTaskData.Instance.ContainsData(7));
@@ -203,7 +198,7 @@ namespace Games.Tests
 			Tap(16, 12);
 			Game.Push(new SCCheckMapRoleInfoBack { Code = 0, X = 16, Y = 12, Rank = 1, Head = 1, ArmyName = new byte[0], Fight = 1 });
 			int since = Game.SentCount;
-			Game.Click(PathOf(Tip.m_LeftButton));
+			Game.Click(Game.PathOf(Tip.m_LeftButton));
 			Assert.Equal("spyComfirmTips", PopupManager.Instance.TwoButtonPopup.mDescLabel.text);     // level 3 costs 300 amethyst of 1000
 			Confirm();
 			CSSpy spy = Game.Sent<CSSpy>(since);
@@ -227,12 +222,12 @@ namespace Games.Tests
 			UIManager.Instance.ShowUI(UIType.StationTroopsDetaile);
 			UIStationTroopsDetaile detail = UIManager.Instance.StationTroopsDetaileUI;
 			int since = Game.SentCount;
-			Game.Click(PathOf(detail.m_acceptButton));
+			Game.Click(Game.PathOf(detail.m_acceptButton));
 			CSChangeBeDefenseState accept = Game.Sent<CSChangeBeDefenseState>(since);
 			Assert.Equal("g1", Common.ConvertEx.UTF8ToStr(accept.Key));
 			Assert.Equal(PBDefenseState.PBDS_Defense, accept.State);
 			since = Game.SentCount;
-			Game.Click(PathOf(detail.m_backButton));
+			Game.Click(Game.PathOf(detail.m_backButton));
 			Assert.Equal("g1", Common.ConvertEx.UTF8ToStr(Game.Sent<CSBeDefenseTroopReturn>(since).Key));
 			UIManager.Instance.ShowUI(UIType.Main);
 		}
@@ -260,18 +255,18 @@ namespace Games.Tests
 			EnterWorld();
 			Game.Click("ground_12_9");     // the ground tile whose middle is cell (12,12)
 			Assert.Equal("X:13,Y:13", Tip.m_PosLabel.text);
-			Game.Click(PathOf(Tip.m_TopButton));
+			Game.Click(Game.PathOf(Tip.m_TopButton));
 			PopupCollect collect = PopupManager.Instance.CollectPopup;
 			Assert.Equal("EmptyGroundName(13,13)", collect.m_nameLabel.text);
 			int since = Game.SentCount;
-			Game.Click(PathOf(collect.m_saveButton));
+			Game.Click(Game.PathOf(collect.m_saveButton));
 			CSMapCollectAdd add = Game.Sent<CSMapCollectAdd>(since);
 			Assert.Equal(new[] { 12u, 12u }, new[] { add.X, add.Y });
 			Assert.Equal("EmptyGroundName(13,13)", Common.ConvertEx.UTF8ToStr(add.Remarks));
 			Assert.True(RoleCollectData.Instance.ContainsData(12012));
 
 			Game.Click("ground_13_9");     // cell (13,12)
-			Game.Click(PathOf(Tip.m_BottomButton));     // no relocation item: the mall price in gold
+			Game.Click(Game.PathOf(Tip.m_BottomButton));     // no relocation item: the mall price in gold
 			since = Game.SentCount;
 			Confirm();
 			CSPointMove move = Game.Sent<CSPointMove>(since);
@@ -280,7 +275,7 @@ namespace Games.Tests
 			Game.Push(new SCPointMoveBack { Code = 0 });
 			Game.Push(new SCRoleBaseCoord { X = 13, Y = 12 });
 			since = Game.SentCount;
-			Game.Click(PathOf(UIManager.Instance.MainUI.mPositioningButton));
+			Game.Click(Game.PathOf(UIManager.Instance.MainUI.mPositioningButton));
 			Game.Tick(45);
 			CSLookMap look = Game.Sent<CSLookMap>(since);
 			Assert.Equal(new[] { 13u, 12u }, new[] { look.CenterX, look.CenterY });
@@ -298,9 +293,9 @@ namespace Games.Tests
 			PopupUsePosition locate = PopupManager.Instance.UsePositionPopup;
 			Assert.True(PopupManager.Instance.IsShow(PopupType.UsePosition));
 			since = Game.SentCount;
-			Game.Click(PathOf(locate.ComfirmButton));     // an empty name sends nothing
-			Game.Type(PathOf(locate.PlayerNameInput), "Rival");
-			Game.Click(PathOf(locate.ComfirmButton));
+			Game.Click(Game.PathOf(locate.ComfirmButton));     // an empty name sends nothing
+			Game.Type(Game.PathOf(locate.PlayerNameInput), "Rival");
+			Game.Click(Game.PathOf(locate.ComfirmButton));
 			CSItemUse use = Game.Sent<CSItemUse>(since);
 			Assert.Equal(6u, use.ID);
 			Assert.Contains("\"name\":\"Rival\"", use.Param);
