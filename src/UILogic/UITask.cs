@@ -111,16 +111,19 @@ namespace UILogic
         public void OnAddTask(List<uint> taskIDList)
         {
             RefreshTaskList();
+            SetMainLineTask();
         }
 
         public void OnChangeTask(List<uint> taskIDList)
         {
             RefreshTaskList();
+            SetMainLineTask();
         }
 
         public void OnSubmitTask(uint taskID)
         {
             RefreshTaskList();
+            SetMainLineTask();
         }
 
         public void DailyReset()
@@ -130,6 +133,24 @@ namespace UILogic
         #endregion
 
         #region private
+        /// <summary>
+        /// The main screen's task guide gets the first main-line task not yet submitted, or 0.
+        /// </summary>
+        private void SetMainLineTask()
+        {
+            uint mainLineTaskID = 0;
+            foreach (TaskData data in Singleton<RoleTaskData>.Instance.GetTaskDataDict().Values)
+            {
+                TaskInfo info;
+                if (Singleton<ConfigManager>.Instance.TaskConfig.GetInfoDict().TryGetValue(data.ID, out info) && info.type == (uint)ETaskTabType.MainLine && data.State != TaskState.Submit)
+                {
+                    mainLineTaskID = data.ID;
+                    break;
+                }
+            }
+            Singleton<UIManager>.Instance.MainUI.SetGuideMainLineTaskInfo(mainLineTaskID);
+        }
+
         private void SelectTab(ETaskTabType tab)
         {
             mCurTab = tab;

@@ -262,6 +262,10 @@ namespace Games.Tests
 			Game.Click(Main + "mMainLineTaskSprite");
 			Assert.True(UIManager.Instance.IsShow(UIType.Task));
 			Game.Click("UI Root/UIManager/UITask(Clone)/CloseButton");
+			Game.Push(new SCSubmitQuestBack { Code = SCSubmitQuestBack.ErrorCode.Success, ID = 1 });   // claimed: no main-line task left
+			Assert.False(main.mMainLineTaskNameLabel.gameObject.activeSelf);
+			Game.Push(new SCAcceptQuests { Quests = { new PBQuestInfo { ID = 1, State = PBQuestState.Doing } } });
+			Assert.True(main.mMainLineTaskNameLabel.gameObject.activeSelf);
 		}
 			static byte[] Utf8(string text)
 		{
