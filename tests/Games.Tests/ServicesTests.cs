@@ -297,6 +297,7 @@ namespace Games.Tests
 			UIManager.Instance.ShowUI(UIType.Main);                   // the level guide: at level 3, the world
 			Game.Push(new SCLvlUp { Lvl = 3 });
 			Assert.True(PopupManager.Instance.IsShow(PopupType.NewbieGuide) && guide.PointIsShow("B6001"));
+			Assert.False(guide.m_skipSprite.gameObject.activeSelf);    // the level guide offers no skip
 			since = Game.SentCount;
 			Game.Click(Main + "NewbieClickChangeScene");
 			Assert.Equal(6001u << 16 | 610u, Game.Sent<CSSetNewbieStep>(since).Step);   // in the high half

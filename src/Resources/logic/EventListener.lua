@@ -15,6 +15,7 @@ function EventListener.RoleLvlUp()
     for _, lvlStep in ipairs(NewbieGuide.lvlSteps) do
         if Logic.GetLevel() >= lvlStep.level and Logic.GetRoleLvlGuideStep() < lvlStep.step then
             Logic.ShowPopup(PopupNewbieGuide)
+            Logic.SetNewbieGuideSkipVisible(0)
             Logic.ShowGuidePoint(lvlStep.point)
             return
         end
