@@ -66,6 +66,15 @@ public class WorldClickTip : MonoBehaviour
         UIEventListenerEx.Get(m_WorldClickTipUI.m_ResPosButton.gameObject).onClick = OnClickPos;
     }
 
+    private void OnDestroy()
+    {
+        // The tip lives under the follow-target UI root, not under this object, so it is destroyed here.
+        if (m_WorldClickTipUI != null)
+        {
+            GameObject.Destroy(m_WorldClickTipUI.gameObject);
+        }
+    }
+
     /// <summary>
     /// 设置pos位置，显示tip
     /// </summary>

@@ -401,6 +401,7 @@ namespace Games.Tests
 			Assert.True(UIManager.Instance.IsShow(UIType.Main));
 			Game.Click(Main + "mChangeSceneButton");
 			Assert.True(Game.TickUntil(() => SceneManager.Instance.CurrSceneType == SceneType.Base && !PopupManager.Instance.IsShow(PopupType.ChangeScene)));
+			Assert.Empty(Logic.FollowTargetUIRoot.RootObject.GetComponentsInChildren<UIWorldClickTip>(true));   // the world's tap tip went with it
 
 			Global.sAfterBattleGotoUI = 7;                          // a fight that began in the world: back to the world, on the arena screen
 			Global.FightEndChangeSceneAndUI();

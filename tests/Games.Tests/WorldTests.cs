@@ -30,10 +30,9 @@ namespace Games.Tests
 			Game.Tick(45);
 		}
 
-		/// <summary>The tip that this world's click tip moves (each visit to the world adds one under the follow-target root).</summary>
 		static UIWorldClickTip Tip
 		{
-			get { return Object.FindObjectsOfType<UIFollowTarget>().First(f => f.target == MapGroundManager.Instance.WorldClickTip.transform).GetComponent<UIWorldClickTip>(); }
+			get { return Object.FindObjectsOfType<UIWorldClickTip>()[0]; }
 		}
 
 		/// <summary>A tap on the world building of that cell, by its path ("WorldBuilding(Clone)#N").</summary>
