@@ -126,17 +126,10 @@ namespace UILogic
             SetMainLineTask();
         }
 
-        public void DailyReset()
-        {
-            RefreshTaskList();
-        }
-        #endregion
-
-        #region private
         /// <summary>
         /// The main screen's task guide gets the first main-line task not yet submitted, or 0.
         /// </summary>
-        private void SetMainLineTask()
+        public void SetMainLineTask()
         {
             uint mainLineTaskID = 0;
             foreach (TaskData data in Singleton<RoleTaskData>.Instance.GetTaskDataDict().Values)
@@ -151,6 +144,13 @@ namespace UILogic
             Singleton<UIManager>.Instance.MainUI.SetGuideMainLineTaskInfo(mainLineTaskID);
         }
 
+        public void DailyReset()
+        {
+            RefreshTaskList();
+        }
+        #endregion
+
+        #region private
         private void SelectTab(ETaskTabType tab)
         {
             mCurTab = tab;

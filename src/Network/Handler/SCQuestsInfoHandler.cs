@@ -60,18 +60,7 @@ namespace Network.Handler
             Singleton<RoleTaskData>.Instance.SetCanSummitTaskCount();
             Singleton<UIManager>.Instance.TaskUI.FillData();
 
-            // The main screen's task guide gets the first main-line quest not yet submitted, or 0.
-            uint mainLineTaskID = 0;
-            foreach(packet.PBQuestInfo info in m_packet.Quests)
-            {
-                Config.TaskInfo taskInfo;
-                if (Singleton<Config.ConfigManager>.Instance.TaskConfig.GetInfoDict().TryGetValue(info.ID, out taskInfo) && taskInfo.type == (uint)ETaskTabType.MainLine && (TaskState)info.State != TaskState.Submit)
-                {
-                    mainLineTaskID = info.ID;
-                    break;
-                }
-            }
-            Singleton<UIManager>.Instance.MainUI.SetGuideMainLineTaskInfo(mainLineTaskID);
+            Singleton<UIManager>.Instance.TaskUI.SetMainLineTask();
             
         }
 
