@@ -215,7 +215,7 @@ namespace Games.Tests
 			Game.Push(new SCOutLegionBack { Code = SCOutLegionBack.ErrorCode.DataErr });
 			Assert.Equal(900ul, RoleBaseData.Instance.ArmyID);
 			Game.Push(new SCOutLegionBack { Code = SCOutLegionBack.ErrorCode.Success });
-			Assert.Equal("QuitGuildSuccess", LastTip());
+			Assert.Equal("You left Steel Wolves", LastTip());
 			Assert.False(RoleBaseData.Instance.AlreadyJoinGuild);
 			Assert.False(UIManager.Instance.IsShow(UIType.Guild));
 		}
@@ -375,8 +375,13 @@ namespace Games.Tests
 			received.Param.Add(Utf8("Rookie"));
 			received.Param.Add(Utf8("Speed-up 5 min x2"));
 			logs.Logs.Add(received);
+			PBStoreLogParam approved = new PBStoreLogParam { Date = 0, Typ = PBStoreLogParam.LogType.Agree };
+			approved.Param.AddRange(new[] { Utf8("Commander"), Utf8("Rookie"), Utf8("Speed-up 5 min x2") });
+			logs.Logs.Add(approved);
 			Game.Push(logs);
-			Assert.Contains(UnityEngine.Object.FindObjectsOfType(typeof(UIGuildDepotLogItem)).Cast<UIGuildDepotLogItem>(), i => i.LogLabel.text == "Rookie received Speed-up 5 min x2");
+			UIGuildDepotLogItem[] logRows = UnityEngine.Object.FindObjectsOfType(typeof(UIGuildDepotLogItem)).Cast<UIGuildDepotLogItem>().ToArray();
+			Assert.Contains(logRows, i => i.LogLabel.text == "Rookie received Speed-up 5 min x2");
+			Assert.Contains(logRows, i => i.LogLabel.text == "Commander approved Rookie's request for Speed-up 5 min x2");
 			Game.Click(UIManager.Instance.GuildDepotUI.CloseTF);
 			Leave();
 		}
@@ -547,7 +552,7 @@ namespace Games.Tests
 			Game.Push(events);
 			Assert.True(UIManager.Instance.IsShow(UIType.GuildEvent));
 			UIGuildEventItem[] rows = UnityEngine.Object.FindObjectsOfType(typeof(UIGuildEventItem)).Cast<UIGuildEventItem>().Where(i => i.gameObject.activeInHierarchy).ToArray();
-			Assert.Equal(new[] { "Joined 05-01 12:00" }, rows.Select(r => r.mEventLabel.text));
+			Assert.Equal(new[] { "05-01 12:00 Ann joined" }, rows.Select(r => r.mEventLabel.text));
 			Game.Click(UIManager.Instance.GuildEventUI.mCloseButton);
 			Game.Click(guild.mCloseButton);
 			Leave();

@@ -185,6 +185,7 @@ namespace Games.Tests
 			string item = Ui + "UIBuffInfo(Clone)/mTable/UIBuffGoodsItem(Clone)/";
 			Assert.Equal("Attack +10%", Text(item + "mDescLabel"));
 			Assert.Equal("40", Text(item + "mBuffGoodsGOArray0/mPriceLabel"));
+			Assert.Equal("Owned: 1", Text(item + "mBuffGoodsGOArray0/mOwnCountLabel"));
 			// The login snapshot's one boost is used; once it is gone the row offers to buy and use.
 			int since = Game.SentCount;
 			Game.Click(item + "mBuffGoodsGOArray0/mUseButton");
@@ -194,6 +195,7 @@ namespace Games.Tests
 			Game.Push(new SCRoleItemChange { ID = 9, Count = 0 });
 			since = Game.SentCount;
 			Game.Click(item + "mBuffGoodsGOArray0/mBuyAndUseButton");
+			Assert.Equal("Spend 40 gold to buy 1 Attack Boost?", Text("UI Root/PopupManager/PopupBuyCountComfirm(Clone)/m_NoticeLabel"));
 			Game.Click("UI Root/PopupManager/PopupBuyCountComfirm(Clone)/m_ComfirmButton");
 			CSBuyAndUse buy = Game.Sent<CSBuyAndUse>(since);
 			Assert.Equal(new uint[] { 5, 1 }, new[] { buy.Idx, buy.Count });

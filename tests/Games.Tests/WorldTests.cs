@@ -199,7 +199,7 @@ namespace Games.Tests
 			Game.Push(new SCCheckMapRoleInfoBack { Code = 0, X = 16, Y = 12, Rank = 1, Head = 1, ArmyName = new byte[0], Fight = 1 });
 			int since = Game.SentCount;
 			Game.Click(Game.PathOf(Tip.m_LeftButton));
-			Assert.Equal("spyComfirmTips", PopupManager.Instance.TwoButtonPopup.mDescLabel.text);     // level 3 costs 300 amethyst of 1000
+			Assert.Equal("Spend 300 amethyst to scout?", PopupManager.Instance.TwoButtonPopup.mDescLabel.text);     // level 3 costs 300 amethyst of 1000
 			Confirm();
 			CSSpy spy = Game.Sent<CSSpy>(since);
 			Assert.Equal(new[] { 16u, 12u }, new[] { spy.X, spy.Y });
