@@ -262,6 +262,12 @@ namespace Games.Tests
 			Assert.Equal("chipCountEnoughColor x12", chip.mCountLabel.text);
 			Game.Push(new SCRoleItemChange { ID = 1002, Count = 2 });
 			Assert.Equal("chipCountNotEnoughColor x2", chip.mCountLabel.text);
+			// Decomposing them: a class-2 chip gives DecPieceClass2GetCount (1) components.
+			Game.Click(chip.mIconSprite);
+			Game.Click(PopupManager.Instance.ChipInfoPopup.mResolveButton);
+			Assert.Equal("x2", PopupManager.Instance.ResolveSinglePopup.GetComponentsInChildren<UIResolveItem>().Single().mCountLabel.text);
+			Game.Click(PopupManager.Instance.ResolveSinglePopup.mCloseButton);
+			Game.Click(PopupManager.Instance.ChipInfoPopup.mCloseButton);
 			Game.Click("UI Root/UIManager/UIPart(Clone)/mCloseButton");
 		}
 

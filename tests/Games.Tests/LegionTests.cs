@@ -244,6 +244,10 @@ namespace Games.Tests
 			Assert.Equal(1u, sent.ScieneID);
 			Assert.Equal(PBDonationType.DonationResource, sent.DonationType);
 			Assert.Equal(PBResType.ResTypeIron, sent.ResType);
+			Assert.True(donate.mDonateButtonAry[1].isEnabled);               // gold donation is open at VIP 0
+			since = Game.SentCount;
+			Game.Click(donate.mDonateButtonAry[1]);
+			Assert.Equal(PBDonationType.DonationGold, Game.Sent<CSScieneDonation>(since).DonationType);
 			Game.Push(new SCDonationBack { Code = SCDonationBack.ErrorCode.Success, ResType = PBResType.ResTypeIron, DonationCnt = 2 });
 			Assert.Equal("DayDonateCount Iron 2 3", donate.mDayDonateCountLabel.text);
 			Game.Push(new SCDonationBack { Code = SCDonationBack.ErrorCode.MaxCnt, ResType = PBResType.ResTypeIron, DonationCnt = 3 });
@@ -465,9 +469,12 @@ namespace Games.Tests
 			OpenOwnLegion(PBLegionPos.PostR4, 2);
 			Game.Click(UIManager.Instance.GuildUI.mCloseButton);
 			Assert.True(Game.TickUntil(() => UIManager.Instance.MainUI.gameObject.activeInHierarchy));
-			Game.Click(UIManager.Instance.MainUI.FuncIconScript.GuildWarButton);
+			// The war's start puts it on the activity screen, whose entry opens it (ActivityGoTo.ArmyWar in Lua).
+			Game.Push(new SCLegionFightStateChange { state = PBLegionFightState.LegionFightState_Begin, Time = 600 });
+			Game.Click("UI Root/UIManager/UIMain(Clone)/FuncIconScript/ActivityButton");
+			Game.Click(UIManager.Instance.ActivityNoticeUI.GetActivityItem(1001).ItemButton);
 			UIArmyWar war = UIManager.Instance.ArmyWarUI;
-			Assert.True(UIManager.Instance.IsShow(UIType.ArmyWar));
+			Assert.True(Game.TickUntil(() => UIManager.Instance.IsShow(UIType.ArmyWar)));
 			Assert.Equal(new[] { "Legion output +10%", "Legion march speed +10%" }, war.BuffScriptArray.Where(b => b.gameObject.activeSelf).Select(b => b.NameLabel.text));
 			SCGetLegionFightGainBack gains = new SCGetLegionFightGainBack();
 			gains.Gains.Add(new SCGetLegionFightGainBack.GainParam { Idx = 1, Lvl = 2 });
@@ -482,6 +489,17 @@ namespace Games.Tests
 			// The result tab: the rewards for a line of points and for three, two and one point held.
 			Game.Click(war.Tabs.ToggleArray[2]);
 			Assert.Equal(new[] { "Points joined by a line", "Three points held", "Two points held", "One point held" }, war.TableScript.ItemList.Select(i => i.TitleLabel.text));
+			// Once the war has ended, the results: our legion held no point and gets no reward.
+			Game.Push(new SCLegionFightStateChange { state = PBLegionFightState.LegionFightState_End });
+			int since = Game.SentCount;
+			Game.Click(war.Tabs.ToggleArray[2]);
+			Game.Sent<CSGetLegionFightResult>(since);
+			SCGetLgeionFightResultBack results = new SCGetLgeionFightResultBack();
+			results.Result.Add(new SCGetLgeionFightResultBack.ResultParam { LegionID = 900, LegionName = Utf8("Steel Wolves") });
+			Game.Push(results);
+			UIArmyWarRewardItem ours = war.TableScript.GetComponentsInChildren<UIArmyWarRewardItem>().Single(i => i.ArmyNameLabel.text == "Steel Wolves");
+			Assert.DoesNotContain(ours.RewardArray, r => r.gameObject.activeSelf);
+			Game.Push(new SCLegionFightStateChange { state = PBLegionFightState.LegionFightState_Opne });     // the war's button stays on the main screen
 			Game.Click(war.CloseGO.transform);
 			Leave();
 		}

@@ -284,8 +284,13 @@ namespace Games.Tests
 			// A base locator from the bag: its use button asks for the player to locate.
 			Game.Push(new SCRoleItemChange { ID = 6, Count = 1 });
 			Game.Push(new SCRoleItemChange { ID = 4, Count = 1 });
+			Game.Push(new SCRoleItemChange { ID = 5002, Count = 1 });
 			UIManager.Instance.ShowUI(UIType.Main);
 			Game.Click("UI Root/UIManager/UIMain(Clone)/mBagButton");
+			// The move-base item shows in the bag; the world map's move uses it.
+			UIBagItem mover = UIManager.Instance.GoodsUI.mBagResGridScript.ItemList.First(i => i.gameObject.activeSelf && i.ID == 5002);
+			Assert.False(mover.mUseButton.gameObject.activeSelf);
+			Game.Push(new SCRoleItemChange { ID = 5002, Count = 0 });
 			UIBagItem locator = UIManager.Instance.GoodsUI.mBagResGridScript.ItemList.First(i => i.gameObject.activeSelf && i.ID == 6);
 			Assert.True(locator.mUseButton.gameObject.activeSelf);
 			Assert.True(UICamera.Click(locator.mUseButton.gameObject));
