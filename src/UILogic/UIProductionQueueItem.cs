@@ -165,7 +165,11 @@ namespace UILogic
                 return;
             }
 
-            Singleton<PopupManager>.Instance.ShowPopup(PopupType.Wait);
+            // Only the gold replies hide the wait popup.
+            if (info.goldSpeed)
+            {
+                Singleton<PopupManager>.Instance.ShowPopup(PopupType.Wait);
+            }
             SendQuickenMsg(info);
         }
 

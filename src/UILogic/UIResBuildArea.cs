@@ -305,6 +305,23 @@ namespace UILogic
         }
 
         /// <summary>
+        /// A refused build request leaves the plot it was started on idle again.
+        /// </summary>
+        public void CreateRefused()
+        {
+            foreach (UIResItem item in mBaseResItemList)
+            {
+                if (item.ItemState == (uint)EResItemState.Upgrade)
+                    item.SetItemState(EResItemState.Idle);
+            }
+            foreach (UIResItem item in mSpecialResItemList)
+            {
+                if (item.ItemState == (uint)EResItemState.Upgrade)
+                    item.SetItemState(EResItemState.Idle);
+            }
+        }
+
+        /// <summary>
         /// A build reply fills the first plot that is in the Upgrade state, taken as the one the
         /// build was started on.
         /// </summary>

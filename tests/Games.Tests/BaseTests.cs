@@ -100,6 +100,12 @@ namespace Games.Tests
 			Assert.True(UIManager.Instance.IsShow(UIType.BuildRes));
 			UIBuildResItem nickel = UIManager.Instance.BuildResUI.GetBuildResItem(2);
 			Assert.Equal("1m", nickel.mBuildSumTimeLabel.text);
+			// Refused, the plot can be tapped again.
+			Game.Click(nickel.mBuildButton);
+			Game.Push(new SCResBuildCreateBack { Code = 4 });
+			UIManager.Instance.ResBuildAreaUI.ShowTab(EBuildAreaTab.BaseRes);
+			Game.Click(plot.mResItemSprite);
+			Assert.True(UIManager.Instance.IsShow(UIType.BuildRes));
 			since = Game.SentCount;
 			Game.Click(nickel.mBuildButton);
 			Assert.Equal(201u, Game.Sent<CSResBuildCreate>(since).BuidingID);
@@ -108,6 +114,16 @@ namespace Games.Tests
 			Assert.True(ResAreaBuildingManager.Instance.GetBuilding(3).BuildingModel.ExistsModel);
 			Assert.False(PopupManager.Instance.IsShow(PopupType.Wait));
 			Assert.True(UIManager.Instance.IsShow(UIType.Main));
+
+			// Tapped while it is built, the building shows its countdown and speed-up; the finish updates its entry.
+			UICamera.Click(ResAreaBuildingManager.Instance.GetBuilding(3).gameObject);
+			UIResBuilding building = UIManager.Instance.ResBuildingUI;
+			Assert.True(Game.TickUntil(() => UIManager.Instance.IsShow(UIType.ResBuilding)));
+			Assert.Equal("59s", building.mUpSurplusTimeLabel.text);       // of 1m, counting down
+			Assert.True(building.mQuickenUpButton.gameObject.activeSelf);
+			Game.Push(new SCBuildTimeOver { Index = 2, Pos = 3, NewBuildID = 201 });
+			Assert.Single(RoleResBuildData.Instance.GetComBuildDataList(), d => d.ResIndex == 2);
+			Game.Click(building.mCloseButton);
 			Game.Push(new SCRoleResBuildInfo { BaseCount = 4 });
 		}
 

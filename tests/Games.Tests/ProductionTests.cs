@@ -81,6 +81,7 @@ namespace Games.Tests
 			Assert.True(UICamera.Click(speed.okBtn));
 			Assert.Equal(9u, Game.Sent<CSTroopProQuickenByItem>(since).Index);
 			Game.Push(new SCTroopProQuickenByItemBack { Index = 9, SurplusTime = 300 });
+			Assert.False(PopupManager.Instance.IsShow(PopupType.Wait));
 			Assert.Equal("5m", Text(row + "mSurplusTimeLabel"));
 			Game.Push(new SCTroopsProdeceCancelBack { CellID = 8, Index = 9 });
 			Game.Click(Tanks + "mCloseButton");

@@ -47,7 +47,7 @@ namespace Network.Handler
                     // For a new building the screens get the new ID; for an upgrade they get the
                     // old ID.
                     newId = newID;
-                    buildData = new BuildData();
+                    buildData = Singleton<RoleResBuildData>.Instance.GetResBuildData(index);
                 }
                 else
                 {
@@ -69,12 +69,6 @@ namespace Network.Handler
                 buildData.State = BuildState.BuildState_Idle;
                 buildData.SurplusTime = 0;
                 buildData.AllTime = 0;
-                // Only a newly created entry is added; an upgraded one is already stored and was
-                // changed in place.
-                if (oldID == 0)
-                {
-                    Singleton<RoleResBuildData>.Instance.AddResBuildData(buildData);
-                }
 
                 Singleton<UIManager>.Instance.ResBuildingUI.UpgradeSuccess(newId, buildData);
                 Singleton<UIManager>.Instance.RoleInfoUI.BuildUpSuccess(oldID, buildData);

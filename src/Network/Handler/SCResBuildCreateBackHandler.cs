@@ -43,6 +43,7 @@ namespace Network.Handler
                 buildData.State = BuildState.BuildState_LevelUp;
                 buildData.SurplusTime = time;
                 buildData.AllTime = time;
+                Singleton<RoleResBuildData>.Instance.AddResBuildData(buildData);
 
                 Singleton<UIManager>.Instance.ResBuildAreaUI.CreateBack(buildData);
                 Singleton<UIManager>.Instance.RoleInfoUI.CreateResBuildingBack(buildData);
@@ -58,6 +59,7 @@ namespace Network.Handler
             }
             else
             {
+                Singleton<UIManager>.Instance.ResBuildAreaUI.CreateRefused();
                 FlyTips.ShowErrorCode(MsgID.SCResBuildCreateBack, code);
             }
         }
