@@ -261,11 +261,13 @@ namespace Games.Tests
 			Assert.True(guide.PointIsShow("B1202"));
 			Game.Click(Guide + "NewbieClickCmdCenter");               // the command center, then its screen
 			Assert.True(Game.TickUntil(() => UIManager.Instance.IsShow(UIType.CmdCenter) && guide.PointIsShow("B1203")));
+			Assert.Equal("Command CenterLv.1", GameObject.Find(Cmd + "mLvlLabel").GetComponent<UILabel>().text);   // the login's building timers fill it
 			since = Game.SentCount;
 			Game.Click(Cmd + "mUpgradeButton");
 			Assert.Equal(5u, Game.Sent<CSBuildingUp>(since).CellID);
 			Game.Push(new SCBuildingUpBack { Code = SCBuildingUpBack.ErrorCode.Success, CellID = 5, Time = 600 });
 			Assert.Equal(3u, Game.Sent<CSSetNewbieStep>(since).Step);   // moved on by the upgrade's reply
+			Assert.Contains(UIManager.Instance.RoleInfoUI.mBuildGridScript.ItemList, i => i.CellID == 5 && i.State == BuildState.BuildState_LevelUp);   // its row in the role screen
 			Assert.True(guide.PointIsShow("B1301"));
 			Game.Click(Cmd + "NewbieClickClose");
 			Assert.True(UIManager.Instance.IsShow(UIType.Main) && guide.PointIsShow("B0902"));
@@ -305,6 +307,13 @@ namespace Games.Tests
 			Assert.True(Game.TickUntil(() => SceneManager.Instance.CurrSceneType == SceneType.Base && !PopupManager.Instance.IsShow(PopupType.ChangeScene)));
 			Game.Push(new SCLvlUp { Lvl = 3 });                        // done: not again
 			Assert.False(PopupManager.Instance.IsShow(PopupType.NewbieGuide));
+
+			since = Game.SentCount;
+			Game.Click("Building14");                                  // the legion hall, not built: its tip opens the legion list
+			Game.Sent<CSGetLegionList>(since);
+			Game.Push(new SCGetLegionListBack { Code = SCGetLegionListBack.ErrorCode.Success });
+			Assert.True(UIManager.Instance.IsShow(UIType.CreateGuild));
+			UIManager.Instance.ShowUI(UIType.Main);
 		}
 
 		static uint[] SentSteps(int since)
