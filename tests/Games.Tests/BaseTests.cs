@@ -21,10 +21,8 @@ namespace Games.Tests
 			if (Scene.SceneManager.Instance.CurrSceneType == Scene.SceneType.World)
 				UIManager.Instance.MainUI.EnterBaseShowMain();
 			Assert.True(Game.TickUntil(() => Scene.SceneManager.Instance.CurrSceneType == Scene.SceneType.Base));
-			SCRoleBuildsInfo info = new SCRoleBuildsInfo();
+			SCRoleBuildsInfo info = Game.Buildings(new SCRoleBuildsInfo.Build { Index = 5, BuildID = cmdCenterId, State = state, AllTime = all, SurplusTime = surplus }, new SCRoleBuildsInfo.Build { Index = 6, BuildID = 601 });
 			SCBuildingTimerInfo timers = new SCBuildingTimerInfo();
-			info.Builds.Add(new SCRoleBuildsInfo.Build { Index = 5, BuildID = cmdCenterId, State = state, AllTime = all, SurplusTime = surplus });
-			info.Builds.Add(new SCRoleBuildsInfo.Build { Index = 6, BuildID = 601 });
 			timers.Builds.Add(new SCBuildingTimerInfo.Build { Index = 5, State = (SCBuildingTimerInfo.BuildState)state, AllTime = all, SurplusTime = surplus });
 			timers.Builds.Add(new SCBuildingTimerInfo.Build { Index = 6 });
 			Game.Push(info);

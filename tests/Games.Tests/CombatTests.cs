@@ -108,7 +108,7 @@ namespace Games.Tests
 		{
 			Game.Boot();
 			UIManager.Instance.ShowUI(UIType.Main);
-			Game.Push(new SCRoleBuildsInfo { Builds = { new SCRoleBuildsInfo.Build { Index = 5, BuildID = 501 }, new SCRoleBuildsInfo.Build { Index = 15, BuildID = 1301 } } });
+			Game.Push(Game.Buildings(new SCRoleBuildsInfo.Build { Index = 15, BuildID = 1301 }));
 			int since = Game.SentCount;
 			Global.ShowBuildingUI(EBuildingIndex.FightCenter);
 			Game.Sent<CSGetMEBaseInfo>(since);

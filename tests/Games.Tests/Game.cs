@@ -88,6 +88,16 @@ namespace Games.Tests
 			Push(snapshot);
 		}
 
+		/// <summary>The server's base snapshot (the reply script's SCRoleBuildsInfo: every base building, unbuilt ones at level 0) with these cells' builds in their place.</summary>
+		public static packet.SCRoleBuildsInfo Buildings(params packet.SCRoleBuildsInfo.Build[] builds)
+		{
+			GameServer.ReplyScript.Message info = Script.RepliesTo("CSGetBaseData").First(m => m.Name == "SCRoleBuildsInfo");
+			packet.SCRoleBuildsInfo snapshot = ProtoBuf.Serializer.Deserialize<packet.SCRoleBuildsInfo>(new MemoryStream(GameServer.Packets.Build(info.Name, info.Fields)));
+			foreach (packet.SCRoleBuildsInfo.Build build in builds)
+				snapshot.Builds[snapshot.Builds.FindIndex(b => b.Index == build.Index)] = build;
+			return snapshot;
+		}
+
 		static string ThisFile([System.Runtime.CompilerServices.CallerFilePath] string path = "")
 		{
 			return path;

@@ -24,13 +24,10 @@ namespace Games.Tests
 			return tips.GetChild(tips.childCount - 1).GetComponent<UIFlyTipsItem>().mTipsLabel.text;
 		}
 
-		/// <summary>The base snapshot with the command center and the legion hall (cell 14), as the server sends it.</summary>
+		/// <summary>The base snapshot with the legion hall (cell 14) built, as the server sends it.</summary>
 		static void HallBuilt()
 		{
-			SCRoleBuildsInfo builds = new SCRoleBuildsInfo();
-			builds.Builds.Add(new SCRoleBuildsInfo.Build { Index = 5, BuildID = 501 });
-			builds.Builds.Add(new SCRoleBuildsInfo.Build { Index = 14, BuildID = 1401 });
-			Game.Push(builds);
+			Game.Push(Game.Buildings(new SCRoleBuildsInfo.Build { Index = 14, BuildID = 1201 }));
 		}
 
 		/// <summary>Out of any legion, as the server tells a role that left.</summary>

@@ -17,10 +17,7 @@ namespace Games.Tests
 		static void Base()
 		{
 			Game.Boot();
-			SCRoleBuildsInfo info = new SCRoleBuildsInfo();
-			foreach (uint[] b in new[] { new uint[] { 5, 501 }, new uint[] { 7, 701 }, new uint[] { 9, 801 }, new uint[] { 11, 1001 } })
-				info.Builds.Add(new SCRoleBuildsInfo.Build { Index = b[0], BuildID = b[1] });
-			Game.Push(info);
+			Game.Push(Game.Buildings(new SCRoleBuildsInfo.Build { Index = 7, BuildID = 701 }, new SCRoleBuildsInfo.Build { Index = 9, BuildID = 801 }, new SCRoleBuildsInfo.Build { Index = 11, BuildID = 1001 }));
 			UIManager.Instance.ShowUI(UIType.Main);
 		}
 
@@ -66,10 +63,7 @@ namespace Games.Tests
 		public void SpeedUpTheSecondFactoryWithAnItem()
 		{
 			Base();
-			SCRoleBuildsInfo info = new SCRoleBuildsInfo();
-			foreach (uint[] b in new[] { new uint[] { 5, 501 }, new uint[] { 7, 701 }, new uint[] { 8, 701 } })
-				info.Builds.Add(new SCRoleBuildsInfo.Build { Index = b[0], BuildID = b[1] });
-			Game.Push(info);
+			Game.Push(Game.Buildings(new SCRoleBuildsInfo.Build { Index = 7, BuildID = 701 }, new SCRoleBuildsInfo.Build { Index = 8, BuildID = 701 }));
 			Game.Push(new SCRoleItemAdd { Items = { new SCRoleItemInfo.Item { ID = 1, Count = 3 } } });
 			Global.ShowBuildingUI(EBuildingIndex.TankFact2);
 			Game.Push(new SCTroopsProduceBack { CellID = 8, TankID = 1, Count = 10, Index = 9, SurplusTime = 900 });
