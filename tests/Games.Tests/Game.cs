@@ -72,7 +72,7 @@ namespace Games.Tests
 			const string guide = "UI Root/PopupManager/PopupNewbieGuide(Clone)/";
 			Assert.True(TickUntil(() => PopupManager.Instance.IsShow(PopupType.NewbieGuide)), "newbie guide");
 			Click(guide + "m_skipSprite");
-			Click(guide + "m_comfirmSkipButton");
+			Click(guide + "m_skipDlgSprite/m_comfirmSkipButton");
 			Assert.True(TickUntil(() => !PopupManager.Instance.IsShow(PopupType.NewbieGuide) && Data.RoleBaseData.Instance.NewbieGuideFinish()), "guide skipped");
 		}
 

@@ -192,6 +192,10 @@ namespace Games.Tests
 			Game.Push(new SCLegionInfoSetBack { Code = SCLegionInfoSetBack.ErrorCode.Success });
 			Assert.False(PopupManager.Instance.IsShow(PopupType.EditGuild));
 			Assert.Equal("Train at eight", Text(Guild + "mSInsideNoticeLabel"));
+			Game.Click(UnityEngine.Object.FindObjectsOfType(typeof(UIGuildMemberInfoItem)).Cast<UIGuildMemberInfoItem>().First(i => i.RoleId == RoleBaseData.Instance.ID));
+			Game.Type("UI Root/PopupManager/PopupMemberSet(Clone)/mSignatureCollider", "Hold the line");   // the leader's own card
+			Game.Click(PopupManager.Instance.MemberSetPopup.mSaveEditButton);
+			Assert.Equal("Hold the line", Common.ConvertEx.UTF8ToStr(Game.Sent<CSLegionSetSignature>(since).Signature));
 			Game.Click(UIManager.Instance.GuildUI.mCloseButton);
 			Leave();
 		}
@@ -406,6 +410,7 @@ namespace Games.Tests
 			Assert.Equal("1", first.m_rewardNumLabel.text);
 			Assert.False(first.m_lockSprite.gameObject.activeSelf);
 			Assert.True(UIManager.Instance.InstanceListUI.m_itemArray[1].m_lockSprite.gameObject.activeSelf);
+			Assert.Equal(5, UIManager.Instance.InstanceListUI.GetComponentsInChildren<UIInstanceItem>().Length);   // five instances
 
 			// The first instance's points: point 1 beaten shows its box, point 2 its enemy; the server tells point 2's troops.
 			Game.Click(first.m_checkButton);
@@ -413,6 +418,7 @@ namespace Games.Tests
 			Assert.True(UIManager.Instance.IsShow(UIType.InstancePoints));
 			Assert.Equal("Instance 1", points.m_titleLabel.text);
 			Assert.Equal(new[] { "Box 1", "Point 2" }, new[] { points.m_itemArray[0].m_nameLabel.text, points.m_itemArray[1].m_nameLabel.text });
+			Assert.Equal(new uint[] { 1, 2, 3, 4, 5 }, points.GetComponentsInChildren<UIInstancePointsItem>().Select(i => i.PointsID));
 			since = Game.SentCount;
 			Game.Click(points.m_itemArray[1].m_itemSprit);
 			Assert.Equal(2u, Game.Sent<CSGetLegionCpyInfo>(since).ID);

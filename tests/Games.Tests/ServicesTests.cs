@@ -250,6 +250,7 @@ namespace Games.Tests
 			LogInAsNewCommander();                                     // the server's snapshot: guide step 0
 			PopupNewbieGuide guide = PopupManager.Instance.NewbieGuidePopup;
 			Assert.True(Game.TickUntil(() => PopupManager.Instance.IsShow(PopupType.NewbieGuide) && guide.DlgIsShow("A0201")));
+			Assert.Null(GameObject.Find(Guide + "m_skipDlgSprite"));   // the skip confirmation waits for a skip
 			Game.Click(Main + "mHelpButton");                         // closed while the guide runs
 			Assert.False(UIManager.Instance.IsShow(UIType.Help));
 			int since = Game.SentCount;
@@ -274,6 +275,7 @@ namespace Games.Tests
 			Game.Click("UI Root/UIManager/UIDepotStore(Clone)/NewbieClickClose");
 			Assert.True(guide.PointIsShow("B1302"));
 			Game.Push(new SCActivityMessage { ID = 9, MsgID = 1, Info = System.Text.Encoding.UTF8.GetBytes("{\"state\":0,\"items\":[],\"tanks\":[],\"gold_multiple\":1,\"gold\":0}") });
+			Game.Push(new SCActivityMessage { ID = 10, MsgID = 1, Info = System.Text.Encoding.UTF8.GetBytes("{\"state\":1,\"sub_state\":0,\"items\":[],\"tanks\":[],\"gold\":0}") });   // the supply gift too
 			since = Game.SentCount;
 			Game.Click(Main + "NewbieClickHelp");                     // the last step: the guide ends at help
 			Assert.True(UIManager.Instance.IsShow(UIType.Help));
@@ -286,6 +288,7 @@ namespace Games.Tests
 			Assert.Equal(9u, Game.Sent<CSActivityMessage>(since).ID);
 			Game.Push(new SCActivityMessage { ID = 9, MsgID = 4, Info = System.Text.Encoding.UTF8.GetBytes("{\"ok\":true}") });
 			Assert.Equal(610u, RoleBaseData.Instance.NormalStepLow16Bit);    // the gift's step counts as finished (normalGuideStep)
+			Game.Click(PopupManager.Instance.NewbieGiftPopup.ComfirmButton);   // the supply gift's notice follows the claimed gift
 
 			UIManager.Instance.ShowUI(UIType.Main);
 			Game.Click(Main + "mHelpButton");                         // help and the depot open now
@@ -512,8 +515,22 @@ namespace Games.Tests
 			Assert.False(Network.NetworkClient.Instance.IsConnected());
 
 			// The process would end here; the test's game stays up, so it changes account and signs in again.
+			// A world chat message comes with the login: the chat screen, never opened, counts it.
+			List<GameServer.ReplyScript.Message> login = Game.Script.RepliesTo("CSGetBaseData");
+			login.Insert(login.Count - 1, new GameServer.ReplyScript.Message { Name = "SCWorldCommonChat", Fields = LitJson.JsonMapper.ToObject("{\"Base\":{\"ID\":2,\"Name\":\"Bob\",\"Level\":3,\"Rank\":0,\"Vip\":0,\"Fight\":10,\"ArmyName\":\"\",\"Time\":\"10:00\",\"Head\":1},\"Content\":\"hi\"}") });
+			int since = Game.SentCount;
 			Game.Click(Set + "mChangeAccountButton");
-			LogInAsNewCommander();
+			try
+			{
+				LogInAsNewCommander();
+			}
+			finally
+			{
+				login.RemoveAt(login.Count - 2);
+			}
+			Assert.Equal("1", UIManager.Instance.MainUI.mChatTipsCountLabel.text);
+			lock (Game.Server.Received)                                // screens never opened tell the server nothing
+				Assert.DoesNotContain(Game.Server.Received.Skip(since), m => m.Key == "CSSetExerciseSyncState" || m.Key == "CSSetSyncBossHpState");
 			Game.SkipGuide();
 			Game.Tick(30);
 		}

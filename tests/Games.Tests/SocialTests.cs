@@ -42,14 +42,6 @@ namespace Games.Tests
 		{
 			UIChat chat = UIManager.Instance.ChatUI;
 			FromMain(UIManager.Instance.MainUI.mChatButton);
-			if (chat.mMsgInput.GetComponents<Common.LimitInputLen>().Length == 0)
-			{
-				chat.mMsgInput.characterLimit = 20;
-				Common.LimitInputLen limit = chat.mMsgInput.gameObject.AddComponent<Common.LimitInputLen>();
-				limit.TextInput = chat.mMsgInput;
-				limit.TextLabel = chat.mMsgLabel;
-				Game.Tick();
-			}
 			return chat;
 		}
 

@@ -1,6 +1,6 @@
 // Stands in for Unity's UnityEngine API: legacy Animation, AnimationClip, AnimationCurve/Keyframe (real Hermite
 // evaluation), WrapMode. Animation keeps its clips and play state and moves nothing; a missing clip is a blank one
-// (length 0).
+// that lasts a frame (1/30 s, the game's frame rate), as a prefab's clip takes time.
 using System;
 using System.Collections.Generic;
 
@@ -18,7 +18,7 @@ namespace UnityEngine
 
 	public sealed class AnimationClip : Object
 	{
-		public float length;
+		public float length = 1f / 30;
 		public WrapMode wrapMode;
 	}
 

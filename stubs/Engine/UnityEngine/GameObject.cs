@@ -296,7 +296,10 @@ namespace UnityEngine
 		/// <summary>Vectors are read by their fields (x, y, z).</summary>
 		static readonly System.Text.Json.JsonSerializerOptions s_viewOptions = new System.Text.Json.JsonSerializerOptions { IncludeFields = true };
 
-		/// <summary>The component of that type on go, with the public fields or properties (enabled) that a view entry sets.</summary>
+		/// <summary>
+		/// The component of that type on go, with the public fields or properties (enabled) that a view entry sets; a
+		/// field that refers to a transform is given as its path under go ("" for go itself).
+		/// </summary>
 		internal static Component ApplyView(GameObject go, Type type, System.Text.Json.JsonElement entry)
 		{
 			Component element = go.GetComponent(type);
@@ -306,7 +309,11 @@ namespace UnityEngine
 				{
 					System.Reflection.FieldInfo target = type.GetField(value.Name);
 					System.Reflection.PropertyInfo property = value.Name == "name" ? null : type.GetProperty(value.Name);
-					if (target != null)
+					if (target != null && target.FieldType == typeof(Transform))
+					{
+						target.SetValue(element, go.transform.Find(value.Value.GetString()));
+					}
+					else if (target != null)
 					{
 						target.SetValue(element, System.Text.Json.JsonSerializer.Deserialize(value.Value.GetRawText(), target.FieldType, s_viewOptions));
 					}
