@@ -153,12 +153,6 @@ namespace Games.Tests
 			Game.Click(Game.PathOf(Tip.m_BottomButton));
 			UINewEmbattle embattle = UIManager.Instance.NewEmbattleUI;
 			Assert.True(embattle.mPanel.gameObject.activeSelf);
-			for (int i = 0; i < embattle.m_attackerItemGroundArray.Length; i++)     // the prefab's numbered slots
-			{
-				UIEmbattleDragDropContainer slot = embattle.m_attackerItemGroundArray[i].GetComponent<UIEmbattleDragDropContainer>();
-				slot.m_index = i;
-				slot.reparentTarget = slot.transform;
-			}
 			int since = Game.SentCount;
 			Game.Click(Game.PathOf(embattle.m_maxPowerButton));
 			Game.Click(Game.PathOf(embattle.m_attackButton));
