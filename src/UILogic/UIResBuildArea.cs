@@ -309,15 +309,13 @@ namespace UILogic
         /// </summary>
         public void CreateRefused()
         {
-            foreach (UIResItem item in mBaseResItemList)
+            foreach (List<UIResItem> itemList in new[] { mBaseResItemList, mSpecialResItemList })
             {
-                if (item.ItemState == (uint)EResItemState.Upgrade)
-                    item.SetItemState(EResItemState.Idle);
-            }
-            foreach (UIResItem item in mSpecialResItemList)
-            {
-                if (item.ItemState == (uint)EResItemState.Upgrade)
-                    item.SetItemState(EResItemState.Idle);
+                foreach (UIResItem item in itemList)
+                {
+                    if (item.ItemState == (uint)EResItemState.Upgrade)
+                        item.SetItemState(EResItemState.Idle);
+                }
             }
         }
 
