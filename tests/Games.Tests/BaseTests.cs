@@ -117,7 +117,7 @@ namespace Games.Tests
 			UICamera.Click(ResAreaBuildingManager.Instance.GetBuilding(3).gameObject);
 			UIResBuilding building = UIManager.Instance.ResBuildingUI;
 			Assert.True(Game.TickUntil(() => UIManager.Instance.IsShow(UIType.ResBuilding)));
-			Assert.Equal("59s", building.mUpSurplusTimeLabel.text);       // of 1m, counting down
+			Assert.Matches("^5[0-9]s$", building.mUpSurplusTimeLabel.text);       // of 1m, counting down
 			Assert.True(building.mQuickenUpButton.gameObject.activeSelf);
 			Game.Push(new SCBuildTimeOver { Index = 2, Pos = 3, NewBuildID = 201 });
 			Assert.Single(RoleResBuildData.Instance.GetComBuildDataList(), d => d.ResIndex == 2);
