@@ -76,14 +76,20 @@ namespace Games.Tests
 			Assert.True(TickUntil(() => !PopupManager.Instance.IsShow(PopupType.NewbieGuide) && Data.RoleBaseData.Instance.NewbieGuideFinish()), "guide skipped");
 		}
 
+		/// <summary>The reply script's login snapshot message of that type, as the server sends it.</summary>
+		static T Snapshot<T>()
+		{
+			GameServer.ReplyScript.Message info = Script.RepliesTo("CSGetBaseData").First(m => m.Name == typeof(T).Name);
+			return ProtoBuf.Serializer.Deserialize<T>(new MemoryStream(GameServer.Packets.Build(info.Name, info.Fields)));
+		}
+
 		/// <summary>
 		/// The server's role snapshot (the reply script's SCRoleBaseInfo) again with another guide step, e.g. a commander
 		/// past the guide: the stand-in's snapshot after a lost connection brings back its step 0.
 		/// </summary>
 		public static void PushGuideStep(uint step)
 		{
-			GameServer.ReplyScript.Message info = Script.RepliesTo("CSGetBaseData").First(m => m.Name == "SCRoleBaseInfo");
-			packet.SCRoleBaseInfo snapshot = ProtoBuf.Serializer.Deserialize<packet.SCRoleBaseInfo>(new MemoryStream(GameServer.Packets.Build(info.Name, info.Fields)));
+			packet.SCRoleBaseInfo snapshot = Snapshot<packet.SCRoleBaseInfo>();
 			snapshot.NewbieStep = step;
 			Push(snapshot);
 		}
@@ -91,8 +97,7 @@ namespace Games.Tests
 		/// <summary>The server's base snapshot (the reply script's SCRoleBuildsInfo: every base building, unbuilt ones at level 0) with these cells' builds in their place.</summary>
 		public static packet.SCRoleBuildsInfo Buildings(params packet.SCRoleBuildsInfo.Build[] builds)
 		{
-			GameServer.ReplyScript.Message info = Script.RepliesTo("CSGetBaseData").First(m => m.Name == "SCRoleBuildsInfo");
-			packet.SCRoleBuildsInfo snapshot = ProtoBuf.Serializer.Deserialize<packet.SCRoleBuildsInfo>(new MemoryStream(GameServer.Packets.Build(info.Name, info.Fields)));
+			packet.SCRoleBuildsInfo snapshot = Snapshot<packet.SCRoleBuildsInfo>();
 			foreach (packet.SCRoleBuildsInfo.Build build in builds)
 				snapshot.Builds[snapshot.Builds.FindIndex(b => b.Index == build.Index)] = build;
 			return snapshot;
