@@ -60,6 +60,7 @@ namespace Games.Tests
 			Game.Push(new SCBuildingUpCancelBack { Code = SCBuildingUpCancelBack.ErrorCode.Success, CellID = 5 });
 			Assert.Equal(BuildState.BuildState_Idle, RoleBuildsData.Instance.GetBuildData(EBuildingIndex.CmdCenter).State);
 			Assert.True(GameObject.Find(Cmd + "mUpgradeButton").activeSelf);
+			Assert.False(UIManager.Instance.CmdCenterUI.mUpgradeSurplusTimeLabel.gameObject.activeInHierarchy);   // no countdown left after the cancel
 
 			Game.Push(new SCBuildingUpBack { Code = SCBuildingUpBack.ErrorCode.ResNotEnough, CellID = 5, Time = 0 });
 			Assert.True(Tipped("[ff0000]Not enough resources[-]"));
@@ -121,6 +122,7 @@ namespace Games.Tests
 			Assert.True(building.mQuickenUpButton.gameObject.activeSelf);
 			Game.Push(new SCBuildTimeOver { Index = 2, Pos = 3, NewBuildID = 201 });
 			Assert.Single(RoleResBuildData.Instance.GetComBuildDataList(), d => d.ResIndex == 2);
+			Assert.False(building.mUpSurplusTimeLabel.gameObject.activeInHierarchy);     // built, it shows no countdown
 			Game.Click(building.mCloseButton);
 			Game.Push(new SCRoleResBuildInfo { BaseCount = 4 });
 		}

@@ -477,6 +477,8 @@ namespace Games.Tests
 			OpenOwnLegion(PBLegionPos.PostR4, 2);
 			Game.Click(UIManager.Instance.GuildUI.mCloseButton);
 			Assert.True(Game.TickUntil(() => UIManager.Instance.MainUI.gameObject.activeInHierarchy));
+			Game.Push(new SCLegionFightStateChange { state = PBLegionFightState.LegionFightState_Close });
+			Assert.False(UIManager.Instance.MainUI.FuncIconScript.GuildWarTimeLabel.gameObject.activeInHierarchy);     // a closed war shows no countdown
 			// The war's start puts it on the activity screen, whose entry opens it (ActivityGoTo.ArmyWar in Lua).
 			Game.Push(new SCLegionFightStateChange { state = PBLegionFightState.LegionFightState_Begin, Time = 600 });
 			Game.Click("UI Root/UIManager/UIMain(Clone)/FuncIconScript/ActivityButton");

@@ -141,6 +141,7 @@ namespace Games.Tests
 			string role = Ui + "UIRoleInfo(Clone)/";
 			Game.Click(Ui + "UIMain(Clone)/mRoleInfoGO");
 			Assert.Equal("CmdStrLv.1", Text(role + "mCmdLvlLabel"));
+			Assert.False(UIManager.Instance.RoleInfoUI.mBuildGridScript.ItemList.Find(i => i.CellID == 5).mSurplusTimeLabel.gameObject.activeInHierarchy);   // an idle building's row shows no countdown
 			// Commander level 2 needs role level 2 and a command book.
 			Game.Push(new SCLvlUp { Lvl = 2 });
 			Game.Push(new SCRoleItemChange { ID = 2, Count = 1 });

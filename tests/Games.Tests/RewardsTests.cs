@@ -437,6 +437,7 @@ namespace Games.Tests
 			OpenActivity(18);
 			UIKafkaTreasure treasure = UIManager.Instance.KafkaTreasureUI;
 			Assert.True(UIManager.Instance.IsShow(UIType.KafkaTreasure));
+			Assert.False(treasure.RankingContentSprite.gameObject.activeInHierarchy);                   // the explore tab shows
 			Assert.Equal(new[] { "5-1-5-6", "5-6-5-7", "5" }, new[] { treasure.ActivityTimeLabel.text, treasure.AwardTimeLabel.text, treasure.OwnGoodsLabel.text });
 			int since = Game.SentCount;
 			Game.Click(treasure.OnceExploreButton);                                    // free
