@@ -203,6 +203,8 @@ namespace Games.Tests
 		public void SpeedUpAnUpgradeWithItemsOrGold()
 		{
 			Base(501, 1, 600, 500);
+			// The timer sync refreshes every base building: the command center shows its upgrade bar.
+			Assert.Contains(Object.FindObjectsOfType<UIBaseBuilding>(), b => b.m_nameLabel.text == "Command Center" && b.m_buildingUpgradeSign.activeSelf);
 			Game.Push(new SCRoleItemAdd { Items = { new SCRoleItemInfo.Item { ID = 1, Count = 3 } } });
 			Global.ShowBuildingUI(EBuildingIndex.CmdCenter);
 			Game.Click(Cmd + "mQuickenUpgradeButton");
