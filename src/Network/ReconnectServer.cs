@@ -6,6 +6,7 @@
 
 #endregion Header
 
+using System.Collections.Generic;
 using UnityEngine;
 
 namespace Network
@@ -52,6 +53,29 @@ namespace Network
         /** session登录完成: 重新获取基础数据 */
         public void OnLoginBySessionFinish()
         {
+            // The base data fills the queues, the role screen's building rows, the marches, alarms
+            // and garrisons again by adding to what they hold, as at login when they are empty: what
+            // the last connection left goes first, the marches, alarms and garrisons as their end
+            // messages take them (SCActionEnd, SCAlarmEnd, SCBeDefenseEnd).
+            Common.Singleton<Data.RoleQueuesData>.Instance.ClearQueuesData();
+            Common.Singleton<UILogic.UIManager>.Instance.RoleInfoUI.mBuildGridScript.HideAllItem();
+            foreach (uint index in new List<uint>(Common.Singleton<Data.RolePerformTaskData>.Instance.GetPerformTaskDataDict().Keys))
+            {
+                Common.Singleton<Data.RolePerformTaskData>.Instance.DeletePerformTaskData(index);
+                Common.Singleton<UILogic.UIManager>.Instance.EmbattleUI.DeletePerformTaskItem(index);
+                Common.Singleton<UILogic.UIManager>.Instance.MainUI.TroopProgressUI.DeletePerformTaskItem(index);
+            }
+            UILogic.PopupWarning warningPopup = Common.Singleton<UILogic.PopupManager>.Instance.WarningPopup;
+            foreach (UILogic.UIWarningItem item in warningPopup.mGrid.GetComponentsInChildren<UILogic.UIWarningItem>(true))
+            {
+                warningPopup.RemoveWarning(item.WarningIndex);
+            }
+            UILogic.PopupStationTroops stationTroopsPopup = Common.Singleton<UILogic.PopupManager>.Instance.StationTroopsPopup;
+            foreach (UILogic.UIStationTroopsItem item in stationTroopsPopup.m_troopsGrid.GetComponentsInChildren<UILogic.UIStationTroopsItem>(true))
+            {
+                Common.Singleton<Data.RoleStationTroopsData>.Instance.DeleteData(item.Key);
+                stationTroopsPopup.DeleteItem(item.Key);
+            }
             Common.Singleton<NetworkClient>.Instance.SendMsgGetBaseData();
         }
 

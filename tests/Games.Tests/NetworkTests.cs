@@ -55,6 +55,10 @@ namespace Games.Tests
 		{
 			Game.Boot();
 			UIManager.Instance.ShowUI(UIType.Main);
+			// A production queue the last connection brought, which the server's snapshot no longer holds.
+			SCTroopProTimerInfo queue = new SCTroopProTimerInfo();
+			queue.ProductionQueue1.Add(new PBQueueParam { Id = 2, Count = 20, Index = 1, AllTime = 600, SurplusTime = 500 });
+			Game.Push(queue);
 			int since = Game.SentCount;
 			Game.Server.DropClients();
 			Assert.True(Game.TickUntil(() => ReconnectServer.Instance.ReconnectState), "reconnect started");
@@ -75,6 +79,11 @@ namespace Games.Tests
 			Assert.Equal("Commander", UIManager.Instance.MainUI.mNameLabel.text);
 			// The snapshot's bag came again; the parts depot still shows its chips once.
 			Assert.Single(UIManager.Instance.PartUI.mDepotChipGrid.GetComponentsInChildren<UIDepotChipItem>(true), i => i.ID == 1002);
+			// The production queues and the role screen's building rows are the snapshot's, each once.
+			Assert.Empty(Data.RoleQueuesData.Instance.GetProductionList1());
+			uint[] cells = UIManager.Instance.RoleInfoUI.mBuildGridScript.ItemList.Where(i => i.gameObject.activeSelf).Select(i => i.CellID).ToArray();
+			Assert.Contains(5u, cells);
+			Assert.Equal(cells.Distinct(), cells);
 
 			// The new connection carries on: a server heartbeat is answered.
 			since = Game.SentCount;
