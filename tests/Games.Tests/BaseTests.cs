@@ -146,20 +146,20 @@ namespace Games.Tests
 			UIResStoreItem ironRow = UIManager.Instance.DepotStoreUI.GetResStoreItemList().First(i => i.mResNameLabel.text == "Iron");
 			Assert.Equal("1.23M/1M", ironRow.mResMaxCount.text);
 			Assert.Contains("2500", ironRow.mResOutputLabel.text);
-			Assert.Equal("Iron Pack", ironRow.mBuffGoodsGOArray[0].mNameLabel.text);
+			Assert.Equal(new[] { "Iron Pack", "Large Iron Pack", "Huge Iron Pack" }, ironRow.mBuffGoodsGOArray.Select(g => g.mNameLabel.text));
 
 			// Short of iron for the command center's upgrade: its button offers the iron goods to buy and use.
 			Game.PushGuideStep(100);                                      // past the guide, a count to pick
 			Game.Push(new SCResourceChange { Iron = 100, Nickel = 999, HeavyOil = 500000, DU = 10000, Amethyst = 1000 });
 			Global.ShowBuildingUI(EBuildingIndex.CmdCenter);
 			Game.Click(Cmd + "mResReqGO/m_ResReqIron/m_GetRequireButton");
-			BuffGoodsGO goods = PopupManager.Instance.UpdateBuyRes.m_GoodsGOArray[0];
-			Assert.Equal(("Iron Pack", "10"), (goods.mNameLabel.text, goods.mPriceLabel.text));
+			BuffGoodsGO[] goods = PopupManager.Instance.UpdateBuyRes.m_GoodsGOArray;
+			Assert.Equal(new[] { ("Iron Pack", "10"), ("Large Iron Pack", "50"), ("Huge Iron Pack", "100") }, goods.Select(g => (g.mNameLabel.text, g.mPriceLabel.text)));
 			int since = Game.SentCount;
-			Game.Click(goods.mBuyAndUseButton);
+			Game.Click(goods[1].mBuyAndUseButton);
 			Game.Click("UI Root/PopupManager/PopupBuyCountComfirm(Clone)/m_ComfirmButton");
 			CSBuyAndUse buy = Game.Sent<CSBuyAndUse>(since);
-			Assert.Equal(new uint[] { 8, 1 }, new[] { buy.Idx, buy.Count });
+			Assert.Equal(new uint[] { 14, 1 }, new[] { buy.Idx, buy.Count });
 			Game.Push(new SCBuyAndUseBack { Code = SCBuyAndUseBack.ErrorCode.NoError });
 			Game.Push(new SCResourceChange { Iron = 1234567, Nickel = 999, HeavyOil = 500000, DU = 10000, Amethyst = 1000 });
 			Game.Click(PopupManager.Instance.UpdateBuyRes.m_CloseButton);

@@ -483,6 +483,8 @@ namespace Games.Tests
 			Game.Click(UIManager.Instance.ActivityNoticeUI.GetActivityItem(1001).ItemButton);
 			UIArmyWar war = UIManager.Instance.ArmyWarUI;
 			Assert.True(Game.TickUntil(() => UIManager.Instance.IsShow(UIType.ArmyWar)));
+			Assert.True(Game.TickUntil(() => war.DescLabel.text.StartsWith("Begun, ")));
+			Assert.Matches("^Begun, ends in 9m5[0-9]s$", war.DescLabel.text);         // of 10m, counting down
 			Assert.Equal(new[] { "Legion output +10%", "Legion march speed +10%" }, war.BuffScriptArray.Where(b => b.gameObject.activeSelf).Select(b => b.NameLabel.text));
 			SCGetLegionFightGainBack gains = new SCGetLegionFightGainBack();
 			gains.Gains.Add(new SCGetLegionFightGainBack.GainParam { Idx = 1, Lvl = 2 });
@@ -497,7 +499,7 @@ namespace Games.Tests
 			// The result tab: the rewards for a line of points and for three, two and one point held.
 			Game.Click(war.Tabs.ToggleArray[2]);
 			Assert.Equal(new[] { "Points joined by a line", "Three points held", "Two points held", "One point held" }, war.TableScript.ItemList.Select(i => i.TitleLabel.text));
-			// Once the war has ended, the results: our legion held no point and gets no reward.
+			// Once the war has ended, the results: our legion held no point and is under no heading.
 			Game.Push(new SCLegionFightStateChange { state = PBLegionFightState.LegionFightState_End });
 			int since = Game.SentCount;
 			Game.Click(war.Tabs.ToggleArray[2]);
@@ -505,8 +507,7 @@ namespace Games.Tests
 			SCGetLgeionFightResultBack results = new SCGetLgeionFightResultBack();
 			results.Result.Add(new SCGetLgeionFightResultBack.ResultParam { LegionID = 900, LegionName = Utf8("Steel Wolves") });
 			Game.Push(results);
-			UIArmyWarRewardItem ours = war.TableScript.GetComponentsInChildren<UIArmyWarRewardItem>().Single(i => i.ArmyNameLabel.text == "Steel Wolves");
-			Assert.DoesNotContain(ours.RewardArray, r => r.gameObject.activeSelf);
+			Assert.DoesNotContain(war.TableScript.GetComponentsInChildren<UIArmyWarRewardItem>(), i => i.ArmyNameLabel.text == "Steel Wolves");
 			Game.Push(new SCLegionFightStateChange { state = PBLegionFightState.LegionFightState_Opne });     // the war's button stays on the main screen
 			Game.Click(war.CloseGO.transform);
 			Leave();
@@ -570,10 +571,14 @@ namespace Games.Tests
 			PBEventParam joined = new PBEventParam { Date = Utf8("05-01 12:00"), EventIdx = PBLegionEventIdx.LEIJoin };
 			joined.Params.Add(Utf8("Ann"));
 			events.Events.Add(joined);
+			PBEventParam instance = new PBEventParam { Date = Utf8("05-03 21:00"), EventIdx = PBLegionEventIdx.LEICopy };
+			foreach (string param in new[] { "Vicky", "3", "2" })
+				instance.Params.Add(Utf8(param));
+			events.Events.Add(instance);
 			Game.Push(events);
 			Assert.True(UIManager.Instance.IsShow(UIType.GuildEvent));
 			UIGuildEventItem[] rows = UnityEngine.Object.FindObjectsOfType(typeof(UIGuildEventItem)).Cast<UIGuildEventItem>().Where(i => i.gameObject.activeInHierarchy).ToArray();
-			Assert.Equal(new[] { "05-01 12:00 Ann joined" }, rows.Select(r => r.mEventLabel.text));
+			Assert.Equal(new[] { "05-01 12:00 Ann joined", "05-03 21:00 Instance Vicky at point 3, 2 times" }, rows.Select(r => r.mEventLabel.text));
 			Game.Click(UIManager.Instance.GuildEventUI.mCloseButton);
 			Game.Click(guild.mCloseButton);
 			Leave();
