@@ -235,6 +235,7 @@ namespace Games.Tests
 		{
 			UIBossWar ui = OpenBossWar(0);
 			Assert.Equal(new[] { "Fighting", "3", "3K", "9K", S.BossWarChallenge }, new[] { ui.m_activityStateLabel.text, ui.m_attackCountLabel.text, ui.m_meanHurtLabel.text, ui.m_totalHurtLabel.text, ui.m_challengeLabel.text });
+			Assert.True(Game.TickUntil(() => ui.m_countdownTimeLabel.text.StartsWith("ends in 9m")));   // the fight's countdown
 			// 1000 HP in 5 lives of 200: 300 hurt leaves 4 lives, the 4th at half.
 			Game.Push(new SCSyncBossHp { Params = { new SCSyncBossHp.SyncParam { TotalHp = 1000, CurHp = 700, Hurt = 300 } } });
 			Assert.Equal(new[] { "4", "50%" }, new[] { ui.m_bossLifeLabel.text, ui.m_bossHPLabel.text });

@@ -508,8 +508,10 @@ namespace Games.Tests
 			Game.Sent<CSGetLegionFightResult>(since);
 			SCGetLgeionFightResultBack results = new SCGetLgeionFightResultBack();
 			results.Result.Add(new SCGetLgeionFightResultBack.ResultParam { LegionID = 900, LegionName = Utf8("Steel Wolves") });
+			results.Result.Add(new SCGetLgeionFightResultBack.ResultParam { LegionID = 901, LegionName = Utf8("Iron Hawks"), PointID = { 1, 2 } });
 			Game.Push(results);
 			Assert.DoesNotContain(war.TableScript.GetComponentsInChildren<UIArmyWarRewardItem>(), i => i.ArmyNameLabel.text == "Steel Wolves");
+			Assert.Contains(war.TableScript.GetComponentsInChildren<UIArmyWarRewardItem>(), i => i.OccupyPointLabel.text.StartsWith("North Fort;East Fort;"));
 			Game.Push(new SCLegionFightStateChange { state = PBLegionFightState.LegionFightState_Opne });     // the war's button stays on the main screen
 			Game.Click(war.CloseGO.transform);
 			Leave();
