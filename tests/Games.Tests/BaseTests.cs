@@ -149,6 +149,7 @@ namespace Games.Tests
 			Assert.Equal("1.23M/1M", ironRow.mResMaxCount.text);
 			Assert.Contains("2500", ironRow.mResOutputLabel.text);
 			Assert.Equal(new[] { "Iron Pack", "Large Iron Pack", "Huge Iron Pack" }, ironRow.mBuffGoodsGOArray.Select(g => g.mNameLabel.text));
+			Assert.Empty(UIManager.Instance.DepotStoreUI.GetResStoreItemList()[0].GetComponentsInChildren<BuffGoodsGO>());   // the gold row offers top-up, no goods
 
 			// Short of iron for the command center's upgrade: its button offers the iron goods to buy and use.
 			Game.PushGuideStep(100);                                      // past the guide, a count to pick

@@ -244,7 +244,11 @@ namespace UnityEngine
 						else if ((ft.IsArray || (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>))) && IsWidgetType(ft.IsArray ? ft.GetElementType() : ft.GetGenericArguments()[0]))
 						{
 							Type et = ft.IsArray ? ft.GetElementType() : ft.GetGenericArguments()[0];
-							System.Text.Json.JsonElement[] view = PrefabView(type.Name + "." + field.Name);
+							System.Text.Json.JsonElement[] view = null;
+							for (Type owner = c.GetType(); view == null && owner != type.BaseType; owner = owner.BaseType)
+							{
+								view = PrefabView(owner.Name + "." + field.Name);
+							}
 							Array array = Array.CreateInstance(et, view != null ? view.Length : PlaceholderArrayLength);
 							for (int i = 0; i < array.Length; i++)
 							{
