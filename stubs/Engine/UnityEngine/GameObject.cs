@@ -224,11 +224,7 @@ namespace UnityEngine
 						if (ft == typeof(GameObject) || ft == typeof(Transform) || (CanAdd(ft) && !ft.IsGenericType))
 						{
 							// The view file may name the path of a widget whose group the code reaches through its parent, and the fields the prefab set.
-							System.Text.Json.JsonElement[] at = null;
-							for (Type owner = c.GetType(); at == null && owner != type.BaseType; owner = owner.BaseType)
-							{
-								at = PrefabView(owner.Name + "." + field.Name);
-							}
+							System.Text.Json.JsonElement[] at = FieldView(c.GetType(), type, field.Name);
 							Transform child = m_transform.Find(at == null ? field.Name : at[0].ValueKind == System.Text.Json.JsonValueKind.String ? at[0].GetString() : at[0].GetProperty("name").GetString());
 							if (at != null && at[0].ValueKind == System.Text.Json.JsonValueKind.Object && at[0].TryGetProperty("active", out System.Text.Json.JsonElement active))
 							{
@@ -244,11 +240,7 @@ namespace UnityEngine
 						else if ((ft.IsArray || (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>))) && IsWidgetType(ft.IsArray ? ft.GetElementType() : ft.GetGenericArguments()[0]))
 						{
 							Type et = ft.IsArray ? ft.GetElementType() : ft.GetGenericArguments()[0];
-							System.Text.Json.JsonElement[] view = null;
-							for (Type owner = c.GetType(); view == null && owner != type.BaseType; owner = owner.BaseType)
-							{
-								view = PrefabView(owner.Name + "." + field.Name);
-							}
+							System.Text.Json.JsonElement[] view = FieldView(c.GetType(), type, field.Name);
 							Array array = Array.CreateInstance(et, view != null ? view.Length : PlaceholderArrayLength);
 							for (int i = 0; i < array.Length; i++)
 							{
@@ -295,6 +287,17 @@ namespace UnityEngine
 			}
 			System.Text.Json.JsonElement[] elements;
 			return s_prefabViews.TryGetValue(key, out elements) ? elements : null;
+		}
+
+		/// <summary>The view of a script's field, under the script's own type first, then each base down to the one that declares it.</summary>
+		static System.Text.Json.JsonElement[] FieldView(Type script, Type declaring, string field)
+		{
+			System.Text.Json.JsonElement[] view = null;
+			for (Type owner = script; view == null && owner != declaring.BaseType; owner = owner.BaseType)
+			{
+				view = PrefabView(owner.Name + "." + field);
+			}
+			return view;
 		}
 
 		/// <summary>Vectors are read by their fields (x, y, z).</summary>
