@@ -74,8 +74,7 @@ namespace Games.Tests
 				UIManager.Instance.MainUI.EnterBaseShowMain();
 			Assert.True(Game.TickUntil(() => Scene.SceneManager.Instance.CurrSceneType == Scene.SceneType.Base));
 			// The server's troop snapshot after a lost connection, now with 5 Tanks in defence slot 1.
-			GameServer.ReplyScript.Message troops = Game.Script.RepliesTo("CSGetBaseData").First(m => m.Name == "SCRoleTroopInfo");
-			SCRoleTroopInfo snapshot = ProtoBuf.Serializer.Deserialize<SCRoleTroopInfo>(new System.IO.MemoryStream(GameServer.Packets.Build(troops.Name, troops.Fields)));
+			SCRoleTroopInfo snapshot = Game.Snapshot<SCRoleTroopInfo>();
 			snapshot.Troops.Add(new SCRoleTroopInfo.Troop { Type = (uint)SCTroopChange.TroopType.Defense, ID = 2, Count = 5, Pos = 1 });
 			Game.Push(snapshot);
 			Logic.StaticTank tank = Logic.DefenseTankManager.Instance.GetComponentsInChildren<Logic.StaticTank>().Single(t => t.TankID == 2);

@@ -77,7 +77,7 @@ namespace Games.Tests
 		}
 
 		/// <summary>The reply script's login snapshot message of that type, as the server sends it.</summary>
-		static T Snapshot<T>()
+		public static T Snapshot<T>()
 		{
 			GameServer.ReplyScript.Message info = Script.RepliesTo("CSGetBaseData").First(m => m.Name == typeof(T).Name);
 			return ProtoBuf.Serializer.Deserialize<T>(new MemoryStream(GameServer.Packets.Build(info.Name, info.Fields)));
