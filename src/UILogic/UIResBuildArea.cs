@@ -292,13 +292,9 @@ namespace UILogic
             UIResItem plot = null;
             if (itemList.Contains(mTappedItem) && mTappedItem.ItemState == (uint)EResItemState.Idle)
                 plot = mTappedItem;
-            foreach (UIResItem item in itemList)
-            {
-                if (item.ItemState == (uint)EResItemState.Upgrade)
-                    item.SetItemState(EResItemState.Idle);
-                if (plot == null && item.ItemState == (uint)EResItemState.Idle)
-                    plot = item;
-            }
+            ResetUpgradePlots(itemList);
+            if (plot == null)
+                plot = itemList.Find(item => item.ItemState == (uint)EResItemState.Idle);
             mTappedItem = null;
             if (plot != null)
                 plot.SetItemState(EResItemState.Upgrade);
@@ -309,13 +305,16 @@ namespace UILogic
         /// </summary>
         public void CreateRefused()
         {
-            foreach (List<UIResItem> itemList in new[] { mBaseResItemList, mSpecialResItemList })
+            ResetUpgradePlots(mBaseResItemList);
+            ResetUpgradePlots(mSpecialResItemList);
+        }
+
+        private void ResetUpgradePlots(List<UIResItem> itemList)
+        {
+            foreach (UIResItem item in itemList)
             {
-                foreach (UIResItem item in itemList)
-                {
-                    if (item.ItemState == (uint)EResItemState.Upgrade)
-                        item.SetItemState(EResItemState.Idle);
-                }
+                if (item.ItemState == (uint)EResItemState.Upgrade)
+                    item.SetItemState(EResItemState.Idle);
             }
         }
 
