@@ -84,6 +84,8 @@ namespace Network
         {
             m_reconnectState = false;
             Common.Singleton<UILogic.PopupManager>.Instance.HidePopup(UILogic.PopupType.Wait);
+            // The main screen stays up over the new queue entries: its tank shortcut follows them.
+            Common.Singleton<UILogic.UIManager>.Instance.MainUI.SetProductionTankInfo();
         }
     }
 }

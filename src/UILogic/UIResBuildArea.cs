@@ -99,10 +99,21 @@ namespace UILogic
         }
 
         /// <summary>
-        /// Appends items without clearing the lists, so calling it twice duplicates plots.
+        /// Lays the plots out anew: the plots of an earlier fill (the base data again after a
+        /// reconnect) go first.
         /// </summary>
         public void FillData()
         {
+            foreach (UIResItem item in mBaseResItemList)
+            {
+                Destroy(item.gameObject);
+            }
+            foreach (UIResItem item in mSpecialResItemList)
+            {
+                Destroy(item.gameObject);
+            }
+            mBaseResItemList.Clear();
+            mSpecialResItemList.Clear();
             // Keys 1 and 3 select the basic and special totals here; SetOpenLand uses EResType
             // values for the same lookup.
             uint baseMaxCount = Singleton<ConfigManager>.Instance.ResBuildingSumConfig.GetInfo(1).MaxCount;

@@ -54,11 +54,19 @@ namespace Games.Tests
 		public void ALostConnectionIsRecoveredWithTheStoredSession()
 		{
 			Game.Boot();
-			UIManager.Instance.ShowUI(UIType.Main);
-			// A production queue the last connection brought, which the server's snapshot no longer holds.
+			// Production queues the last connection brought in both built factories, which the server's snapshot no
+			// longer holds: the main screen's tank shortcut counts the first down.
+			Game.Push(Game.Buildings(new SCRoleBuildsInfo.Build { Index = 7, BuildID = 701 }, new SCRoleBuildsInfo.Build { Index = 8, BuildID = 701 }));
 			SCTroopProTimerInfo queue = new SCTroopProTimerInfo();
 			queue.ProductionQueue1.Add(new PBQueueParam { Id = 2, Count = 20, Index = 1, AllTime = 600, SurplusTime = 500 });
+			queue.ProductionQueue2.Add(new PBQueueParam { Id = 2, Count = 20, Index = 1, AllTime = 600, SurplusTime = 550 });
 			Game.Push(queue);
+			Game.Push(new SCRoleBuildTimerInfo());                      // the server's timer sync lays out the resource plots
+			UIManager.Instance.ResBuildAreaUI.ShowTab(EBuildAreaTab.BaseRes);
+			Game.Tick(2);
+			int plots = UIManager.Instance.ResBuildAreaUI.mBaseResGrid.GetComponentsInChildren<UIResItem>(true).Length;
+			Game.Click("UI Root/UIManager/UIResBuildArea(Clone)/mCloseButton");
+			Assert.True(Game.TickUntil(() => UIManager.Instance.MainUI.mProductionTankLabel.text.StartsWith("8m")), "tank countdown");
 			int since = Game.SentCount;
 			Game.Server.DropClients();
 			Assert.True(Game.TickUntil(() => ReconnectServer.Instance.ReconnectState), "reconnect started");
@@ -74,6 +82,7 @@ namespace Games.Tests
 			Assert.True(Index("CSLoginBySession", since) < Index("CSGetSelfFightRank", since));   // the session login goes first
 			Assert.True(Game.TickUntil(() => !ReconnectServer.Instance.ReconnectState), "reconnect finished");
 			Assert.False(PopupManager.Instance.IsShow(PopupType.Wait));
+			Assert.Equal("0/0", UIManager.Instance.MainUI.mProductionTankLabel.text);   // no queue and no factory built now
 			Assert.Equal(StateType.Game, GameStateManager.Instance.CurrState);
 			UIManager.Instance.ShowUI(UIType.Main);
 			Assert.Equal("Commander", UIManager.Instance.MainUI.mNameLabel.text);
@@ -84,6 +93,9 @@ namespace Games.Tests
 			uint[] cells = UIManager.Instance.RoleInfoUI.mBuildGridScript.ItemList.Where(i => i.gameObject.activeSelf).Select(i => i.CellID).ToArray();
 			Assert.Contains(5u, cells);
 			Assert.Equal(cells.Distinct(), cells);
+			// The timer sync again lays the plots out once.
+			Game.Push(new SCRoleBuildTimerInfo());
+			Assert.Equal(plots, UIManager.Instance.ResBuildAreaUI.mBaseResGrid.GetComponentsInChildren<UIResItem>(true).Length);
 
 			// The new connection carries on: a server heartbeat is answered.
 			since = Game.SentCount;
