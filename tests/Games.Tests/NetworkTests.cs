@@ -64,7 +64,7 @@ namespace Games.Tests
 			Game.Push(new SCRoleBuildTimerInfo());                      // the server's timer sync lays out the resource plots
 			UIManager.Instance.ResBuildAreaUI.ShowTab(EBuildAreaTab.BaseRes);
 			Game.Tick(2);
-			int plots = UIManager.Instance.ResBuildAreaUI.mBaseResGrid.GetComponentsInChildren<UIResItem>(true).Length;
+			int plots = UIManager.Instance.ResBuildAreaUI.GetComponentsInChildren<UIResItem>(true).Length;
 			Game.Click("UI Root/UIManager/UIResBuildArea(Clone)/mCloseButton");
 			Assert.True(Game.TickUntil(() => UIManager.Instance.MainUI.mProductionTankLabel.text.StartsWith("8m")), "tank countdown");
 			int since = Game.SentCount;
@@ -95,7 +95,7 @@ namespace Games.Tests
 			Assert.Equal(cells.Distinct(), cells);
 			// The timer sync again lays the plots out once.
 			Game.Push(new SCRoleBuildTimerInfo());
-			Assert.Equal(plots, UIManager.Instance.ResBuildAreaUI.mBaseResGrid.GetComponentsInChildren<UIResItem>(true).Length);
+			Assert.Equal(plots, UIManager.Instance.ResBuildAreaUI.GetComponentsInChildren<UIResItem>(true).Length);
 
 			// The new connection carries on: a server heartbeat is answered.
 			since = Game.SentCount;
