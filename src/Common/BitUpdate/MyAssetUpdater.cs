@@ -548,7 +548,7 @@ namespace Common.BitUpdate
                     string localFileName = info.f;
                     string fileUrl = mRemoteBaseUrl + "/" + localFileName;
                     string localDirName = string.Empty;
-                    string saveFileName = string.Empty;
+                    string saveFileName = localFileName;
                     int i = localFileName.LastIndexOf('/');
                     if ((i > 0) && (i + 1 < fileUrl.Length))
                     {
