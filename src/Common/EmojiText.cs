@@ -39,7 +39,8 @@ namespace Common
         private int mCurTextWidth = 0;                      //内容文本总宽
         private int mCurTextHeight = 0;                     //内容文本总高
         private Vector3 mScaleEmojiText = Vector3.one;      //缩放富文本的大小（依据fontsize）
-        private static List<EmojiTextInfo> mEmojiTextList = new List<EmojiTextInfo>();
+        private List<EmojiTextInfo> mEmojiTextList = new List<EmojiTextInfo>();
+        private bool mCreatePending = false;
 
         private List<UILabel> mCachesLabelList = new List<UILabel>();
         private List<UILabel> mUsedLabelList = new List<UILabel>();
@@ -178,12 +179,17 @@ namespace Common
         {
             Reset();
             ParseText(text);
-            Singleton<TimerManager>.Instance.CreateTimer(DelayCreateEmojiText, 0.05f, 0f);
+            if (!mCreatePending)
+            {
+                mCreatePending = true;
+                Singleton<TimerManager>.Instance.CreateTimer(DelayCreateEmojiText, 0.05f, 0f);
+            }
         }
 
         //分开每一行顺序生成
         private void DelayCreateEmojiText(int deltaSeconds)
         {
+            mCreatePending = false;
             for (int i = 0; i < mEmojiTextList.Count; ++i)
             {
                 EmojiTextInfo emojiInfo = mEmojiTextList[i];
@@ -346,7 +352,7 @@ namespace Common
             for (int i = 0; i < trans.childCount; i++)
             {
                 var widget = trans.GetChild(i).GetComponent<UIWidget>();
-                if (widget != null)
+                if (widget != null && widget.gameObject.activeSelf)
                 {
                     if (Mathf.Abs(sonPosY - widget.transform.localPosition.y) <= 0.0001f)
                     {
