@@ -79,7 +79,7 @@ namespace Common
 
         /// <summary>
         /// The long list only feeds StopAll, and entries may be null if the inspector fields are
-        /// empty; StopAll reads isPlaying on each without a null check.
+        /// empty; StopAll skips null entries.
         /// </summary>
         private void FillAudioSourceList()
         {
@@ -169,7 +169,7 @@ namespace Common
         {
             foreach (AudioSource source in mLongASList)
             {
-                if (source.isPlaying)
+                if (source != null && source.isPlaying)
                 {
                     source.Stop();
                 }
