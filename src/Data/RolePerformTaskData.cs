@@ -101,6 +101,8 @@ namespace Data
         /// </summary>
         private Dictionary<uint, PerformTaskData> m_performTaskDataDict = new Dictionary<uint, PerformTaskData>();
 
+        private bool m_countdownTimerCreated = false;
+
         /// <summary>
         /// 获取数据列表
         /// </summary>
@@ -188,10 +190,13 @@ namespace Data
 
             m_performTaskDataDict.Add(index, data);
 
-            // A new one-second timer is created for each task added, and DeletePerformTaskData and
-            // ClearPerformTaskData never remove it. With two tasks added, Countdown runs twice a
-            // tick, so timers and gathering advance twice as fast.
-            Singleton<TimerManager>.Instance.CreateTimer(Countdown, 0, 1);
+            // A single one-second timer is created on the first add and kept for the session.
+            // Countdown updates every task in the dictionary on each tick.
+            if (!m_countdownTimerCreated)
+            {
+                m_countdownTimerCreated = true;
+                Singleton<TimerManager>.Instance.CreateTimer(Countdown, 0, 1);
+            }
         }
 
         /// <summary>
@@ -214,6 +219,7 @@ namespace Data
         public void ClearPerformTaskData()
         {
             m_performTaskDataDict.Clear();
+            m_countdownTimerCreated = false;
         }
 
         /// <summary>
