@@ -39,6 +39,13 @@ namespace GameState
             WWW www = new WWW(AppDefine.StreamingAssetsPath + assetBundleName);
             yield return www;
 
+            if (!string.IsNullOrEmpty(www.error))
+            {
+                PopupUpdate.Instance.ShowExtractFileErrorPopup();
+                m_isFinish = true;
+                yield break;
+            }
+
             try
             {
                 File.WriteAllBytes(AppDefine.DownLoadPath + assetBundleName, www.bytes);
