@@ -57,6 +57,7 @@ namespace Logic
                 CancelInvoke("NextAction");
                 CancelInvoke("AttackMultiTarget");
                 CancelInvoke("RocketAttackMultiTarget");
+                CancelInvoke("EndBattleReport");
             }
         }
 
@@ -148,7 +149,7 @@ namespace Logic
             {
                 AttackSingleTarget();
             }
-            else                                           // 多目标表现
+            else if (multiTargetCount > 1.0f)              // 多目标表现
             {
                 AttackMultiTarget();
             }
