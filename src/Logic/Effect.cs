@@ -31,6 +31,7 @@ namespace Logic
             // 销毁已存在的特效
             if (m_effectID != 0 && m_effectID != effectID)
             {
+                CancelInvoke("StopMove");
                 DestroyParticleSystem();
             }
             m_effectID = effectID;
