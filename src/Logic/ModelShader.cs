@@ -62,8 +62,7 @@ namespace Logic
 		// 保存默认的shader
 		protected void SaveDefaultShader()
 		{
-			// Names are used as keys, so two children with the same name, or one object with both
-			// renderer kinds, makes Add throw.
+			// Keyed by instance id, so children that share a name keep their own shader.
 			m_defaultShaderDict.Clear();
 
 			foreach (Transform subChild in m_childList) {
@@ -74,14 +73,14 @@ namespace Logic
 				MeshRenderer render1 = subChild.GetComponent<MeshRenderer>();
 				if (render1 != null) {
 					string defaultShaderName = render1.material.shader.name;
-					m_defaultShaderDict.Add(subChildName, defaultShaderName);
+					m_defaultShaderDict[subChild.GetInstanceID().ToString()] = defaultShaderName;
 				}
 				
 				// 骨骼蒙皮动画
 				SkinnedMeshRenderer render2 = subChild.GetComponent<SkinnedMeshRenderer>();
 				if (render2 != null) {
 					string defaultShaderName = render2.material.shader.name;
-					m_defaultShaderDict.Add(subChildName, defaultShaderName);
+					m_defaultShaderDict[subChild.GetInstanceID().ToString()] = defaultShaderName;
 				}
 			}
 		}
@@ -129,10 +128,11 @@ namespace Logic
 				string subChildName = subChild.name;
 				// Children added after the defaults were saved are not in the dictionary and keep
 				// whatever shader they have.
-				if (m_defaultShaderDict.ContainsKey(subChildName)) {
+				string key = subChild.GetInstanceID().ToString();
+				if (m_defaultShaderDict.ContainsKey(key)) {
 					
 					// 默认的shader名称
-					string shaderName = m_defaultShaderDict[subChildName];
+					string shaderName = m_defaultShaderDict[key];
 					Shader defaultShader = Shader.Find(shaderName);
 					
 					// mesh过滤器
