@@ -99,16 +99,15 @@ namespace Logic
 				MeshRenderer render1 = subChild.GetComponent<MeshRenderer>();
 				if (render1 != null && render1.material.HasProperty("_Color")) {
 					Color defaultShader = render1.material.GetColor("_Color");
-					// Keyed by name, so two children with the same name, or one with both renderer
-					// kinds, makes Add throw.
-					m_defaultColorDict.Add(subChildName, defaultShader);
+					// Keyed by instance id, so children that share a name keep their own colour.
+					m_defaultColorDict.Add(subChild.GetInstanceID().ToString(), defaultShader);
 				}
 				
 				// 骨骼蒙皮动画
 				SkinnedMeshRenderer render2 = subChild.GetComponent<SkinnedMeshRenderer>();
 				if (render2 != null && render2.material.HasProperty("_Color")) {
 					Color defaultShader = render2.material.GetColor("_Color");
-					m_defaultColorDict.Add(subChildName, defaultShader);
+					m_defaultColorDict.Add(subChild.GetInstanceID().ToString(), defaultShader);
 				}
 			}
 		}
@@ -144,19 +143,20 @@ namespace Logic
 				string subChildName = subChild.name;
 
 				// Only children that had a _Color when the flash started get their colour back.
-				if (m_defaultColorDict.ContainsKey(subChildName)) {
+				string key = subChild.GetInstanceID().ToString();
+				if (m_defaultColorDict.ContainsKey(key)) {
 					
 					// mesh过滤器
 					MeshRenderer render1 = subChild.GetComponent<MeshRenderer>();
 					if (render1 != null && render1.material.HasProperty("_Color")) {
-						Color defaultShader = m_defaultColorDict[subChildName];
+						Color defaultShader = m_defaultColorDict[key];
 						render1.material.SetColor("_Color", defaultShader);
 					}
 					
 					// 骨骼蒙皮动画
 					SkinnedMeshRenderer render2 = subChild.GetComponent<SkinnedMeshRenderer>();
 					if (render2 != null && render2.material.HasProperty("_Color")) {
-						Color defaultShader = m_defaultColorDict[subChildName];
+						Color defaultShader = m_defaultColorDict[key];
 						render2.material.SetColor("_Color", defaultShader);
 					}
 				}

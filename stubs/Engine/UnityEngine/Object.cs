@@ -62,6 +62,11 @@ namespace UnityEngine
 			return m_instanceId;
 		}
 
+		public int GetInstanceID()
+		{
+			return m_instanceId;
+		}
+
 		public static bool operator ==(Object a, Object b)
 		{
 			bool aNull = (object)a == null;
