@@ -43,8 +43,7 @@ namespace Logic
 			{
 				uint coordX = building.CellStaticData.CoordX;
 				uint coordY = building.CellStaticData.CoordY;
-				// The bounds are inclusive here, but the creation loops stop before
-				// areaRightBottom.x, so the right column is kept if it exists but never created.
+				// The bounds are inclusive here, matching the creation loops.
 				if (coordX < (uint)areaLeftTop.x || coordX > (uint)areaRightBottom.x || coordY < (uint)areaLeftTop.y || coordY > (uint)areaRightBottom.y)
 				{
 					removeBuffer.Add(building);
@@ -90,7 +89,7 @@ namespace Logic
 
 				if (up >= beginY)
 				{
-					for (uint coordX = (uint)areaLeftTop.x; coordX < (uint)areaRightBottom.x; ++coordX)
+					for (uint coordX = (uint)areaLeftTop.x; coordX <= (uint)areaRightBottom.x; ++coordX)
 					{
 						// A yield in this loop can let other code add the same cell first;
 						// CreateBuilding checks the dictionary again, so that cell is simply
@@ -110,7 +109,7 @@ namespace Logic
 				// On the first pass up equals down, so the middle row is built only once.
 				if (down != up && down <= endY)
 				{
-					for (uint coordX = (uint)areaLeftTop.x; coordX < (uint)areaRightBottom.x; ++coordX)
+					for (uint coordX = (uint)areaLeftTop.x; coordX <= (uint)areaRightBottom.x; ++coordX)
 					{
 						if (CreateBuilding(coordX, (uint)down))
 						{
