@@ -29,9 +29,8 @@ namespace Logic
         } 
 
         /// <summary>
-        /// Off-map cells and closed cells (CellType 3) hide the tip and leave clicking enabled. On
-        /// an open cell, a second tap hides a tip that is already shown. Clicking stays off until
-        /// ShowTips runs.
+        /// Off-map cells and closed cells (CellType 3) hide the tip. On an open cell, a second tap
+        /// hides a tip that is already shown. Clicking stays enabled in every case.
         /// </summary>
         public void OnClick(Vector3 clickPoint)
         {
@@ -64,7 +63,6 @@ namespace Logic
             {
                 MapGroundManager.Instance.HideClickTip();
             }
-            m_canClick = false;
         }
 
         private void ShowTips()
