@@ -315,9 +315,9 @@ public class MapAreaManager : Common.Singleton<MapAreaManager>
             col++;
         }
 
-        // This assumes a row is m_RefreshGridHorCells wide, but the window is three times as wide,
-        // so ordering can overlap between rows.
-        return -((row - 1) * m_RefreshGridHorCells + col);
+        // A row spans the three-area-wide window with three sub-cells per cell, so rows never
+        // overlap in ordering; a tenth per step keeps the depth well in front of the camera.
+        return -((row - 1) * m_RefreshGridHorCells * 9 + col) * 0.1f;
     }
 
     private void CalcAreaEdge(MapDataArea area)
