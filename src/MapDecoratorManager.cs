@@ -140,15 +140,19 @@ public class MapDecoratorManager : Singleton<MapDecoratorManager>
 		public void RemoveBuildingOnCell (int x, int y)
 		{
 				//搜索周边8格，判断格子状态，替换装饰物
+				RemoveCellReplaceableDecorate (x, y);
 				CreateCellReplaceableDecorate (x, y);
 
 				Coord c = Singleton<MapDataManager>.Instance.GetNeighbourCoord (x, y, NeighbourType.Right);
+				RemoveCellReplaceableDecorate (c.X, c.Y);
 				CreateCellReplaceableDecorate (c.X, c.Y);
 
 				c = Singleton<MapDataManager>.Instance.GetNeighbourCoord (x, y, NeighbourType.BottomRight);
+				RemoveCellReplaceableDecorate (c.X, c.Y);
 				CreateCellReplaceableDecorate (c.X, c.Y);
 
 				c = Singleton<MapDataManager>.Instance.GetNeighbourCoord (x, y, NeighbourType.BottomLeft);
+				RemoveCellReplaceableDecorate (c.X, c.Y);
 				CreateCellReplaceableDecorate (c.X, c.Y);
 		}
 		/// <summary>
