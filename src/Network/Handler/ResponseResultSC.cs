@@ -21,10 +21,10 @@ namespace Network.Handler
         {
             if (m_packet.Code == 0)
             {
-                // The science list is appended to without being cleared first, so a repeated reply
-                // adds entries again with the same IDs; the sort below orders them by ID but does
-                // not merge duplicates.
+                // The science list is cleared before refilling, so a repeated reply replaces the
+                // entries rather than adding them again with the same IDs.
                 List<Data.GuildScienceData> dataList = Common.Singleton<Data.RoleGuildScienceData>.Instance.GetGuildScienceList();
+                dataList.Clear();
                 foreach (var info in m_packet.ScieneList)
                 {
                     Data.GuildScienceData data = new Data.GuildScienceData();
