@@ -8,7 +8,7 @@ using Data;
 namespace Network.Handler
 {
     /// <summary>
-    /// Handles a leader change: sets the new leader name, makes the local player a plain member and
+    /// Handles a leader change: sets the new leader name, makes the local player a plain member if it was leader and
     /// makes the packet's ID the leader.
     /// </summary>
     public class SCBroLegionLeaderChangeHandler : HandlerBase
@@ -25,20 +25,27 @@ namespace Network.Handler
         // 处理协议 
         public override void Process()
         {
-            // This handler always demotes the local player, so the message is taken as going to
-            // the outgoing leader.
+            // This handler demotes the local player only if it was the leader, since the message
+            // can reach any member.
             Singleton<RoleGuildData>.Instance.SummaryData.BaseData.DoyenName = ConvertEx.UTF8ToStr(m_packet.Name);
 
             // 自身降为普通成员
-            Singleton<RoleGuildData>.Instance.GuildPos = (uint)EGuildMemPos.GMP_Member;
-            // Demoting self runs before promoting the new leader, so if both IDs match the player
-            // ends as leader.
-            Singleton<RoleGuildData>.Instance.MemberPosChanged(Singleton<RoleBaseData>.Instance.ID, (uint)EGuildMemPos.GMP_Member);
-            Singleton<UIManager>.Instance.GuildUI.MemberPosChange(Singleton<RoleBaseData>.Instance.ID);
+            if (Singleton<RoleGuildData>.Instance.GuildPos == (uint)EGuildMemPos.GMP_Leader)
+            {
+                Singleton<RoleGuildData>.Instance.GuildPos = (uint)EGuildMemPos.GMP_Member;
+                // Demoting self runs before promoting the new leader, so if both IDs match the player
+                // ends as leader.
+                Singleton<RoleGuildData>.Instance.MemberPosChanged(Singleton<RoleBaseData>.Instance.ID, (uint)EGuildMemPos.GMP_Member);
+                Singleton<UIManager>.Instance.GuildUI.MemberPosChange(Singleton<RoleBaseData>.Instance.ID);
+            }
 
             // 添加群长
             Singleton<RoleGuildData>.Instance.MemberPosChanged(m_packet.ID, (uint)EGuildMemPos.GMP_Leader);
             Singleton<UIManager>.Instance.GuildUI.MemberPosChange(m_packet.ID);
+            if (m_packet.ID == Singleton<RoleBaseData>.Instance.ID)
+            {
+                Singleton<RoleGuildData>.Instance.GuildPos = (uint)EGuildMemPos.GMP_Leader;
+            }
 
             // 设置自身职位
             Singleton<UIManager>.Instance.GuildUI.SetOwnPos();
