@@ -28,8 +28,8 @@ namespace Network.Handler
             Data.RoleQueuesData data = Singleton<Data.RoleQueuesData>.Instance;
             List<Data.ScienceQueueData> listDatas = data.GetScienceList();
 
-            // Entries are appended without clearing the list first, so if this message arrives
-            // twice, each entry appears twice.
+            // The list is cleared first, so a repeated message replaces the entries.
+            listDatas.Clear();
             foreach (SCScieneUpTimerInfo.ScieneParam param in m_packet.ScienceQueue) {
                 Data.ScienceQueueData info = new Data.ScienceQueueData();
                 info.Id = param.Id;
