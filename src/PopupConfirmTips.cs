@@ -38,8 +38,8 @@ public class PopupConfirmTips : UILogic.PopupBase
         mIconSprite.spriteName = iconStr;
         mOnCallBack = callBack;
         m_currentTime = time;
-        // Ticks once per second; CallBackTime kills this timer when the countdown reaches zero, so
-        // reopening before then starts a second timer on the same handler.
+        // Ticks once per second; CallBackTime kills this timer when the countdown reaches zero, and
+        // reopening before then restarts the same timer, as TimerManager keys it by handler.
         Singleton<TimerManager>.Instance.CreateTimer(this.CallBackTime, 0f, 1.0f);
     }
 
@@ -83,12 +83,14 @@ public class PopupConfirmTips : UILogic.PopupBase
         if (null != mOnCallBack)
         {
             mOnCallBack();
+            Singleton<TimerManager>.Instance.KillTimer(this.CallBackTime);
             Hide();
         }
     }
 
     public void OnClickCancelHandler(GameObject go)
     {
+        Singleton<TimerManager>.Instance.KillTimer(this.CallBackTime);
         Hide();
     }
 
