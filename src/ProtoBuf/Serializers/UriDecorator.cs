@@ -36,7 +36,8 @@ namespace ProtoBuf.Serializers
 		/// </summary>
 		public override void Write(object value, ProtoWriter dest)
 		{
-			base.Tail.Write(((System.Uri)value).AbsoluteUri, dest);
+			System.Uri uri = (System.Uri)value;
+			base.Tail.Write(uri.IsAbsoluteUri ? uri.AbsoluteUri : uri.OriginalString, dest);
 		}
 
 		/// <summary>
@@ -45,7 +46,7 @@ namespace ProtoBuf.Serializers
 		public override object Read(object value, ProtoReader source)
 		{
 			string s = (string)base.Tail.Read(null, source);
-			return s.Length == 0 ? null : new Uri(s);
+			return s.Length == 0 ? null : new Uri(s, UriKind.RelativeOrAbsolute);
 		}
 	}
 }
