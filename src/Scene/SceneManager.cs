@@ -24,6 +24,8 @@ namespace Scene
         /// </summary>
         private Dictionary<SceneType, SceneInterface> m_sceneDict = new Dictionary<SceneType, SceneInterface>();
 
+        private Coroutine m_changeCoroutine = null;
+
         /// <summary>
         /// 资源加载，场景初始化准备工作
         /// </summary>
@@ -39,8 +41,12 @@ namespace Scene
         public void LoadScene(SceneType sceneType)
         {
             // The switch runs over the next frames, so CurrSceneType is unchanged when this
-            // returns. Two calls in one frame start two overlapping switches.
-            StartCoroutine(ChangeScene(sceneType));
+            // returns. A newer call replaces a switch that has not finished yet.
+            if (m_changeCoroutine != null)
+            {
+                StopCoroutine(m_changeCoroutine);
+            }
+            m_changeCoroutine = StartCoroutine(ChangeScene(sceneType));
         }
 
         /// <summary>
@@ -84,6 +90,7 @@ namespace Scene
 
             // Set before Enter so code running inside Enter already sees the new type.
             m_currSceneType = sceneType;
+            m_changeCoroutine = null;
             nextScene.Enter();
         }
 

@@ -68,6 +68,11 @@ namespace UnityEngine
 			return Engine.StartCoroutine(this, routine, methodName);
 		}
 
+		public void StopCoroutine(Coroutine routine)
+		{
+			Engine.StopCoroutines(this, x => (object)x == (object)routine);
+		}
+
 		// ---- invoke ----
 
 		public void Invoke(string methodName, float time)
