@@ -123,11 +123,11 @@ namespace UILogic
         {
             if (isNewActivity == true)
             {
-                return string.Format("c{0}", sortIndex);
+                return string.Format("c{0:D10}", sortIndex);
             }
             else
             {
-                return string.Format("d{0}", sortIndex);
+                return string.Format("d{0:D10}", sortIndex);
             }
         }
 
