@@ -324,7 +324,7 @@ namespace UILogic
                     troopData.Count = tankCount;
                     AddSelectedTank(troopData);
 
-                    ArmySetSpriteArray[i].gameObject.SetActive(true);
+                    ArmySetSpriteArray[i].gameObject.SetActive(false);
                     RemoveArmySpriteArray[i].gameObject.SetActive(true);
                     TankAttrInfo tankInfo = ConfigManager.Instance.TankAttrConfig.GetInfo(tankID);
                     TankIconSpriteArray[i].atlas = AllAtlas.Instance.GetAtlas(tankInfo.Icon);
