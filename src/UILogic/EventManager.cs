@@ -26,7 +26,8 @@ namespace UILogic
 
         public void ClearEvent()
         {
-            // mUpdateGradeTimeList is not cleared here, so its listeners outlive ClearEvent.
+            // mUpdateGradeTimeList is cleared here too, so its listeners do not outlive ClearEvent.
+            mUpdateGradeTimeList.Clear();
             mUpBuildBackDic.Clear();
             mCancelUpBuildBackDic.Clear();
             mVIPLvlChangedList.Clear();
