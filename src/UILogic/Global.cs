@@ -1219,10 +1219,9 @@ namespace UILogic
 
             AnimateSpriteInfo info = ConfigManager.Instance.AnimateSpriteConfig.GetInfo(effectID);
             GameObject prefab = Common.ResourcesManager.LoadPrefab(info.prefab);
-            // AddChild instantiates a copy under the sprite. The value returned is the loaded
-            // prefab, not that copy.
-            NGUITools.AddChild(iconGroundSprite.gameObject, prefab);
-            return prefab;
+            // AddChild instantiates a copy under the sprite. The value returned is that
+            // copy.
+            return NGUITools.AddChild(iconGroundSprite.gameObject, prefab);
         }
 
         /// <summary>
