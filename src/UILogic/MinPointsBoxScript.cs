@@ -147,10 +147,9 @@ namespace UILogic
             }
             else if ( reqStar < cSumStarHalf )
             {
-                // This branch halves reqStar with integer division before scaling, while the
-                // branch above does not. For example, 12 stars with half-width 200 gives
-                // -(6/24)*200 = -50.
-                pos.x = -( System.Convert.ToSingle( reqStar / 2 ) / 24 ) * parentHalfWidth;
+                // This branch measures the distance below the half scale. For example, 12 stars
+                // with half-width 200 gives -(12/24)*200 = -100.
+                pos.x = -( System.Convert.ToSingle( cSumStarHalf - reqStar ) / 24 ) * parentHalfWidth;
             }
             else
             {
