@@ -32,6 +32,8 @@ namespace UILogic
         public int m_charsPerSecond = 200;
 
         void OnEnable( ) {
+            UIEventListenerEx.Get( m_frameSprite.gameObject ).onClick -= OnClickDlg;
+            UIEventListenerEx.Get( m_frameSprite.gameObject ).onClick += OnClickDlg;
             Reset( );
         }
 
@@ -41,6 +43,7 @@ namespace UILogic
             m_text = m_textLabel.processedText;
             // The handler is added with += and removed in OnClickDlg, so a second click cannot
             // fire it again until it is re-added.
+            UIEventListenerEx.Get( m_frameSprite.gameObject ).onClick -= OnClickDlg;
             UIEventListenerEx.Get( m_frameSprite.gameObject ).onClick += OnClickDlg;
             Reset( );
         }
