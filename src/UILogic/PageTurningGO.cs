@@ -89,7 +89,7 @@ namespace UILogic
 			// 垂直移动
 			else if (ScrollView.movement == UIScrollView.Movement.Vertical)
 			{
-				curPage = (int)(ScrollView.panel.clipOffset.y / mItemLen);
+				curPage = (int)(-ScrollView.panel.clipOffset.y / mItemLen);
 			}
 			
 			return curPage;
@@ -187,8 +187,8 @@ namespace UILogic
 			// 垂直移动
 			else if (ScrollView.movement == UIScrollView.Movement.Vertical)
 			{
-				ScrollView.panel.clipOffset = new Vector2(0, itemOffset);
-				ScrollView.transform.localPosition = new Vector3(0, -itemOffset, 0);
+				ScrollView.panel.clipOffset = new Vector2(0, -itemOffset);
+				ScrollView.transform.localPosition = new Vector3(0, itemOffset, 0);
 			}
 			
 			// Setting the position directly does not raise onStoppedMoving, so the callback is
