@@ -218,10 +218,13 @@ namespace UILogic
 
         private void DelayDestroyCoordTips(int deltaSeconds)
         {
-            // Runs from a timer and does not check for null. If two hide timers overlap, the
-            // second one finds m_coordTipsItem already cleared.
-            GameObject.Destroy(m_coordTipsItem.gameObject);
-            m_coordTipsItem = null;
+            // Runs from a timer. If two hide timers overlap, the second one finds m_coordTipsItem
+            // already cleared and does nothing.
+            if (m_coordTipsItem != null)
+            {
+                GameObject.Destroy(m_coordTipsItem.gameObject);
+                m_coordTipsItem = null;
+            }
         }
 
         private void AddGoodsText(string info, Transform target, int index)
