@@ -85,6 +85,7 @@ namespace UILogic
                 }
 
                 num = m_DelayFightingNum;
+                m_DelayFightingNum = 0;
                 m_IsDelayShowFighting = false;
             }
 
