@@ -168,9 +168,10 @@ namespace UILogic
             // full-level tip is shown and nothing more is filled in.
             if (scienceUpReqInfo.ReqScienceCenterLevel <= 0 || scienceUpReqInfo.ReqPrestige <= 0)
             {
-                // This early return skips Show() at the end of the method.
+                // This early return shows the popup itself before leaving the method.
                 mCenterGroundSprite.gameObject.SetActive(false);
                 mFullLvlTipsLabel.gameObject.SetActive(true);
+                Show();
                 return;
             }
             else
