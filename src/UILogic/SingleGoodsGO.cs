@@ -128,8 +128,7 @@ namespace UILogic
                 name = info.Name;
             }
 
-            // Name and count labels are optional on this prefab; SetGoodsInfo, however, writes
-            // NameLabel without this check.
+            // Name and count labels are optional on this prefab.
             if (NameLabel != null)
             {
                 NameLabel.text = name;
@@ -179,7 +178,10 @@ namespace UILogic
         {
             Reset();
 
-            NameLabel.text = goodsName;
+            if (NameLabel != null)
+            {
+                NameLabel.text = goodsName;
+            }
             IconSprite.atlas = AllAtlas.Instance.GetAtlas(icon);
             IconSprite.spriteName = icon;
             GroundSprite.atlas = AllAtlas.Instance.GetAtlas(iconGround);
