@@ -80,6 +80,13 @@ namespace UILogic
 
         public void StopScroll()
         {
+            // A reel that is not scrolling is launched first: a pending launch then gets its whole
+            // distance, and a reel that already landed (last target equals target) gets whole
+            // cycles only, so it stays on its symbol.
+            if (!mCanStartScroll)
+            {
+                LaunchScroll(0);
+            }
             float nextSumScrollValue = mSumScrollValue - mCurrentScrollValue;
             // Only the remainder within one full cycle of four items is scrolled, so the reel
             // lands on the same symbol it would have reached. With an item size of 100, 730
