@@ -110,8 +110,11 @@ namespace UILogic
         private void NotifyScrollOver()
         {
             // The callback is cleared after it is called so a second stop cannot fire it again; a
-            // null callback would throw here.
-            mSlotOverCallback();
+            // null callback is skipped here.
+            if (mSlotOverCallback != null)
+            {
+                mSlotOverCallback();
+            }
             mSlotOverCallback = null;
         }
 
