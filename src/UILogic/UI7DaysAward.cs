@@ -274,8 +274,9 @@ namespace UILogic
             mState = state;
             mSurplusTime = surplusTime;
 
-            // Starts another timer on each call, so calling FillData again while a countdown is
-            // running adds a second one.
+            // Any running countdown is stopped first, so only one timer lowers the value.
+            TimerManager.Instance.KillTimer(CountdownByMinute);
+            TimerManager.Instance.KillTimer(CountdownBySecond);
             BeginCountdown();
             // Both masks are applied after the items exist, so FillData must come after Init.
             SetStateInfo();
