@@ -79,9 +79,14 @@ namespace UILogic
 
             BitUnity.SetActiveSelf(m_sprite.gameObject, true);
 
-            // The timer is created each time this is called; this method never kills a timer that
-            // is already running.
+            // The timer is created each time this is called; TimerManager replaces one already
+            // running for this callback.
             Singleton<Common.TimerManager>.Instance.CreateTimer(UpdateAnimate, 0, m_interval);
+        }
+
+        void OnDestroy()
+        {
+            Singleton<Common.TimerManager>.Instance.KillTimer(UpdateAnimate);
         }
 
     }
