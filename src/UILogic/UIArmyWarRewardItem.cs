@@ -169,6 +169,10 @@ namespace UILogic
                 int rate = Convert.ToInt32(buffTimeRate[0]);
                 BuffTimeLabel.text = string.Format(singleInfo.ArmyWarBuffTime, Global.ToChineseFormatTime(buffTime * rate));
             }
+            else
+            {
+                BuffTimeLabel.text = string.Empty;
+            }
 
             BuffUpOutputLabel.text = upOutPutStr;
         }
