@@ -268,7 +268,6 @@ namespace UILogic
             m_bossHPLabel.text = string.Format("{0}%", (uint)dp);
 
 			m_bossTotalHP = bossTotalHP;
-			m_bossTotalHurt = hurt;
         }
         
         /// <summary>
@@ -472,6 +471,8 @@ namespace UILogic
             {
                 TimerManager.Instance.KillTimer(CountdownSeconds);
                 TimerManager.Instance.KillTimer(CountdownRefurbishRanking);
+                TimerManager.Instance.KillTimer(RecoverySyncData);
+                m_skipSyncData = false;
             }
         }
 
