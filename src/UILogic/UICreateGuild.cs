@@ -229,9 +229,14 @@ namespace UILogic
             {
                 return true;
             }
-            // This checks CreateReqGold, while SetReqCondition shows VipCreateReqGold for any VIP
-            // above 0, so the shown price and the checked price can differ.
-            if (!Global.GoldEnough(info2.CreateReqGold))
+            // The checked price matches the one SetReqCondition shows: VipCreateReqGold for any VIP
+            // above 0, CreateReqGold otherwise.
+            uint createReqGold = info2.CreateReqGold;
+            if (Common.Singleton<RoleBaseData>.Instance.VIP > 0)
+            {
+                createReqGold = info2.VipCreateReqGold;
+            }
+            if (!Global.GoldEnough(createReqGold))
             {
                 return false;
             }
