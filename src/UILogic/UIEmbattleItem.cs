@@ -38,8 +38,7 @@ namespace UILogic
         /// </summary>
         public override void CheckWidgets()
         {
-            // Hides every star at setup; they are not shown again here, since FillData never calls
-            // SetStarSprite.
+            // Hides every star at setup; FillData shows them again through SetStarSprite.
             foreach (UISprite spr in m_starSpriteArray)
             {
                 BitUnity.SetActiveSelf(spr.gameObject, false);
@@ -57,6 +56,7 @@ namespace UILogic
             m_tankCountLabel.text = troopData.Count.ToString();
             int tankQuality = (int)tankInfo.Quality;
             SetQualitySprite(tankQuality);
+            SetStarSprite(tankQuality);
             // The reference is stored, not copied, so later changes to the caller's TroopData show
             // up here, including the Pos read during drag and drop.
             m_troopData = troopData;
