@@ -29,6 +29,7 @@ namespace UILogic
             m_currentTime = 0.0f;
             // Each Show restarts the one-second fade from full opacity.
             m_totalTime = 1.0f;
+            m_update = true;
         }
 
         void Update()
