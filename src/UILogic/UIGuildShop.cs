@@ -177,7 +177,7 @@ namespace UILogic
 
         /// <summary>
         /// Prop items are created only on the first fill; later fills only update the exchanged
-        /// counts. Props not in the exchanged list keep their previous count.
+        /// counts. Props not in the exchanged list have their count set back to zero.
         /// </summary>
         void FillPropData(List<uint> exchangedPropList)
         {
@@ -194,6 +194,14 @@ namespace UILogic
             // The server sends one entry per exchange, so repeats are counted: for example [7, 7,
             // 9] becomes {7: 2, 9: 1}.
             Dictionary<uint, uint> exchangedPropDic = ConvertExchangeList(exchangedPropList);
+            foreach(UIGuildShopItem item in mPropItemList)
+            {
+                if(!exchangedPropDic.ContainsKey(item.Index))
+                {
+                    item.SetExchangedCount(0);
+                    item.SetDonationCondition();
+                }
+            }
             foreach(KeyValuePair<uint,uint> exchangedProp in exchangedPropDic)
             {
                 foreach(UIGuildShopItem item in mPropItemList)
