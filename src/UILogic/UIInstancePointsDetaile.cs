@@ -85,6 +85,11 @@ namespace UILogic
             // With no stage data the tank widgets keep whatever the previous fill left in them.
             if (pointsData != null)
             {
+                for (int i = 0; i < this.m_tankIconSpriteArray.Length; i++) Common.BitUnity.SetActiveSelf(this.m_tankIconSpriteArray[i].gameObject, false);
+                for (int i = 0; i < this.m_tankNameLabelArray.Length; i++) Common.BitUnity.SetActiveSelf(this.m_tankNameLabelArray[i].gameObject, false);
+                for (int i = 0; i < this.m_tankCountLabelArray.Length; i++) Common.BitUnity.SetActiveSelf(this.m_tankCountLabelArray[i].gameObject, false);
+                for (int i = 0; i < this.m_tankATKLabelArray.Length; i++) Common.BitUnity.SetActiveSelf(this.m_tankATKLabelArray[i].gameObject, false);
+                for (int i = 0; i < this.m_tankHPLabelArray.Length; i++) Common.BitUnity.SetActiveSelf(this.m_tankHPLabelArray[i].gameObject, false);
                 List<Data.TroopData> troopDataList = pointsData.GetTroopDataList();
                 using (List<Data.TroopData>.Enumerator enumerator = troopDataList.GetEnumerator())
                 {
