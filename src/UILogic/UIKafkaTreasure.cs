@@ -161,10 +161,10 @@ namespace UILogic
                     }
                     if (current.Group == materialBeginGroup)
                     {
-                        // Drops the parts gathered for the group equal to MaterialBeginGroup, so
-                        // it never becomes an explore item and its parts are added again as
-                        // materials below.
-                        partList.Clear();
+                        // Takes back the part just gathered for the group equal to
+                        // MaterialBeginGroup, so it never becomes an explore item and the part is
+                        // added once as a material below.
+                        partList.RemoveAt(partList.Count - 1);
                     }
                     if (current.Group >= materialBeginGroup)
                     {
