@@ -1214,11 +1214,11 @@ namespace UILogic
                     }
                 }
 
-                // Current and previous type are both set to the new type, so after this call
-                // PreUIType always equals CurrentUIType.
-                m_currentUIType = showUIType;
+                // The old current type becomes the previous type, then the new type becomes
+                // current.
+                m_preUIType = m_currentUIType;
 
-                m_preUIType = showUIType;
+                m_currentUIType = showUIType;
             }
 
             // 显示主界面时启动帮助提示计时
