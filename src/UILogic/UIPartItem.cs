@@ -369,12 +369,13 @@ namespace UILogic
                             ItemData data = validList[i];
                             PartInfo partInfo = ConfigManager.Instance.PartConfig.GetInfo(data.ItemID);
 
-                            // A higher class resets the choice without updating curStrength, so a
-                            // later part of the same class is still compared against the strength
-                            // from the earlier class.
+                            // A higher class resets the choice and curStrength, so a later part of
+                            // the same class is compared against the strength of the best part of
+                            // that class.
                             if (partInfo.Class > curClass)
                             {
                                 curClass = partInfo.Class;
+                                curStrength = Global.CalculateSinglePartStrength(Global.AnalyzePartAddInfo(data.ItemID, data.Part.StrengthLvl, data.Part.RefitLvl));
                                 curIndex = i;
                             }
                             else if (partInfo.Class == curClass)
