@@ -416,6 +416,7 @@ namespace UILogic
             mSReformlvlLabel.text = popupInfo.ReformLvlInfo;
             mSStrengthInfoLabel.text = string.Format(singleInfo.partStrengthInfo, Global.CalculateSinglePartStrength(popupInfo.PartAdd));
             mOwnToolBoxLabel.text = string.Format(singleInfo.toolBoxCount, mToolBoxName, Singleton<RoleItemData>.Instance.GetCount(mToolBoxID));
+            mSelectedToolBoxCount = 0;
             mSelectedToolBoxLabel.text = "0";
             uint maxStrengLvl = Singleton<ConfigManager>.Instance.PartFormulaConfig.GetInfo().MaxStrengLvl;
             // Below the cap, the tab shows the next-level preview, the success rate and the
@@ -752,8 +753,7 @@ namespace UILogic
         /// <param name="strengthLvl">改变后的强化等级</param>
         public void StrengthBack(bool isSuccess, uint uID, uint strengthLvl)
         {
-            // The selection field is cleared here because UpdateShow resets only the label to "0",
-            // not mSelectedToolBoxCount.
+            // The selection field is cleared here before the screen is refreshed.
             mSelectedToolBoxCount = 0;
             SingleInfo singleInfo = Singleton<ConfigManager>.Instance.SingleConfig.GetInfo();
             if (isSuccess)
