@@ -52,6 +52,8 @@ namespace UILogic
             // 根据排名显示不同颜色
             ColorInfo colorInfo = Common.Singleton<ConfigManager>.Instance.ColorConfig.GetInfo();
             string colorStr = string.Empty;
+            RankingSprite.gameObject.SetActive(true);
+            RankingLabel.text = string.Empty;
             switch (data.Rank)
             {
                 case 0:             // 100+
