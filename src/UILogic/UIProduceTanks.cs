@@ -940,19 +940,22 @@ namespace UILogic
             {
                 CallLuaMethod.Instance.TankFact1UpSuccess();
             }
-            // mLvl and mBuildingID are updated even when the screen is closed or shows another
-            // factory, so the values may belong to a different building than the one displayed.
+            // mLvl and mBuildingID are updated only for the building the screen points to, even
+            // when the screen is closed.
             if (flagFact1 || flagFact2 || flagRefit)
             {
                 BuildingLvlInfo info = ConfigManager.Instance.BuildingLvlConfig.GetInfo(newID);
-                mLvl = info.UpgradedLevel;
-                mBuildingID = newID;
+                if (cellID == (uint)sCurBuildingIndex)
+                {
+                    mLvl = info.UpgradedLevel;
+                    mBuildingID = newID;
+                }
 
                 if (flagFact1 || flagFact2)
                 {
                     // Reaching level 1 means a tank factory has just been built, which opens the
                     // main-screen factory shortcut.
-                    if (mLvl == 1)
+                    if (info.UpgradedLevel == 1)
                     {
                         UIManager.Instance.MainUI.OpenTankFactShortcut();
                     }
