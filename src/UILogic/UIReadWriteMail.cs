@@ -129,6 +129,7 @@ namespace UILogic
         private void OnClickWrite(GameObject go)
         {
             SetUIState(ERWState.Write);
+            SetRewardInfoVisible(false);
             // Writing from a read mail fills the recipient with the sender, as a reply.
             SetRoleName(mCurMailData.Src);
         }
