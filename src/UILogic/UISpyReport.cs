@@ -143,6 +143,7 @@ namespace UILogic
 			{
 				WorldBuildingInfo worldBuildingInfo = ConfigManager.Instance.WorldBuildingConfig.GetInfo((uint)spyReport.Res.ResID);
                 m_spySiteLabel.text = string.Format("{0}Lv.{1}", spyReport.Info.TargetName, worldBuildingInfo.level);
+				BitUnity.SetActiveSelf(m_attackButton.gameObject, true);
 
 				SingleInfo singleInfo = ConfigManager.Instance.SingleConfig.GetInfo();
 				string outputDesc = singleInfo.spyOutputDesc;
