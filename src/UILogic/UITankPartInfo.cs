@@ -337,17 +337,18 @@ namespace UILogic
                         PartInfo partInfo = Common.Singleton<ConfigManager>.Instance.PartConfig.GetInfo(item.ItemID);
                         // A higher class always wins; strength only breaks ties with the class
                         // held by the current best.
+                        PartAddInfo addInfo = Global.AnalyzePartAddInfo(item.ItemID, item.Part.StrengthLvl, item.Part.RefitLvl);
+                        uint strength = Global.CalculateSinglePartStrength(addInfo);
                         if (partInfo.Class > maxClass)
                         {
                             maxClass = partInfo.Class;
+                            maxStrengthLvl = strength;
                             id = i;
                         }
                         else if(partInfo.Class == maxClass)
                         {
-                            // A part that raised maxClass never has its strength recorded, so the
-                            // tie-break compares only against later parts of the same class.
-                            PartAddInfo addInfo = Global.AnalyzePartAddInfo(item.ItemID, item.Part.StrengthLvl, item.Part.RefitLvl);
-                            uint strength = Global.CalculateSinglePartStrength(addInfo);
+                            // The strength of the current best is recorded, so the tie-break
+                            // compares against it.
                             if (strength > maxStrengthLvl) 
                             {
                                 maxStrengthLvl = strength;
