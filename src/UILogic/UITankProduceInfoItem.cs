@@ -93,7 +93,7 @@ namespace UILogic
             }
             else if (iron > request)
             {
-                iron = 100L;
+                iron = request;
             }
             // The requested count starts at the full affordable amount, and the slider and cost
             // labels are refreshed to match it.
