@@ -123,6 +123,10 @@ namespace UILogic
             progressItem.Reset();
             progressItem.FillData(data);
             m_ItemList.Add(progressItem);
+            if (m_IsPopUped && m_ItemList.Count > m_PopUpToCount)
+            {
+                itemGameObject.SetActive(false);
+            }
             //调整父窗口大小
             ResizeContainer();
         }
