@@ -406,6 +406,7 @@ namespace UILogic
             {
                 // With an interval of 0.1 and a delta of 1, the displayed time counts down faster
                 // than real time.
+                Singleton<TimerManager>.Instance.KillTimer(UpdateUpgradeProgressByMinute);
                 Singleton<TimerManager>.Instance.CreateTimer(UpdateUpgradeProgressBySecond, 0.1f, 1);
             }
 

@@ -406,6 +406,7 @@ namespace UILogic
       }
       else
       {
+        TimerManager.Instance.KillTimer(UpdateUpgradeProgressByMinute);
         TimerManager.Instance.CreateTimer(UpdateUpgradeProgressBySecond, 0.1f, 1f);
       }
 
