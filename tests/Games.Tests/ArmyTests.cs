@@ -144,9 +144,21 @@ namespace Games.Tests
 			Assert.Equal("partStrengthInfo 15", Label(Popup + "mStrengthInfoLabel"));
 
 			Game.Click(Popup + "mStrengthButton");
+			// Two toolboxes (partFormula.StrengSuccessItem 1) picked, then an item change refills the screen: the
+			// selection is dropped with its label, and the request carries none.
+			UIPartStrengthen strengthen = UIManager.Instance.PartStrengthenUI;
+			uint boxes = RoleItemData.Instance.GetCount(1);
+			Game.Push(new SCRoleItemChange { ID = 1, Count = 3 });
+			Game.Click(strengthen.mAddButton);
+			Game.Click(strengthen.mAddButton);
+			Assert.Equal("2", strengthen.mSelectedToolBoxLabel.text);
+			Game.Push(new SCRoleItemChange { ID = 1, Count = 3 });
+			Assert.Equal("0", strengthen.mSelectedToolBoxLabel.text);
 			int since = Game.SentCount;
 			Game.Click("UI Root/UIManager/UIPartStrengthen(Clone)/mStrengthButton");
 			Assert.Equal(501u, Game.Sent<CSStrengPart>(since).UID);
+			Assert.Equal(0u, Game.Sent<CSStrengPart>(since).ItemCount);
+			Game.Push(new SCRoleItemChange { ID = 1, Count = boxes });
 			Game.Push(new SCStrengPartResult { IsSuccess = true, UID = 501, StrengLvl = 1 });
 			Assert.Equal(1u, RoleItemData.Instance.GetPartStrengthLvl(501));
 			Game.Click("UI Root/UIManager/UIPartStrengthen(Clone)/mCloseButton");

@@ -92,6 +92,8 @@ namespace Games.Tests
 			for (uint i = 1; i <= 3; i++)
 				marching.BattleQueue.Add(new SCActionTimerInfo.BattleQueueParam { Index = i, Info = Utf8("march"), AllTime = 60, SurplusTime = 60, X = i, Y = 1 });
 			Game.Push(marching);
+			// One countdown for all: the three arrive with the same time left.
+			Assert.Single(new uint[] { 1, 2, 3 }.Select(i => RolePerformTaskData.Instance.GetPerformTaskData(i).SurplusTime).Distinct());
 			int since = Game.SentCount;
 			Game.Click(Embattle + "m_attackButton");
 			Assert.False(SentAny("CSPlunder", since));
@@ -170,7 +172,7 @@ namespace Games.Tests
 			SCBattleReport r = new SCBattleReport { Scene = 1 };
 			r.Attacker = new SCBattleReport.Member { ID = 10001, Name = Utf8("Commander"), Level = 1, Fight = 11005, Head = 1, Troops = { new SCBattleReport.Member.Troop { Pos = 0, ID = 1, Count = 10, Blood = 10 } } };
 			r.Defenser = new SCBattleReport.Member { ID = 7, Name = Utf8("Rival"), Level = 4, Fight = 8800, Head = 2, Troops = { new SCBattleReport.Member.Troop { Pos = 0, ID = 2, Count = 8, Blood = 8 } } };
-			r.Rounds.Add(new SCBattleReport.Round { Actions = { new SCBattleReport.Round.Action { ID = 10001, Pos = 0, Targers = { new SCBattleReport.Round.Action.Targer { Position = 0, Hurt = 8000 } } } } });
+			r.Rounds.Add(new SCBattleReport.Round { Actions = { new SCBattleReport.Round.Action { ID = 10001, Pos = 0 }, new SCBattleReport.Round.Action { ID = 10001, Pos = 0, Targers = { new SCBattleReport.Round.Action.Targer { Position = 0, Hurt = 8000 } } } } });
 			return r;
 		}
 
@@ -196,7 +198,7 @@ namespace Games.Tests
 			// Destroyers and tanks are tank models: their count and HP show.
 			Assert.Equal(TankModelType.Tank, FightTankManager.Instance.GetTank(0, 0).TankModelType);
 			Assert.True(FightTankManager.Instance.GetTank(0, 0).m_ui.gameObject.activeSelf && FightTankManager.Instance.GetTank(1, 0).m_ui.gameObject.activeSelf);
-			// One shot, then the replay ends back at the record list in the base.
+			// A turn with no target, one shot, then the replay ends back at the record list in the base.
 			Assert.True(Game.TickUntil(() => SceneManager.Instance.CurrSceneType == SceneType.Base && UIManager.Instance.CurrentUIType == UIType.PracticeRecord));
 
 			// The written report of our own attack tells it as ours.
@@ -239,12 +241,16 @@ namespace Games.Tests
 			// 1000 HP in 5 lives of 200: 300 hurt leaves 4 lives, the 4th at half.
 			Game.Push(new SCSyncBossHp { Params = { new SCSyncBossHp.SyncParam { TotalHp = 1000, CurHp = 700, Hurt = 300 } } });
 			Assert.Equal(new[] { "4", "50%" }, new[] { ui.m_bossLifeLabel.text, ui.m_bossHPLabel.text });
+			// The ranking shows our own 9K total, not the 300 the boss lost to all players.
+			Game.Push(new SCGetBossHurtListBack { Rank = 1 });
+			Assert.Equal("9K", ui.m_roleTotalHurtLabel.text);
 
 			int since = Game.SentCount;
 			Game.Click(Boss + "m_challengeButton");
 			Assert.Equal(CSBossFight.OpType.Common, Game.Sent<CSBossFight>(since).Op);
-			Game.Tick(61);   // the 2 s the screen mutes syncs after a fight end before it closes
+			// Closed at once, it stays closed after the 2 s it mutes syncs for once a fight ends.
 			Game.Click(Boss + "m_closeButton");
+			Game.Tick(90);
 			Assert.False(Game.Sent<CSSetSyncBossHpState>(since).Open);
 		}
 

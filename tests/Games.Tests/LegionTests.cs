@@ -264,15 +264,16 @@ namespace Games.Tests
 			return UnityEngine.Object.FindObjectsOfType(typeof(UIGuildShopItem)).Cast<UIGuildShopItem>().First(i => i.Index == idx && i.gameObject.activeInHierarchy);
 		}
 
-		/// <summary>Opens the legion shop: the player has 120 donation points, joined at 'joinTime', and bought item 1 once.</summary>
-		static void OpenShop(long joinTime)
+		/// <summary>Opens the legion shop: the player has 120 donation points, joined at 'joinTime', and bought item 1 once unless not 'bought'.</summary>
+		static void OpenShop(long joinTime, bool bought = true)
 		{
 			OpenOwnLegion(PBLegionPos.PostR4, 2);
 			int since = Game.SentCount;
 			Game.Click(Guild + "mEnterShopButton");
 			Game.Sent<CSGetLegionShopMemInfo>(since);
 			SCGetLegionShopMemInfoBack info = new SCGetLegionShopMemInfoBack { Donation = 120, JoinTime = joinTime };
-			info.Buys.Add(1);
+			if (bought)
+				info.Buys.Add(1);
 			Game.Push(info);
 		}
 
@@ -303,6 +304,11 @@ namespace Games.Tests
 			Game.Push(gems);
 			UIGuildShopItem[] gemRows = UIManager.Instance.GuildShopUI.mGemGrid.GetComponentsInChildren<UIGuildShopItem>();
 			Assert.Equal(new[] { "Speed-up 5 min x5 (0/2)", "Tank x5 (1/1)" }, gemRows.Select(r => r.mNameLabel.text + " " + r.mCountLabel.text));
+			Game.Click(UIManager.Instance.GuildShopUI.mCloseButton);
+
+			// Reopened, the server lists no buys: item 1 shows none bought again.
+			OpenShop(Now - 2 * 86400, false);
+			Assert.Equal("(0/3)", ShopItem(1).mCountLabel.text);
 			Game.Click(UIManager.Instance.GuildShopUI.mCloseButton);
 			Leave();
 		}

@@ -427,6 +427,17 @@ namespace Games.Tests
 			Assert.Equal("goldNotEnoughTips 180 100 80", PopupManager.Instance.TwoButtonPopup.mDescLabel.text);
 			PopupManager.Instance.HidePopup(PopupType.TwoButton);
 			UIManager.Instance.ShowUI(UIType.Main);
+			// A click on the screen once the first reel has landed stops the spin: that reel stays on its symbol.
+			OpenActivity(14);                                                          // the reels are built afresh
+			SlotRowGO reel = slot.GetComponentsInChildren<SlotRowGO>().First();
+			Game.Click(slot.LotteryButton);
+			Act(14, 4, "{\"code\":0,\"isonce\":true,\"reward\":{\"id\":6,\"count\":1}}");
+			float y = float.NaN;
+			Assert.True(Game.TickUntil(() => y == (y = reel.ScrollView.transform.localPosition.y), 300));   // it stands still
+			Assert.True(slot.HighestSprite.gameObject.activeSelf);                  // the others still turn
+			Game.Click(slot.HighestSprite);
+			Assert.Equal(y, reel.ScrollView.transform.localPosition.y);
+			UIManager.Instance.ShowUI(UIType.Main);
 		}
 
 		[Fact]

@@ -229,6 +229,13 @@ namespace Games.Tests
 			Assert.Equal("new a", File.ReadAllText(Path.Combine(local, "data", "a.txt")));
 			Assert.True(updater.CompareVersionCRC());                 // the new file list is in place
 			Assert.Empty(Directory.GetFiles(local, "*.bitdown", SearchOption.AllDirectories));
+			// a file at the root of the list, with no directory, is saved under its own name
+			File.WriteAllText(Path.Combine(remote, "c.txt"), "new c");
+			File.WriteAllText(Path.Combine(remote, "filelist.txt"), "{\"version\":\"4000002\",\"count\":3,\"files\":[" + entry(remote, "a.txt") + "," + entry(remote, "b.txt")
+				+ ",{\"f\":\"c.txt\",\"s\":5,\"c\":\"" + MyAssetUpdater.GetFileCRC(Path.Combine(remote, "c.txt")) + "\"}]}");
+			File.WriteAllText(Path.Combine(remote, "version.txt"), MyAssetUpdater.GetFileCRC(Path.Combine(remote, "filelist.txt")) + "|http://127.0.0.1:" + port);
+			Assert.Contains(DownLoadEventType.UpdateCompleted, start());
+			Assert.Equal("new c", File.ReadAllText(Path.Combine(local, "c.txt")));
 		}
 
 		static int FreePort()

@@ -91,6 +91,11 @@ namespace Games.Tests
 			Assert.Equal(7u, Game.Sent<CSMailRead>(since).Index);
 			Assert.Equal("Gift", rw.mTitleLabel.text);
 			Assert.Equal(2u, RoleMailData.Instance.MailAptNotReadCount);
+			Game.Click(rw.mWriteButton);    // a reply: the content input takes the attachment panel's place
+			Assert.True(rw.mContentBoxCollider.gameObject.activeSelf);
+			Assert.False(rw.mRewardContentTF.gameObject.activeSelf);
+			Game.Click(rw.mCloseButton);
+			Game.Click(row.mItemSprite);
 
 			Game.Click(rw.mDeleteButton);   // an unclaimed attachment keeps the mail
 			Assert.Equal(3u, RoleMailData.Instance.MailAptAllCount);

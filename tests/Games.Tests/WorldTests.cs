@@ -248,6 +248,11 @@ namespace Games.Tests
 			EnterWorld();
 			Game.Click("ground_12_9");     // the ground tile whose middle is cell (12,12)
 			Assert.Equal("X:13,Y:13", Tip.m_PosLabel.text);
+			Game.Click("ground_12_9");     // a second tap on the same tile hides the tip, a third shows it again
+			Assert.False(MapGroundManager.Instance.WorldClickTip.IsShowed);
+			Game.Click("ground_12_9");
+			Assert.True(MapGroundManager.Instance.WorldClickTip.IsShowed);
+			Assert.False(PopupManager.Instance.IsShow(PopupType.TwoButton));     // moving is on the tip's own button
 			Game.Click(Game.PathOf(Tip.m_TopButton));
 			PopupCollect collect = PopupManager.Instance.CollectPopup;
 			Assert.Equal("EmptyGroundName(13,13)", collect.m_nameLabel.text);
