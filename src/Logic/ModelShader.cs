@@ -67,20 +67,20 @@ namespace Logic
 
 			foreach (Transform subChild in m_childList) {
 
-				string subChildName = subChild.name;
+				string key = subChild.GetInstanceID().ToString();
 
 				// mesh过滤器
 				MeshRenderer render1 = subChild.GetComponent<MeshRenderer>();
 				if (render1 != null) {
 					string defaultShaderName = render1.material.shader.name;
-					m_defaultShaderDict[subChild.GetInstanceID().ToString()] = defaultShaderName;
+					m_defaultShaderDict[key] = defaultShaderName;
 				}
 				
 				// 骨骼蒙皮动画
 				SkinnedMeshRenderer render2 = subChild.GetComponent<SkinnedMeshRenderer>();
 				if (render2 != null) {
 					string defaultShaderName = render2.material.shader.name;
-					m_defaultShaderDict[subChild.GetInstanceID().ToString()] = defaultShaderName;
+					m_defaultShaderDict[key] = defaultShaderName;
 				}
 			}
 		}
@@ -125,7 +125,6 @@ namespace Logic
 		{
 			foreach (Transform subChild in m_childList) {
 				
-				string subChildName = subChild.name;
 				// Children added after the defaults were saved are not in the dictionary and keep
 				// whatever shader they have.
 				string key = subChild.GetInstanceID().ToString();

@@ -93,21 +93,21 @@ namespace Logic
 
 			foreach (Transform subChild in m_childList) {
 				
-				string subChildName = subChild.name;
+				string key = subChild.GetInstanceID().ToString();
 
 				// mesh过滤器
 				MeshRenderer render1 = subChild.GetComponent<MeshRenderer>();
 				if (render1 != null && render1.material.HasProperty("_Color")) {
 					Color defaultShader = render1.material.GetColor("_Color");
 					// Keyed by instance id, so children that share a name keep their own colour.
-					m_defaultColorDict.Add(subChild.GetInstanceID().ToString(), defaultShader);
+					m_defaultColorDict.Add(key, defaultShader);
 				}
 				
 				// 骨骼蒙皮动画
 				SkinnedMeshRenderer render2 = subChild.GetComponent<SkinnedMeshRenderer>();
 				if (render2 != null && render2.material.HasProperty("_Color")) {
 					Color defaultShader = render2.material.GetColor("_Color");
-					m_defaultColorDict.Add(subChild.GetInstanceID().ToString(), defaultShader);
+					m_defaultColorDict.Add(key, defaultShader);
 				}
 			}
 		}
@@ -140,8 +140,6 @@ namespace Logic
 		{
 			foreach (Transform subChild in m_childList) {
 				
-				string subChildName = subChild.name;
-
 				// Only children that had a _Color when the flash started get their colour back.
 				string key = subChild.GetInstanceID().ToString();
 				if (m_defaultColorDict.ContainsKey(key)) {
