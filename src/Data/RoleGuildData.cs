@@ -1,359 +1,419 @@
+using System;
+using System.Collections.Generic;
+using JNetwork;
 using Config;
 using UILogic;
+using Common;
 
 namespace Data
 {
     /// <summary>
-    /// Public guild summary as shown in guild lists; each property only stores a value.
+    /// 玩家的公会数据
     /// </summary>
-    public class GuildBaseData
-    {
-        private ulong mGuildID;
-        private string mGuildName;
-        private string mDoyenName;
-        private uint mRanking;
-        private uint mGuildLvl;
-        private uint mMemberCount;
-        private ulong mGuildPower;
-        private uint mJoinType;
-        private uint mReqLvl;
-        private uint mReqPower;
-        private string mManifesto;
-
+    public class RoleGuildData : Singleton<RoleGuildData>
+    {       
         /// <summary>
-        /// 军团ID
+        /// One day in seconds; SatisfyJoinTimeReq compares elapsed time since JoinTime against it,
+        /// e.g. 86400.
         /// </summary>
-        public ulong GuildID
+        private const uint cReqReachJoinTime = 1 * 24 * 3600;
+
+	    private GuildSummaryData mSummaryData = new GuildSummaryData();
+        private uint mGuildPos = 0;
+        private List<String> mMemberPosNameList = new List<String>();
+        private List<GuildMemberData> mMemberList = new List<GuildMemberData>();
+        private List<GuildApplierData> mApplierList = new List<GuildApplierData>();
+        private long mJoinTime = 0;
+        private GuildInstanceData mInstanceData = new GuildInstanceData();
+
+        public RoleGuildData()
         {
-            get { return mGuildID; }
-            set { mGuildID = value; }
+
+        }
+
+        public uint GuildPos
+        {
+            get { return mGuildPos; }
+            set { mGuildPos = value; }
+        }
+
+        public long JoinTime
+        {
+            get { return mJoinTime; }
+            set { mJoinTime = value; }
         }
 
         /// <summary>
-        /// 军团名字
+        /// True once at least a full day has passed since JoinTime; a JoinTime of 0 measures from
+        /// whatever zero point CalculateToNowSumSeconds uses.
         /// </summary>
-        public string GuildName
+        public bool SatisfyJoinTimeReq
         {
-            get { return mGuildName; }
-            set { mGuildName = value; }
+            get
+            {
+                long passTime = UILogic.Global.CalculateToNowSumSeconds(JoinTime);
+                if (passTime >= cReqReachJoinTime)
+                {
+                    return true;
+                }
+                return false;
+            }
+        }
+
+        public GuildSummaryData SummaryData
+        {
+            get { return mSummaryData; }
+            set { mSummaryData = value; }
+        }
+
+        public List<string> GetPosNameList()
+        {
+            return mMemberPosNameList;
+        }
+
+        public List<GuildMemberData> GetMemberList()
+        {
+            return mMemberList;
+        }
+
+        public List<GuildApplierData> GetApplierList()
+        {
+            return mApplierList;
+        }
+
+        public GuildInstanceData InstanceData
+        {
+            get { return mInstanceData; }
+            set { mInstanceData = value; }
         }
 
         /// <summary>
-        /// 团长名字
+        /// Assumes the list already holds an entry at index pos; an index outside the list throws
+        /// instead of growing it.
         /// </summary>
-        public string DoyenName
+        public void ChangePosName(int pos, string posName)
         {
-            get { return mDoyenName; }
-            set { mDoyenName = value; }
+            mMemberPosNameList[pos] = posName;
         }
 
         /// <summary>
-        /// 军团排名
+        /// Position codes run opposite to rank labels: 0 is R4 and 3 is R1. Unknown values are
+        /// logged and fall back to R4.
         /// </summary>
-        public uint Ranking
+        public string ToPosStr(uint pos)
         {
-            get { return mRanking; }
-            set { mRanking = value; }
+            switch (pos)
+            {
+                case 0:
+                    return "R4";
+
+                case 1:
+                    return "R3";
+
+                case 2:
+                    return "R2";
+
+                case 3:
+                    return "R1";
+
+                default:
+                    {
+                        Output.Error(string.Format("RoleGuildData.ToPosStr(), pos={0} is error", pos));
+                        return "R4"; //默认从官员开始
+                    }
+            }
         }
 
         /// <summary>
-        /// 军团等级
+        /// A custom name stored at index pos wins; an empty or missing entry falls through to the
+        /// configured default name.
         /// </summary>
-        public uint GuildLvl
+        public string GetPosName(int pos)
         {
-            get { return mGuildLvl; }
-            set { mGuildLvl = value; }
+            for (int i = 0; i < mMemberPosNameList.Count; ++i)
+            {
+                if (pos == i)
+                {
+                    string posName = mMemberPosNameList[i];
+                    if (string.IsNullOrEmpty(posName) == false)
+                    {
+                        return posName;
+                    }
+                    else
+                    {
+                        break;
+                    }                        
+                }
+            }
+
+            SingleInfo pSingleInfo = ConfigManager.Instance.SingleConfig.GetInfo();
+            // The config names run in reverse order to pos, so pos 0 maps to GuildPosName3 and pos
+            // 3 to GuildPosName0.
+            switch (pos)
+            {
+                case 0:
+                    {
+                        return pSingleInfo.GuildPosName3;
+                    }
+
+                case 1:
+                    {
+                        return pSingleInfo.GuildPosName2;
+                    }
+
+                case 2:
+                    {
+                        return pSingleInfo.GuildPosName1;
+                    }
+
+                case 3:
+                    {
+                        return pSingleInfo.GuildPosName0;
+                    }
+
+                default:
+                    {
+                        Output.Error(string.Format("RoleGuildData.GetPosName(), pos={0} is error", pos));
+                        return string.Empty;
+                    }
+            }
         }
 
         /// <summary>
-        /// 成员数量
+        /// Sorts by power and numbers every member's Ranking, then rebuilds the list for display:
+        /// self first, then position 3, then position 2, then positions 0 and 1.
         /// </summary>
-        public uint MemberCount
+        public void SortMember()
         {
-            get { return mMemberCount; }
-            set { mMemberCount = value; }
+	        // An empty list has nothing to sort or rank.
+	        if( mMemberList.Count <= 0 )
+	        {
+		        return;
+	        }
+	        // The comparer never returns 0, so members with equal power have no fixed order and
+	        // their Ranking can swap between calls.
+	        mMemberList.Sort(delegate(GuildMemberData x, GuildMemberData y)
+	        {
+		        return x.Power > y.Power ? -1 : 1;
+	        });
+
+	        //排序编号
+	        for( int i = 0; i<mMemberList.Count; i++)
+	        {
+                GuildMemberData data = mMemberList[i];
+		        data.Ranking = Convert.ToUInt32(i+1);
+	        }
+
+            List<GuildMemberData> headList = new List<GuildMemberData>();
+            List<GuildMemberData> secondList = new List<GuildMemberData>();
+	        GuildMemberData selfData = null;
+	        foreach( GuildMemberData temp in mMemberList )
+	        {
+                // The local player is held back here so it can be put at the head of the list
+                // later.
+                if (RoleBaseData.Instance.ID == temp.ID)
+                {
+                    selfData = temp;
+                }
+                else if (temp.Position == 0 || temp.Position == 1)
+                {
+                    secondList.Add(temp);
+                }
+                else if (temp.Position == 3)
+                {
+                    headList.Insert(0, temp);
+                }
+                else if (temp.Position == 2)
+                {
+                    headList.Add(temp);
+                }
+	        }
+
+	        // If the local player is not in the list, the list stays in plain power order and no
+	        // grouping is applied.
+	        if( selfData == null )
+	        {
+		        headList.Clear();
+		        secondList.Clear();
+		        return;
+	        }
+	        headList.Insert(0, selfData);
+	        if( secondList.Count > 0 )
+	        {
+                foreach (GuildMemberData temp in secondList)
+		        {
+			        headList.Add( temp );
+		        }
+		        secondList.Clear();
+	        }
+
+	        // Members whose Position is not 0 to 3 (and are not the local player) were not put in
+	        // either group, so they are dropped from the list here.
+	        mMemberList.Clear();
+            foreach (GuildMemberData temp in headList)
+	        {
+		        mMemberList.Add( temp );
+	        }
+            headList.Clear();
+        }
+
+        public GuildMemberData GetMemberData(ulong id)
+        {
+            foreach (GuildMemberData data in mMemberList)
+            {
+                if (id == data.ID)
+                {
+                    return data;
+                }
+            }
+            return null;
         }
 
         /// <summary>
-        /// 军团战力
+        /// Any change in power re-sorts the whole list, because both Ranking and order depend on
+        /// power.
         /// </summary>
-        public ulong GuildPower
+        public void MemberPowerChanged(ulong id, ulong power)
         {
-            get { return mGuildPower; }
-            set { mGuildPower = value; }
+            if (mMemberList.Count == 0)
+            {
+                return;
+            }
+            foreach (GuildMemberData data in mMemberList)
+            {
+                if (id == data.ID)
+                {
+                    data.Power = power;
+                    SortMember();
+                    return;
+                }
+            }
         }
 
         /// <summary>
-        /// 加入类型
+        /// Any change in position re-sorts the list, because the grouping depends on Position.
         /// </summary>
-        public uint JoinType
+        public void MemberPosChanged(ulong id, uint pos)
         {
-            get { return mJoinType; }
-            set { mJoinType = value; }
+            foreach (GuildMemberData data in mMemberList)
+            {
+                if (id == data.ID)
+                {
+                    data.Position = pos;
+                    SortMember();
+                    return;
+                }
+            }
+        }
+
+        public void MemberSignatureChanged(ulong id, string signature)
+        {
+            foreach (GuildMemberData data in mMemberList)
+            {
+                if (id == data.ID)
+                {
+                    data.Signature = signature;
+                    return;
+                }
+            }
         }
 
         /// <summary>
-        /// 关卡要求
+        /// MemberCount is refreshed from the list after each add, so it matches the local list
+        /// rather than a value sent by the server.
         /// </summary>
-        public uint ReqLvl
+        public void AddMemberData(GuildMemberData data)
         {
-            get { return mReqLvl; }
-            set { mReqLvl = value; }
+            mMemberList.Add(data);
+            SortMember();
+            mSummaryData.BaseData.MemberCount = Convert.ToUInt32(mMemberList.Count);
         }
 
         /// <summary>
-        /// 战力要求
+        /// Uses MemberCount as a quick test for whether guild data is loaded. It returns before
+        /// touching the list when the count is zero.
         /// </summary>
-        public uint ReqPower
+        public void RemoveMemberData(ulong id)
         {
-            get { return mReqPower; }
-            set { mReqPower = value; }
+            //自己可能还未加入过公会
+            if (mSummaryData.BaseData.MemberCount == 0)
+            {
+                return;
+            }
+            foreach (GuildMemberData data in mMemberList)
+            {
+                if (id == data.ID)
+                {
+                    // Returning right after Remove keeps the foreach from running on a changed
+                    // list, which would throw.
+                    mMemberList.Remove(data);
+                    SortMember();
+                    mSummaryData.BaseData.MemberCount = Convert.ToUInt32(mMemberList.Count);
+                    return;
+                }
+            }
+        }
+
+        public void AddApplierData(GuildApplierData data)
+        {
+            mApplierList.Add(data);
+        }
+
+        public void RemoveApplierData(ulong id)
+        {
+            if (mApplierList.Count == 0)
+            {
+                return;
+            }
+            foreach (GuildApplierData data in mApplierList)
+            {
+                if (id == data.ID)
+                {
+                    mApplierList.Remove(data);
+                    return;
+                }
+            }
         }
 
         /// <summary>
-        /// 宣言
+        /// Returns 0 when the local player is not found, which is the same value as a real position
+        /// 0.
         /// </summary>
-        public string Manifesto
+        public uint GetSelfGuildPos()
         {
-            get { return mManifesto; }
-            set { mManifesto = value; }
-        }
-    }
-
-    /// <summary>
-    /// One row of the guild member list, covering contribution totals, position and online state.
-    /// </summary>
-    public class GuildMemberData
-    {
-        private ulong mID;
-        private string mName = string.Empty;
-        private uint mLvl;
-        private ulong mPower;
-        private uint mContribute;
-        private uint mWeekContribute;
-        private uint mPosition;
-        /// <summary>
-        /// Stored as a raw long; the time unit is not interpreted here.
-        /// </summary>
-        private long mLastLogin;
-        private string mSignature = string.Empty;
-        private uint mRanking;
-        private bool mIsOnline;
-        private uint mHeadIcon;
-        private uint mVipLvl;
-
-        /// <summary>
-        /// 角色ID
-        /// </summary>
-        public ulong ID
-        {
-            get { return mID; }
-            set { mID = value; }
+            foreach (GuildMemberData data in mMemberList)
+            {
+                if (RoleBaseData.Instance.ID == data.ID)
+                {
+                    return data.Position;
+                }
+            }
+            return 0;
         }
 
         /// <summary>
-        /// 角色名字 
+        /// Resets the summary field by field instead of replacing it, so code holding the
+        /// SummaryData reference sees the cleared values. Position names, JoinTime and InstanceData
+        /// are left as they are.
         /// </summary>
-        public string Name
+        public void ClearGuildData()
         {
-            get { return mName; }
-            set { mName = value; }
-        }
-
-        /// <summary>
-        /// 角色等级
-        /// </summary>
-        public uint Lvl
-        {
-            get { return mLvl; }
-            set { mLvl = value; }
-        }
-
-        /// <summary>
-        /// 成员战力 
-        /// </summary>
-        public ulong Power
-        {
-            get { return mPower; }
-            set { mPower = value; }
-        }
-
-        /// <summary>
-        /// 总贡献
-        /// </summary>
-        public uint Contribute
-        {
-            get { return mContribute; }
-            set { mContribute = value; }
-        }
-
-        /// <summary>
-        /// 周贡献
-        /// </summary>
-        public uint WeekContribute
-        {
-            get { return mWeekContribute; }
-            set { mWeekContribute = value; }
-        }
-
-        /// <summary>
-        /// 职位
-        /// </summary>
-        public uint Position
-        {
-            get { return mPosition; }
-            set { mPosition = value; }
-        }
-
-        /// <summary>
-        /// 最后登录时间
-        /// </summary>
-        public long LastLogin
-        {
-            get { return mLastLogin; }
-            set { mLastLogin = value; }
-        }
-
-        /// <summary>
-        /// 个性签名
-        /// </summary>
-        public string Signature
-        {
-            get { return mSignature; }
-            set { mSignature = value; }
-        }
-
-        /// <summary>
-        /// 贡献排行
-        /// </summary>
-        public uint Ranking
-        {
-            get { return mRanking; }
-            set { mRanking = value; }
-        }
-
-        /// <summary>
-        /// 是否在线
-        /// </summary>
-        public bool IsOnline
-        {
-            get { return mIsOnline; }
-            set { mIsOnline = value; }
-        }
-
-        /// <summary>
-        /// 头像ID
-        /// </summary>
-        public uint Head
-        {
-            get { return mHeadIcon; }
-            set { mHeadIcon = value; }
-        }
-
-        /// <summary>
-        /// VIP等级
-        /// </summary>
-        public uint VipLvl
-        {
-            get { return mVipLvl; }
-            set { mVipLvl = value; }
-        }
-    }
-
-    /// <summary>
-    /// Extends the base guild data with the members-only fields: fund, experience and the internal
-    /// notice.
-    /// </summary>
-    public class GuildSummaryData
-    {
-        private GuildBaseData mBaseData = new GuildBaseData();
-        private uint mFund;
-        private uint mExp;
-        private string mInsideNotice;
-
-
-
-        /// <summary>
-        /// 军团基础数据
-        /// </summary>
-        public GuildBaseData BaseData
-        {
-            get { return mBaseData; }
-            set { mBaseData = value; }
-        }
-
-        /// <summary>
-        /// 军团资金
-        /// </summary>
-        public uint Fund
-        {
-            get { return mFund; }
-            set { mFund = value; }
-        }
-
-        /// <summary>
-        /// 当前经验
-        /// </summary>
-        public uint Exp
-        {
-            get { return mExp; }
-            set { mExp = value; }
-        }
-
-        /// <summary>
-        /// 内部公告
-        /// </summary>
-        public string InsideNotice
-        {
-            get { return mInsideNotice; }
-            set { mInsideNotice = value; }
-        }
-    }
-
-    /// <summary>
-    /// A player applying to join the guild.
-    /// </summary>
-    public class GuildApplierData
-    {
-        private string mName;
-        private ulong mID;
-        private uint mLvl;
-        private ulong mPower;
-
-        /// <summary>
-        /// ID
-        /// </summary>
-        public ulong ID
-        {
-            get { return mID; }
-            set { mID = value; }
-        }
-
-        /// <summary>
-        /// 名字
-        /// </summary>
-        public string Name
-        {
-            get { return mName; }
-            set { mName = value; }
-        }
-
-        /// <summary>
-        /// 等级
-        /// </summary>
-        public uint Lvl
-        {
-            get { return mLvl; }
-            set { mLvl = value; }
-        }
-
-        /// <summary>
-        /// 成员战力 
-        /// </summary>
-        public ulong Power
-        {
-            get { return mPower; }
-            set { mPower = value; }
+            mMemberList.Clear();
+            mApplierList.Clear();
+            mSummaryData.BaseData.GuildID = 0;
+            mSummaryData.BaseData.GuildName = string.Empty;
+            mSummaryData.BaseData.DoyenName = string.Empty;
+            mSummaryData.BaseData.Ranking = 0;
+            mSummaryData.BaseData.GuildLvl = 0;
+            mSummaryData.BaseData.MemberCount = 0;
+            mSummaryData.BaseData.GuildPower = 0;
+            mSummaryData.BaseData.JoinType = 0;
+            mSummaryData.BaseData.ReqLvl = 0;
+            mSummaryData.BaseData.ReqPower = 0;
+            mSummaryData.BaseData.Manifesto = string.Empty;
+            mSummaryData.Fund = 0;
+            mSummaryData.Exp = 0;
+            mSummaryData.InsideNotice = string.Empty;
         }
     }
 }
