@@ -202,14 +202,16 @@ namespace Common
                 {
                     if (timer.Base.CurSeconds >= timer.Base.DelaySeconds)
                     {
-                        Callback(timer);
-
-                        if (timer.Base.RepeatRate <= 0f)  // 只执行一次，执行完立即清除
+                        // A one-shot leaves the list before its callback, so a callback that
+                        // creates the same Lua timer again adds it anew.
+                        if (timer.Base.RepeatRate <= 0f)  // 只执行一次，执行前清除
                         {
                             mUserTimerList.Remove(timer);
+                            Callback(timer);
                         }
                         else
                         {
+                            Callback(timer);
                             // After the initial delay the leftover time carries into the repeat
                             // phase and DelaySeconds is zeroed so later frames go straight to
                             // CheckCallback.
@@ -283,17 +285,18 @@ namespace Common
             timer.Base.CurSeconds = 0;
             timer.Base.FloatDeltaSeconds = repeatRate;
 
-            // A delay of zero or less fires immediately; one-shots are then removed and never
+            // A delay of zero or less fires immediately; one-shots are removed first and never
             // reach Update.
             if (delayTime <= 0f)
             {
-                Callback(timer);
-
                 if (repeatRate <= 0)
                 {
                     mUserTimerList.Remove(timer);
+                    Callback(timer);
                     return;
                 }
+
+                Callback(timer);
             }
 
             mNeedUpdate = true;

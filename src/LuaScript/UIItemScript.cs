@@ -53,7 +53,7 @@ namespace LuaScript
 
         /// <summary>
         /// This replaces any onClick handler already on the object. The luafunc is added to the
-        /// list each time the click fires, not once when it is bound.
+        /// list once when it is bound.
         /// </summary>
         public void BindClickEvent(string objectName, LuaInterface.LuaFunction luafunc)
         {
@@ -61,8 +61,8 @@ namespace LuaScript
             UIEventListenerEx.Get(clickObject).onClick = delegate(UnityEngine.GameObject go) 
             {
                 luafunc.Call(new object[] { clickObject });
-                m_luaFunList.Add(luafunc);
             };
+            m_luaFunList.Add(luafunc);
         }
 
         /// <summary>

@@ -7,7 +7,7 @@ namespace UILogic
 {
     /// <summary>
     /// Contact details form; only the QQ field is validated, and changes are sent to the server
-    /// only when the QQ changes.
+    /// only when a field changes.
     /// </summary>
     public class PopupEditData : PopupBase
     {
@@ -87,12 +87,14 @@ namespace UILogic
                 Hide();
                 FlyTips.ShowSingle(singleInfo.commitDataSuccess);
 
-                // Unchanged QQ sends nothing, even when only the name or phone fields were edited.
-                if (mQQ == mQQLabel.text)
+                // Unchanged data sends nothing.
+                if (mQQ == mQQLabel.text && mName == mNameLabel.text && mPhone == mPhoneLabel.text)
                 {
                     return;
                 }
                 mQQ = mQQLabel.text;
+                mName = mNameLabel.text;
+                mPhone = mPhoneLabel.text;
 
                 // 发送QQ信息
                 Singleton<NetworkClient>.Instance.SendMsgCSFillContact(mNameLabel.text, mPhoneLabel.text, mQQ);

@@ -236,6 +236,17 @@ namespace Games.Tests
 			File.WriteAllText(Path.Combine(remote, "version.txt"), MyAssetUpdater.GetFileCRC(Path.Combine(remote, "filelist.txt")) + "|http://127.0.0.1:" + port);
 			Assert.Contains(DownLoadEventType.UpdateCompleted, start());
 			Assert.Equal("new c", File.ReadAllText(Path.Combine(local, "c.txt")));
+			// a server that sends no length (as a chunked reply does): the version read and the list's download fail
+			TcpListener bare = new TcpListener(IPAddress.Loopback, 0);
+			bare.Start();
+			new Thread(() => { while (true) using (TcpClient client = bare.AcceptTcpClient()) { client.GetStream().Read(new byte[4096], 0, 4096); byte[] reply = System.Text.Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\n\r\nno length"); client.GetStream().Write(reply, 0, reply.Length); } }) { IsBackground = true }.Start();
+			string bareUrl = "http://127.0.0.1:" + ((IPEndPoint)bare.LocalEndpoint).Port;
+			byte[] none = null;
+			Assert.False(MyHttpDownloader.DownloadToMemorySync(bareUrl + "/version.txt", ref none));
+			File.WriteAllText(Path.Combine(remote, "version.txt"), "00000000|" + bareUrl);
+			events = start();
+			Assert.Contains(DownLoadEventType.FileListDownLoadError, events);
+			Assert.DoesNotContain(DownLoadEventType.FileListDownLoadCompleted, events);
 		}
 
 		static int FreePort()
@@ -462,6 +473,16 @@ namespace Games.Tests
 			Assert.True(Game.TickUntil(() => shot, 30));
 			Assert.Equal(1, other);
 			TimerManager.Instance.KillTimer(counted);
+			// A one-shot Lua timer that its callback sets again (after firing at once, then after its delay) fires again.
+			LuaScriptMgr.Instance.lua["Timers"] = TimerManager.Instance;
+			LuaScriptMgr.Instance.lua.DoString("again = 0 function Again() again = again + 1 if again % 2 == 1 then Timers:CreateTimer('Again', 0.5, 0) end end", "timers");
+			Func<int> again = () => Convert.ToInt32(LuaScriptMgr.Instance.lua["again"]);
+			TimerManager.Instance.CreateTimer("Again", 0f, 0f);
+			Game.Tick(30);
+			Assert.Equal(2, again());
+			TimerManager.Instance.CreateTimer("Again", 0.5f, 0f);
+			Game.Tick(45);
+			Assert.Equal(4, again());
 
 			Game.Push(new SCEnergyChange { Energy = 0, RTime = 100 });
 			Game.Tick(31);

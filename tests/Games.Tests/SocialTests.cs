@@ -282,6 +282,12 @@ namespace Games.Tests
 			CSFillContact filled = Game.Sent<CSFillContact>(since);
 			Assert.Equal("Tom 123456", Encoding.UTF8.GetString(filled.Name) + " " + Encoding.UTF8.GetString(filled.QQ));
 			Assert.Equal(1, SentOf<CSFillContact>(since));
+			Game.Click(UIManager.Instance.SetUI.mEditDataButton);      // reopened, it shows what was sent; a new name alone is sent too
+			Assert.Equal("Tom", edit.mNameLabel.text);
+			Type(edit.mNameSprite, "Ann");
+			Game.Click(edit.mComfirmButton);
+			Assert.Equal(2, SentOf<CSFillContact>(since));
+			Assert.Equal("Ann", Encoding.UTF8.GetString(Game.Sent<CSFillContact>(since).Name));
 			UIManager.Instance.ShowUI(UIType.Main);
 		}
 

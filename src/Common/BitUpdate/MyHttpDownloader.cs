@@ -205,6 +205,13 @@ namespace Common.BitUpdate
                     }
 
                     mFileSize = (Int32)resp.ContentLength;      //获取文件大小
+                    // A response without a length (-1) can't be read to its size.
+                    if (mFileSize < 0)
+                    {
+                        mIsBusy = false;
+                        fireEvent(Event.Error);
+                        return;
+                    }
 
                     Int32 lastTimeProgress = 0;
                     mProgress = 0;
@@ -414,7 +421,7 @@ namespace Common.BitUpdate
 
             //创建文件大小的缓存byte[]
             long size = resp.ContentLength;
-            if (size == 0)
+            if (size <= 0)
                 return false;
 
             byte[] buff = new byte[size];
